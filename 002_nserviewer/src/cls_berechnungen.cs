@@ -1,7 +1,6 @@
 using System;
 
 
-using bits_controls;
 
 namespace ns_er_viewer
 {

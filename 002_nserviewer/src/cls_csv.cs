@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using bits_controls;
 
 namespace ns_er_viewer
 {

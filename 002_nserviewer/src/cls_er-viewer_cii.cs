@@ -1,4 +1,3 @@
-using bits_controls;
 using FirebirdSql.Data.FirebirdClient;
 using PdfSharp.Pdf.IO;
 using s2industries.ZUGFeRD;

@@ -1,8 +1,5 @@
-using ns_allgemeiner_vorspann;
 using System;
 using System.Management;
-using ns_msgbox;
-using ns_version;
 using System.Collections.Generic;
 
 namespace ns_er_viewer

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using bbn;
 
 using ns_er_viewer.Properties;
-using ns_er_viewer.Printing;
 
 namespace ns_er_viewer
 {

@@ -4,11 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ns_log;
-using ns_datei;
-using ns_sort;
-using ns_suchen;
-using ns_xml;
 
 namespace ns_er_viewer
 {

@@ -3,11 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using ns_dokument;
-using ns_log;
-using ns_sort;
-using ns_suchen;
-using ns_xml;
 
 namespace ns_er_viewer
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
-using bbn;
 
 namespace ns_er_viewer
 {
@@ -91,18 +90,18 @@ namespace ns_er_viewer
                 l_f_links_in_100stel_inch = 0;
                 // Margins and sheet size are converted from millimetres to hundredths of an inch,
                 // the unit PaperSize and Margins expect.
-                l_f_links_in_100stel_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_links_mm);
+                l_f_links_in_100stel_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_links_mm);
                 l_f_rechts_in_100stel_inch = 0;
-                l_f_rechts_in_100stel_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_rechts_mm);
+                l_f_rechts_in_100stel_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_rechts_mm);
                 l_f_oben_in_100stel_inch = 0;
-                l_f_oben_in_100stel_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_oben_mm);
+                l_f_oben_in_100stel_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_oben_mm);
                 l_f_unten_in_100stel_inch = 0;
-                l_f_unten_in_100stel_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_unten_mm);
+                l_f_unten_in_100stel_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_unten_mm);
 
                 l_f_blatt_breite_in_100stel_inch = 0;
-                l_f_blatt_breite_in_100stel_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_blatt_breite_mm);
+                l_f_blatt_breite_in_100stel_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_blatt_breite_mm);
                 l_f_blatt_hoehe_in_100stel_inch = 0;
-                l_f_blatt_hoehe_in_100stel_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_blatt_hoehe_mm);
+                l_f_blatt_hoehe_in_100stel_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_blatt_hoehe_mm);
 
                 //seitenbreite und hoehe in inch definieren.
                 cls_statics.p_eigenschaften.p_seitenbreite_inch = 0;
@@ -152,9 +151,9 @@ namespace ns_er_viewer
                 pr_print_document.OriginAtMargins = true;
 
                 //DefaultPageSettings ist für print preview ...
-                pr_print_document.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(bbn.cls_konvertierung.p_f_convert_to_int(l_f_links_in_100stel_inch), bbn.cls_konvertierung.p_f_convert_to_int(l_f_rechts_in_100stel_inch), bbn.cls_konvertierung.p_f_convert_to_int(l_f_oben_in_100stel_inch), bbn.cls_konvertierung.p_f_convert_to_int(l_f_unten_in_100stel_inch));
+                pr_print_document.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(cls_konvertierung.p_f_convert_to_int(l_f_links_in_100stel_inch), cls_konvertierung.p_f_convert_to_int(l_f_rechts_in_100stel_inch), cls_konvertierung.p_f_convert_to_int(l_f_oben_in_100stel_inch), cls_konvertierung.p_f_convert_to_int(l_f_unten_in_100stel_inch));
                 //...und für printer.
-                pr_print_document.PrinterSettings.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(bbn.cls_konvertierung.p_f_convert_to_int(l_f_links_in_100stel_inch), bbn.cls_konvertierung.p_f_convert_to_int(l_f_rechts_in_100stel_inch), bbn.cls_konvertierung.p_f_convert_to_int(l_f_oben_in_100stel_inch), bbn.cls_konvertierung.p_f_convert_to_int(l_f_unten_in_100stel_inch));
+                pr_print_document.PrinterSettings.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(cls_konvertierung.p_f_convert_to_int(l_f_links_in_100stel_inch), cls_konvertierung.p_f_convert_to_int(l_f_rechts_in_100stel_inch), cls_konvertierung.p_f_convert_to_int(l_f_oben_in_100stel_inch), cls_konvertierung.p_f_convert_to_int(l_f_unten_in_100stel_inch));
                 #endregion Seitenraender
                 #endregion Standard-Drucker
 
@@ -246,7 +245,7 @@ namespace ns_er_viewer
             #endregion hier wird die selbst erstellete seite gedruckt
             {
                 //bereit machen für vordruck, von oben anfangen
-                pr_von_oben_inch = bbn.cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_oben_mm);
+                pr_von_oben_inch = cls_berechnungen.p_f_mm_in_100stel_inch(cls_statics.p_eigenschaften.p_ini_seitenrand_oben_mm);
                 pr_zhl_seiten++;
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ns_arbeitsmittel_mdi;
 using s2industries.ZUGFeRD;
 
 namespace ns_er_viewer

@@ -1,12 +1,4 @@
-using encoding_read_write;
-using ns_bit_control_sp;
 using ns_bits_controls;
-using ns_log;
-using ns_sage;
-using ns_sql;
-using ns_sql_read_write_table;
-using ns_txt_menu;
-using ns_vorlagen;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using s2industries.ZUGFeRD;

@@ -7,8 +7,6 @@ using ns_bits_controls;
 using s2industries.ZUGFeRD;
 
 using ns_er_viewer;
-using ns_fb_editor;
-using ns_fb_code;
 
 using Font = System.Drawing.Font;
 using System.Windows.Forms;

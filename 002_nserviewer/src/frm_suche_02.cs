@@ -55,7 +55,6 @@ namespace ns_er_viewer
         private System.Windows.Forms.TextBox tb_kaeufer_name;
         private ns_bits_controls.uc_cob_liste uc_cbo_rechnungstyp;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private List<DataTable> pr_liste_dt_suchkriterien;
 
         internal void p_v_frm_schliessen()
         {
