@@ -119,7 +119,7 @@ namespace ns_er_viewer
                 {
                     // A null node sets the global stop flag, and the check below then skips the
                     // whole analysis pass.
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(Parm_Stop_isTrue: true, Parm_Logging_isTrue: true, Parm_Zusatzlogging_isTrue: false, $"{lv_count}");
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(m_global: true, m_msg_box: true, m_kill: false, $"{lv_count}");
                 }
 
                 if (cls_statics.p_eigenschaften.p_stop) { break; }

@@ -146,7 +146,7 @@ namespace ns_er_viewer
                 lv_count++;
                 if (l_xml_node == null)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(Parm_Stop_isTrue: true, Parm_Logging_isTrue: true, Parm_Zusatzlogging_isTrue: false, $"{lv_count}");
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(m_global: true, m_msg_box: true, m_kill: false, $"{lv_count}");
                 }
 
                 if (cls_statics.p_eigenschaften.p_stop) { break; }

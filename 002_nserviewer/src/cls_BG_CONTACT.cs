@@ -26,7 +26,7 @@ namespace ns_er_viewer
             set
             {
                 pr_point = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("point", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("point", value, this);
             }
         }
         private string pr_point = null;
@@ -43,7 +43,7 @@ namespace ns_er_viewer
             set
             {
                 pr_telephone_number = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("telephone_number", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("telephone_number", value, this);
             }
         }
         private string pr_telephone_number = null;
@@ -60,7 +60,7 @@ namespace ns_er_viewer
             set
             {
                 pr_email_address = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("email_address", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("email_address", value, this);
             }
         }
         private string pr_email_address = null;
@@ -77,7 +77,7 @@ namespace ns_er_viewer
             set
             {
                 pr_zgf_department_name = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_department_name", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_department_name", value, this);
             }
         }
         private string pr_zgf_department_name = null;

@@ -30,7 +30,7 @@ namespace ns_er_viewer
             set
             {
                 pr_address_line_1 = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("address_line_1", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("address_line_1", value, this);
             }
         }
         private string pr_address_line_1 = null;
@@ -49,7 +49,7 @@ namespace ns_er_viewer
             set
             {
                 pr_address_line_2 = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("address_line_2", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("address_line_2", value, this);
             }
         }
         private string pr_address_line_2 = null;
@@ -68,7 +68,7 @@ namespace ns_er_viewer
             set
             {
                 pr_address_line_3 = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("address_line_3", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("address_line_3", value, this);
             }
         }
         private string pr_address_line_3 = null;
@@ -87,7 +87,7 @@ namespace ns_er_viewer
             set
             {
                 pr_city = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("city", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("city", value, this);
             }
         }
         private string pr_city = null;
@@ -106,7 +106,7 @@ namespace ns_er_viewer
             set
             {
                 pr_post_code = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("post_code", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("post_code", value, this);
             }
         }
         private string pr_post_code = null;
@@ -125,7 +125,7 @@ namespace ns_er_viewer
             set
             {
                 pr_country_subdivision = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("country_subdivision", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("country_subdivision", value, this);
             }
         }
         private string pr_country_subdivision = null;
@@ -144,7 +144,7 @@ namespace ns_er_viewer
             set
             {
                 pr_country_code = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("country_code", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("country_code", value, this);
             }
         }
         private string pr_country_code = null;

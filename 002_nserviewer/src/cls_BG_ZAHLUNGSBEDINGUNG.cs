@@ -25,9 +25,8 @@ namespace ns_er_viewer
             set
             {
                 pr_payment_due_date = value;
-                // Written on every set, including null and repeated values; the result of the call
-                // is discarded, so a failed write does not stop the assignment.
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("payment_due_date", value, this);
+                // Written on every set, including null and repeated values.
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("payment_due_date", value, this);
             }
         }
         private string pr_payment_due_date = null;
@@ -46,7 +45,7 @@ namespace ns_er_viewer
             set
             {
                 pr_payment_terms = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("payment_terms", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("payment_terms", value, this);
             }
         }
         private string pr_payment_terms = null;
@@ -81,7 +80,7 @@ namespace ns_er_viewer
             set
             {
                 pr_zgf_payment_terms_description = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_description", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_description", value, this);
             }
         }
         private string pr_zgf_payment_terms_description = null;
@@ -96,7 +95,7 @@ namespace ns_er_viewer
             set
             {
                 pr_zgf_payment_terms_applicable_trade_payment_discount_terms = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_applicable_trade_payment_discount_terms", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_applicable_trade_payment_discount_terms", value, this);
             }
         }
         private string pr_zgf_payment_terms_applicable_trade_payment_discount_terms = null;
@@ -111,7 +110,7 @@ namespace ns_er_viewer
             set
             {
                 pr_zgf_payment_terms_basis_period_measure = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_basis_period_measure", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_basis_period_measure", value, this);
             }
         }
         private string pr_zgf_payment_terms_basis_period_measure = null;
@@ -126,7 +125,7 @@ namespace ns_er_viewer
             set
             {
                 pr_zgf_payment_terms_calculation_percent = value;
-                _ = pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_calculation_percent", value, this);
+                pr_rechnung_02.p_v_datenbank_tabelle_befuellen_v3("zgf_payment_terms_calculation_percent", value, this);
             }
         }
         private string pr_zgf_payment_terms_calculation_percent = null;

@@ -210,10 +210,10 @@ namespace ns_er_viewer
                 (cls_statics.p_eigenschaften).p_lite = true;
 
                 s_meldung = string.Empty;
-                // ProductName comes from the assembly information of the running executable. It
-                // must agree with p_lite: a Lite build must contain "Lite", and a full build must
-                // not.
-                s_meldung = (cls_statics.p_eigenschaften).p_process.MainModule.FileVersionInfo.ProductName;
+                // ProductName comes from the assembly information of the program's own file (under
+                // Mono the process module is the runtime). It must agree with p_lite: a Lite build
+                // must contain "Lite", and a full build must not.
+                s_meldung = FileVersionInfo.GetVersionInfo((cls_statics.p_eigenschaften).p_assembly.Location).ProductName;
 
                 if ((cls_statics.p_eigenschaften).p_lite == true)
                 {

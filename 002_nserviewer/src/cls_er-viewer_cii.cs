@@ -1,9 +1,11 @@
 using FirebirdSql.Data.FirebirdClient;
+using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using s2industries.ZUGFeRD;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
@@ -993,6 +995,68 @@ namespace ns_er_viewer
             return l_return;
         }
 
+    }
+
+    /// <summary>
+    /// Reads the CII invoice that a PDF (ZUGFeRD / Factur-X) carries as an embedded file.
+    /// </summary>
+    class cls_er_viewer_cii
+    {
+        /// <summary>
+        /// Writes the first embedded file whose name ends in ".xml" to the temp folder and returns
+        /// its path; null (with the program's message) when the PDF cannot be read or holds no
+        /// xml file.
+        /// </summary>
+        internal static string p_f_xml_datei_aus_pdf(string l_pdf_datei)
+        {
+            cls_startwerte.p_v_default();
+
+            PdfDocument l_pdf = null;
+            PdfDictionary l_filespec = null;
+            PdfDictionary l_datei = null;
+            string l_name = null;
+            string l_xml_datei = null;
+            int l_idx_try = 0;
+
+            try
+            {
+                l_idx_try++;
+                l_pdf = PdfReader.Open(l_pdf_datei, PdfDocumentOpenMode.Import);
+
+                foreach (PdfObject l_objekt in l_pdf.Internals.GetAllObjects())
+                {
+                    l_filespec = l_objekt as PdfDictionary;
+                    if (l_filespec == null) { continue; }
+                    if (l_filespec.Elements.GetName("/Type") != "/Filespec") { continue; }
+
+                    l_name = l_filespec.Elements.GetString("/UF");
+                    if (string.IsNullOrEmpty(l_name)) { l_name = l_filespec.Elements.GetString("/F"); }
+                    if (!l_name.ToLower().EndsWith(".xml")) { continue; }
+
+                    l_datei = l_filespec.Elements.GetDictionary("/EF")?.Elements.GetDictionary("/F");
+                    if (l_datei == null || l_datei.Stream == null) { continue; }
+
+                    l_xml_datei = Path.Combine(Path.GetTempPath(),
+                            Path.GetFileNameWithoutExtension(l_pdf_datei) + "_" + Path.GetFileName(l_name));
+                    File.WriteAllBytes(l_xml_datei, l_datei.Stream.UnfilteredValue);
+                    break;
+                }
+            }
+            catch (Exception ex)
+            {
+                l_xml_datei = null;
+                cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false, l_idx_try + "");
+            }
+
+            if (l_xml_datei == null)
+            {
+                cls_msgbox.p_f_frm_msgbox_error_ok("Die PDF Datei enthält keine xml Rechnung:" + Environment.NewLine + l_pdf_datei, false, null, true);
+            }
+
+            if (l_pdf != null) { l_pdf.Dispose(); }
+            l_pdf = null;
+            return l_xml_datei;
+        }
     }
 
 }

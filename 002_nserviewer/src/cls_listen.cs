@@ -265,7 +265,7 @@ namespace ns_er_viewer
         private static List<string> pr_f_liste_ini_parameter_erstellen_v2()
         {
             // Every name here is also a key of p_f_dic_ini_parameter_erstellen_v2, but that
-            // dictionary holds six more keys. This list covers StandardDrucker, Datenbank and
+            // dictionary holds seven more keys. This list covers StandardDrucker, Datenbank and
             // ArchivOrdner only.
             List<string> f_o_liste = null;                                               // Datentabelle
 
@@ -338,7 +338,8 @@ namespace ns_er_viewer
             // ArgumentException rather than overwrite the first.
             f_o_dic.Add("Datenbank", cls_statics.p_eigenschaften.p_ini_datenbank);
             // DatenbankBackupOrdner, ArchivBackupOrdner, FormRechnungBreite, FormRechnungHoehe,
-            // PDFAusgabePfad and CSVAusgabePfad are keys here but not names in the INI name list.
+            // PDFAusgabePfad, CSVAusgabePfad and UpdateServer are keys here but not names in the INI
+            // name list.
             f_o_dic.Add("DatenbankBackupOrdner", cls_statics.p_eigenschaften.p_ini_datenbank_backup_ordner);
             f_o_dic.Add("ArchivOrdner", cls_statics.p_eigenschaften.p_ini_archiv_ordner);
             f_o_dic.Add("ArchivBackupOrdner", cls_statics.p_eigenschaften.p_ini_archiv_backup_ordner);
@@ -346,6 +347,9 @@ namespace ns_er_viewer
             f_o_dic.Add("FormRechnungHoehe", cls_statics.p_eigenschaften.p_ini_frm_rechnung_hoehe);
             f_o_dic.Add("PDFAusgabePfad", cls_statics.p_eigenschaften.p_ini_pdf_ausgabe_pfad);
             f_o_dic.Add("CSVAusgabePfad", cls_statics.p_eigenschaften.p_ini_csv_ausgabe_pfad);
+            // The update server is read from the settings file itself (empty before it is read), so
+            // the rewritten file keeps it.
+            f_o_dic.Add("UpdateServer", cls_internet.p_f_server_adresse());
 
             return f_o_dic;
         }

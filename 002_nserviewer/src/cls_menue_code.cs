@@ -149,7 +149,7 @@ namespace ns_er_viewer
 		/// Creates a text-only item that carries the tag. A null handler gives an item with no
 		/// click action.
 		/// </summary>
-		internal static ToolStripMenuItem p_f_tsmi_erstellen(object l_objekt_fuer_tag, string l_tsmi_name, string l_tsmi_text, System.EventHandler l_click_event)
+		internal static ToolStripMenuItem p_f_tsmi_erstellen(object l_objekt_fuer_tag, string l_tsmi_name, string l_tsmi_text, System.EventHandler l_click_event = null)
 		{
 			cls_startwerte.p_v_default();
 

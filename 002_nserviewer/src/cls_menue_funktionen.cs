@@ -2,7 +2,6 @@ using IWshRuntimeLibrary;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ns_er_viewer
@@ -553,10 +552,10 @@ namespace ns_er_viewer
                 l_backup_callback = false;
 
                 l_icon = @"Desktop";
-                // Creates the Windows Script Host shell through its COM class id.
+                // Creates the Windows Script Host shell (the replacement library, no COM).
                 // SpecialFolders.Item needs the folder name as a ref object, which is why l_icon
                 // is an object.
-                l_wshshell = (WshShell)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")));
+                l_wshshell = new WshShell();
 
                 l_path = l_wshshell.SpecialFolders.Item(ref l_icon);
                 l_dir = new System.IO.DirectoryInfo("" + Convert.ToString(l_path));
@@ -927,7 +926,9 @@ namespace ns_er_viewer
                             // p_int
                             if (!(l_dgv_column.Width == l_int))
                             {
-                                l_dgv_column.Width = l_int;
+                                // Mono refuses a width below MinimumWidth with an exception; .NET takes the
+                                // minimum instead, so the minimum is taken here.
+                                l_dgv_column.Width = Math.Max(l_int, l_dgv_column.MinimumWidth);
                             }
                         }
                         l_liste_cnt_d = 0;
@@ -968,7 +969,9 @@ namespace ns_er_viewer
 
                         if (!(l_dgv_column.Width == l_int))
                         {
-                            l_dgv_column.Width = l_int;
+                            // Mono refuses a width below MinimumWidth with an exception; .NET takes the
+                            // minimum instead, so the minimum is taken here.
+                            l_dgv_column.Width = Math.Max(l_int, l_dgv_column.MinimumWidth);
                         }
 
                         // als Rueckgabe true
@@ -1959,6 +1962,9 @@ namespace ns_er_viewer
             l_true = 0;
             #endregion if(cls_statics.p_eigenschaften.p_stop)
 
+            // return: a cancelled dialog is no error (as for the column widths)
+            if (!cls_statics.p_eigenschaften.p_stop) l_rueck = true;
+
 
             // layout wieder starten
             if (l_frm_suche_02 != null)
@@ -2123,7 +2129,7 @@ namespace ns_er_viewer
 
             if (l_frm_rechnung_02 == null) return;
 
-            l_frm_rechnung_02.p_v_enthaltene_dateien_anzeigen();
+            p_v_enthaltene_dateien_anzeigen(l_frm_rechnung_02);
         }
 
         internal static void p_v_schliessen(object sender)

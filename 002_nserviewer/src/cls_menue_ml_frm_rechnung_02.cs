@@ -101,9 +101,12 @@ namespace ns_er_viewer
                 {
                     pr_tsmi_ml_rechnung.DropDownItems.Add(pr_tsmi_tmp);
                 }
-                // Unlike the other items, "Drucken ..." has no module check here and stays
-                // disabled.
+                // As the other items, "Drucken ..." is on with the print module.
                 pr_tsmi_tmp.Enabled = false;
+                if (cls_statics.p_eigenschaften.p_modul_ist_aktiv_drucken == true)
+                {
+                    pr_tsmi_tmp.Enabled = true;
+                }
                 #endregion tsmi_tmp
                 #region tsmi_tmp
                 pr_tsmi_tmp = null;

@@ -250,6 +250,7 @@ namespace ns_er_viewer
             List<XmlNode> l_liste_xml_nodes = null;
             List<XmlNode> l_liste_xml_nodes_treffer = null;
             string l_programm_pfad = null;
+            string l_lese_datei = null;
             string l_fehlermeldung = null;
             int l_anzahl_1 = 0;
             bool l_erfolgreich = false;
@@ -392,10 +393,27 @@ namespace ns_er_viewer
                     break;
                 }
 
+                // A PDF (ZUGFeRD / Factur-X) is read through the xml file it carries; the PDF
+                // stays the loaded file.
+                l_lese_datei = p_xml_datei;
+                if (Path.GetExtension(p_xml_datei).ToLower() == pc_txt.ext_pdf)
+                {
+                    l_lese_datei = cls_er_viewer_cii.p_f_xml_datei_aus_pdf(p_xml_datei);
+                }
+                l_idx_fehler++;
+                if (string.IsNullOrEmpty(l_lese_datei))
+                {
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false, l_idx_fehler + "");
+                }
+                if (cls_statics.p_eigenschaften.p_stop)
+                {
+                    break;
+                }
+
                 l_pruefung = false;
                 // A file that is not well-formed XML ends the analysis before either reader opens
                 // it.
-                l_pruefung = cls_xml_pruefung.p_f_xml_pruefung_wohlgeformt(p_xml_datei, null);
+                l_pruefung = cls_xml_pruefung.p_f_xml_pruefung_wohlgeformt(l_lese_datei, null);
                 l_idx_fehler++;
                 if (!l_pruefung)
                 {
@@ -407,7 +425,7 @@ namespace ns_er_viewer
                 }
 
                 p_zugferd_descriptor = null;
-                p_zugferd_descriptor = cls_xml_code.p_f_invoice_descriptor_aus_datei(this, p_xml_datei);
+                p_zugferd_descriptor = cls_xml_code.p_f_invoice_descriptor_aus_datei(this, l_lese_datei);
                 if (p_zugferd_descriptor == null)
                 {
                     p_v_meldung_loggen("Beim Laden der xml Datei ist ein Fehler aufgetreten.");
@@ -437,7 +455,7 @@ namespace ns_er_viewer
                     l_idx_try++;
                     l_geladen = false;
                     l_fehlermeldung = string.Empty;
-                    p_xml_document.Load(p_xml_datei);
+                    p_xml_document.Load(l_lese_datei);
                     l_geladen = true;
                 }
                 catch (Exception ex)
@@ -612,6 +630,19 @@ namespace ns_er_viewer
 
                         pr_v_enthaltene_dateien(p_xrechnung.p_BG_00_INVOICE.p_liste_BG_24_spez);
                     }
+                }
+
+                l_idx_fehler++;
+                // A root element that is neither a CII nor a UBL invoice ends the analysis, so no
+                // window opens for it.
+                if (p_en_rechnungsstruktur == pc_enum.rechnungsstruktur.none)
+                {
+                    cls_msgbox.p_f_frm_msgbox_error_ok("Die Datei ist keine E-Rechnung:" + Environment.NewLine + p_xml_datei, false, null, true);
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false, l_idx_fehler + "");
+                }
+                if (cls_statics.p_eigenschaften.p_stop)
+                {
+                    break;
                 }
 
                 if (l_analyse_ausfuehren)

@@ -112,7 +112,7 @@ namespace ns_er_viewer
 
                 // The strings must match p_treenode_name exactly. An unknown name is skipped
                 // without a message. Helper return values are ignored here; a failing helper
-                // reports only by setting p_stop, and every later helper then returns at once.
+                // reports by setting p_stop, which ends the run below before any file is written.
                 if (t_treenode_name == "cls_BG_00_INVOICE")
                 {
                     pr_f_BG_00_INVOICE();
@@ -180,6 +180,10 @@ namespace ns_er_viewer
                 else if (t_treenode_name == "cls_BG_24_ADDITIONAL_SUPPORTING_DOCUMENT")
                 {
                     pr_f_BG_24_ADDITIONAL_SUPPORTING_DOCUMENT();
+                }
+                if (cls_statics.p_eigenschaften.p_stop)
+                {
+                    goto gt_x;
                 }
             }
 
@@ -1321,13 +1325,22 @@ namespace ns_er_viewer
         }
 
         /// <summary>
-        /// This section adds nothing to the descriptor; it always returns true unless p_stop is
-        /// already set.
+        /// One trade line item per top-level invoice line: name of the first item information,
+        /// quantity, unit, net price, VAT category and rate; the line id and net amount of the
+        /// model replace the numbered ones when they are filled. Amounts are read with the
+        /// program's text-to-number conversion.
         /// </summary>
         private static bool pr_f_BG_25_INVOICE_LINE()
         {
             cls_startwerte.p_v_default();
+            TradeLineItem t_item = null;
+            QuantityCodes t_unit = default(QuantityCodes);
+            TaxCategoryCodes t_category = default(TaxCategoryCodes);
+            string t_name = null;
             bool s_return = false;
+            bool t_return = false;
+            int nr = 0;
+            int nr1 = 0;
 
             gt_1: ////static byte s419 = 1;
             s_return = false;
@@ -1347,12 +1360,61 @@ namespace ns_er_viewer
             gt_4: ////static byte s422 = 1;
 
             gt_5: ////static byte s423 = 1;
+            try
+            {
+                nr1++;
+                foreach (cls_BG_25_INVOICE_LINE t_liste in pr_BG_00_INVOICE.p_liste_BG_25_INVOICE_LINES)
+                {
+                    t_name = null;
+                    if (t_liste.p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS.Count > 0)
+                    {
+                        t_name = t_liste.p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS[0].name;
+                    }
+                    // A unit the code list does not hold stays Unknown.
+                    t_unit = default(QuantityCodes);
+                    Enum.TryParse(t_liste.quantity_unit_of_measure_code, out t_unit);
+                    t_category = default(TaxCategoryCodes);
+                    if (string.IsNullOrEmpty(t_liste.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code) == false)
+                    {
+                        t_category = (TaxCategoryCodes)Enum.Parse(typeof(TaxCategoryCodes), t_liste.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code);
+                    }
+                    t_item = pr_zgf.AddTradeLineItem(t_name
+                        , System.Convert.ToDecimal(cls_konvertierung.p_f_text_zu_double(t_liste.quantity))
+                        , t_unit
+                        , System.Convert.ToDecimal(cls_konvertierung.p_f_text_zu_double(t_liste.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price))
+                        , t_category
+                        , System.Convert.ToDecimal(cls_konvertierung.p_f_text_zu_double(t_liste.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_rate)));
+                    if (string.IsNullOrEmpty(t_liste.line_identifier) == false)
+                    {
+                        t_item.LineID = t_liste.line_identifier;
+                    }
+                    if (string.IsNullOrEmpty(t_liste.line_net_amount) == false)
+                    {
+                        t_item.LineTotalAmount = System.Convert.ToDecimal(cls_konvertierung.p_f_text_zu_double(t_liste.line_net_amount));
+                    }
+                }
+                t_return = true;
+            }
+            catch (Exception t_ex)
+            {
+                cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(t_ex, false, true, false, $"{nr1}");
+            }
 
+            nr++;
+            if (t_return == false)
+            {
+                cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false, $"{nr}");
+            }
+            if (cls_statics.p_eigenschaften.p_stop)
+            {
+                goto gt_x;
+            }
 
             gt_10: ////static byte s424 = 1;
             s_return = true;
 
             gt_x: ////static byte s425 = 1;
+            t_item = null;
         gt_ende: ////
             return s_return;
         }

@@ -40,14 +40,14 @@ namespace ns_er_viewer
             // message loop until it closes.
             cls_startwerte.p_v_default();
             //-------------------
-            frm_rechnung_erstellen l_frm = null;
+            frm_rechnung_erstellen_03 l_frm = null;
             //~~~~~~~~~~~~~~~~~~~~~~
             int e_try = 0;
             //...........................................................................
             l_frm = null;
             // The form is created outside the try, so an error in its constructor is not caught
             // here.
-            l_frm = new frm_rechnung_erstellen();
+            l_frm = new frm_rechnung_erstellen_03(null);
             //...........................................................................
             try
             {

@@ -36,13 +36,13 @@ namespace ns_er_viewer
         {
             cls_startwerte.p_v_default();
             //-------------------
-            frm_rechnung_erstellen_02 l_frm = null;
+            frm_rechnung_erstellen_03 l_frm = null;
             //~~~~~~~~~~~~~~~~~~~~~~
             int e_try = 0;
             //...........................................................................
             l_frm = null;
             // Constructor errors are outside the try and are not caught by the handler below.
-            l_frm = new frm_rechnung_erstellen_02();
+            l_frm = new frm_rechnung_erstellen_03(null);
             //...........................................................................
             try
             {

@@ -128,16 +128,18 @@ namespace ns_er_viewer
             pr_string_rechtsbuendig.Alignment = StringAlignment.Far;
 
 
+            // PDFsharp 6 finds its fonts only through a font resolver (set once).
+            cls_pdf_font_resolver.p_v_registrieren();
             pr_pdf_x_font_daten = null;
             // XFont sizes are given in the same unit as the inch-based XGraphics. 10 pt / 72 =
             // 0.1389 inch, and 8 pt / 72 = 0.1111 inch for the page numbers.
-            pr_pdf_x_font_daten = new XFont(pr_schriftart, 10d / 72d, XFontStyle.Regular, XPdfFontOptions.UnicodeDefault);
+            pr_pdf_x_font_daten = new XFont(pr_schriftart, 10d / 72d, XFontStyleEx.Regular, XPdfFontOptions.UnicodeDefault);
 
             pr_pdf_x_font_ueberschrift = null;
-            pr_pdf_x_font_ueberschrift = new XFont(pr_schriftart, 10d / 72d, XFontStyle.Bold, XPdfFontOptions.UnicodeDefault);
+            pr_pdf_x_font_ueberschrift = new XFont(pr_schriftart, 10d / 72d, XFontStyleEx.Bold, XPdfFontOptions.UnicodeDefault);
 
             pr_pdf_x_font_seitenzahl = null;
-            pr_pdf_x_font_seitenzahl = new XFont(pr_font_seitenzahl.Name, 8d / 72d, XFontStyle.Regular, XPdfFontOptions.UnicodeDefault);
+            pr_pdf_x_font_seitenzahl = new XFont(pr_font_seitenzahl.Name, 8d / 72d, XFontStyleEx.Regular, XPdfFontOptions.UnicodeDefault);
 
             pr_pdf_seitenrand_oben = 0;
             // The margins are stored in millimetres but the PDF graphics work in inches, hence the
@@ -174,6 +176,9 @@ namespace ns_er_viewer
             // numbering loop below.
             pr_print_document.PrinterSettings.PrintToFile = true;
             pr_print_document.PrinterSettings.PrintFileName = l_dateipfad;
+            // Under Mono a print to file still goes to the printer as well; the preview
+            // controller only runs the handlers.
+            pr_print_document.PrintController = new PreviewPrintController();
             pr_print_document.Print();
 
 
@@ -315,13 +320,13 @@ namespace ns_er_viewer
 
 
             pr_pdf_x_font_daten = null;
-            pr_pdf_x_font_daten = new XFont(pr_schriftart, 10d / 72d, XFontStyle.Regular, XPdfFontOptions.UnicodeDefault);
+            pr_pdf_x_font_daten = new XFont(pr_schriftart, 10d / 72d, XFontStyleEx.Regular, XPdfFontOptions.UnicodeDefault);
 
             pr_pdf_x_font_ueberschrift = null;
-            pr_pdf_x_font_ueberschrift = new XFont(pr_schriftart, 10d / 72d, XFontStyle.Bold, XPdfFontOptions.UnicodeDefault);
+            pr_pdf_x_font_ueberschrift = new XFont(pr_schriftart, 10d / 72d, XFontStyleEx.Bold, XPdfFontOptions.UnicodeDefault);
 
             pr_pdf_x_font_seitenzahl = null;
-            pr_pdf_x_font_seitenzahl = new XFont(pr_font_seitenzahl.Name, 8d / 72d, XFontStyle.Regular, XPdfFontOptions.UnicodeDefault);
+            pr_pdf_x_font_seitenzahl = new XFont(pr_font_seitenzahl.Name, 8d / 72d, XFontStyleEx.Regular, XPdfFontOptions.UnicodeDefault);
 
             // The PDF objects are released so the next preview or print does not add to this
             // document.
@@ -362,7 +367,8 @@ namespace ns_er_viewer
          cls_startwerte.p_v_default();
          DialogResult pds_pd_dr = default(DialogResult);
          Int32 pds_try_zaehler = 0;
-         if (e.PrintAction == PrintAction.PrintToPreview)
+         PrintAction pds_print_action = pr_f_print_action(sender, e);
+         if (pds_print_action == PrintAction.PrintToPreview)
          {
             pr_anz_seiten = 0;
             pr_zhl_tabellen = 0;
@@ -371,7 +377,7 @@ namespace ns_er_viewer
             pr_von_oben_inch = 0;
             pr_von_oben_inch_analyse = 0;
          }
-         else if (e.PrintAction == PrintAction.PrintToPrinter)
+         else if (pds_print_action == PrintAction.PrintToPrinter)
          {
             if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.drucken)
             {
@@ -416,7 +422,7 @@ namespace ns_er_viewer
             pr_von_oben_inch = 0;
             pr_von_oben_inch_analyse = 0;
          }
-         else if (e.PrintAction == PrintAction.PrintToFile)
+         else if (pds_print_action == PrintAction.PrintToFile)
          {
             if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.drucken)
             {
@@ -478,6 +484,13 @@ namespace ns_er_viewer
          Double pub_wandbreite_absolut_int = 0;
          Int32 pds_try_zaehler = 0;
          Int32 pds_try_zaehler_2 = 0;
+
+         // Mono leaves OriginAtMargins aside, so the origin is moved to the margins here (on .NET
+         // the print controller has moved it already).
+         if (((PrintDocument)sender).OriginAtMargins && e.Graphics.Transform.IsIdentity)
+         {
+            e.Graphics.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
+         }
 
          if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.analyse)
          {
@@ -657,11 +670,11 @@ namespace ns_er_viewer
          cls_startwerte.p_v_default();
          // After real printing or printing to a file the preview dialog is closed. The flag makes
          // the next paint set the start zoom again.
-         if (e.PrintAction == PrintAction.PrintToPrinter)
+         if (pr_f_print_action(sender, e) == PrintAction.PrintToPrinter)
          {
             pr_v_print_preview_dialog_schliessen();
          }
-         else if (e.PrintAction == PrintAction.PrintToFile)
+         else if (pr_f_print_action(sender, e) == PrintAction.PrintToFile)
          {
             pr_v_print_preview_dialog_schliessen();
          }
@@ -687,8 +700,8 @@ namespace ns_er_viewer
          if (e.Delta < 0)
 
          {
-            // The key state is read through WPF Keyboard, not from the WinForms event arguments.
-            if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightCtrl))
+            // The key state is read from Control.ModifierKeys, not from the event arguments.
+            if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
             {
                pds_zoom = 0;
                pds_zoom = pr_print_preview_control.Zoom - 0.1;
@@ -735,7 +748,7 @@ namespace ns_er_viewer
          }
          else if (e.Delta > 0)
          {
-            if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightCtrl))
+            if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
             {
                pds_zoom = 0;
                pds_zoom = pr_print_preview_control.Zoom + 0.1;
@@ -832,6 +845,322 @@ namespace ns_er_viewer
             }
          }
          pr_v_tabellen_drucken_02(l_graphics);
+      }
+      /// <summary>
+      /// Under Mono PrintEventArgs.PrintAction is always PrintToFile. The action is taken from the
+      /// document instead: a preview controller gives PrintToPreview, PrintToFile in the printer
+      /// settings gives PrintToFile, else PrintToPrinter (on .NET the values of e.PrintAction).
+      /// </summary>
+      private PrintAction pr_f_print_action(Object sender, System.Drawing.Printing.PrintEventArgs e)
+      {
+         PrintDocument pslo_pd = sender as PrintDocument;
+         if (pslo_pd == null)
+         {
+            return e.PrintAction;
+         }
+         if (pslo_pd.PrintController != null && pslo_pd.PrintController.IsPreview)
+         {
+            return PrintAction.PrintToPreview;
+         }
+         if (pslo_pd.PrinterSettings.PrintToFile)
+         {
+            return PrintAction.PrintToFile;
+         }
+         return PrintAction.PrintToPrinter;
+      }
+      /// <summary>
+      /// Draws the output tables of the invoice (p_rechnung_02.p_liste_ausgabetabellen), positions
+      /// in hundredths of an inch from the top margin: every table with rows gets its heading,
+      /// then its rows (in tables with more than two columns the first row holds the column
+      /// names and is drawn bold).
+      /// anzeige draws all on one page and collects the csv rows of the invoice. drucken and
+      /// pdf_erstellen draw one page from pr_zhl_tabellen / pr_zhl_zeilen on; a row that would
+      /// run into the bottom margin counts a further page (pr_anz_seiten), is kept for the next
+      /// page and ends this one. analyse draws nothing: it counts the pages the same way and
+      /// adds the heights of all rows up in pr_seitenhoehe_analyse.
+      /// </summary>
+      private void pr_v_tabellen_drucken_02(Graphics l_graphics)
+      {
+         //------------------------
+         // zur initialisierung der statischen aufrufe
+         // ist es notwendig einmal mit startwerten einen aufruf von cls_startwerte zu tätigen
+         cls_startwerte.p_v_default();
+         cls_liste_cls_tabellen pslo_tabellen = null;
+         System.Data.DataRow pslo_zeile = null;
+         Double pds_hoehe = 0;
+         Double pds_kopf_hoehe = 0;
+         Boolean pds_zeichnen = false;
+         Boolean pds_seite_voll = false;
+         Int32 pds_tabelle = 0;
+         Int32 pds_zeile = 0;
+         Int32 pds_ue_zaehler = 0;
+         Byte pds_ue_wert = 1;
+         Byte pds_ue_k = 1;
+
+         for (; pds_ue_k == pds_ue_wert; pds_ue_k++)
+         {
+            pds_ue_zaehler = pds_ue_zaehler + 1;
+            if (l_graphics == null || p_rechnung_02 == null || p_rechnung_02.p_liste_ausgabetabellen == null)
+            {
+               cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false, string.Format("{0}", pds_ue_zaehler));
+            }
+            if (cls_statics.p_eigenschaften.p_stop)
+            {
+               break;
+            }
+            pslo_tabellen = p_rechnung_02.p_liste_ausgabetabellen;
+            pds_zeichnen = p_en_ausfuehrung_modus != pc_enum.ausfuehrung_modus.analyse;
+            // Each display collects the csv rows anew.
+            if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.anzeige && p_rechnung_02.p_dt_csv_ausgabe_tabelle != null)
+            {
+               p_rechnung_02.p_dt_csv_ausgabe_tabelle.Rows.Clear();
+            }
+            pr_von_oben_inch = 0;
+            pr_von_oben_inch_analyse = 0;
+            pr_seitenwechsel = false;
+
+            for (pds_tabelle = pr_zhl_tabellen; pds_tabelle < pslo_tabellen.Count; pds_tabelle++)
+            {
+               pr_tabelle = pslo_tabellen[pds_tabelle];
+               if (pr_tabelle.Rows.Count == 0)
+               {
+                  continue;
+               }
+               pr_v_tabellen_spaltenbreite_analyse_02(l_graphics);
+               // In the csv rows each table starts with its heading.
+               if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.anzeige)
+               {
+                  p_rechnung_02.p_v_csv_ausgabe_tabelle_abschnitt_ueberschrift_einfuegen(pr_f_tabellen_ueberschrift_02(pr_tabelle.p_en_tabellen_typ), 0);
+               }
+               pds_kopf_hoehe = pr_f_tabellen_kopf_02(l_graphics, false);
+
+               for (pds_zeile = pr_zhl_zeilen; pds_zeile < pr_tabelle.Rows.Count; pds_zeile++)
+               {
+                  pslo_zeile = pr_tabelle.Rows[pds_zeile];
+                  pds_hoehe = pr_f_tabellen_zeile_02(l_graphics, pslo_zeile, false);
+                  // The heading stays on the page of the first row.
+                  if (pds_zeile == 0)
+                  {
+                     pds_hoehe = pds_hoehe + pds_kopf_hoehe;
+                  }
+                  // A row at the top of a page is drawn even when it is higher than the page.
+                  if (p_en_ausfuehrung_modus != pc_enum.ausfuehrung_modus.anzeige
+                     && pr_von_oben_inch > 0
+                     && pr_f_position_ist_zu_weit_unten_02(pr_von_oben_inch + pds_hoehe))
+                  {
+                     pr_anz_seiten = pr_anz_seiten + 1;
+                     pr_seitenwechsel = true;
+                     pr_von_oben_inch = 0;
+                     if (pds_zeichnen)
+                     {
+                        pr_zhl_tabellen = pds_tabelle;
+                        pr_zhl_zeilen = pds_zeile;
+                        pds_seite_voll = true;
+                        break;
+                     }
+                  }
+                  if (pds_zeichnen)
+                  {
+                     if (pds_zeile == 0)
+                     {
+                        pr_von_oben_inch = pr_von_oben_inch + pr_f_tabellen_kopf_02(l_graphics, true);
+                     }
+                     pr_von_oben_inch = pr_von_oben_inch + pr_f_tabellen_zeile_02(l_graphics, pslo_zeile, true);
+                  }
+                  else
+                  {
+                     pr_von_oben_inch = pr_von_oben_inch + pds_hoehe;
+                  }
+                  pr_von_oben_inch_analyse = pr_von_oben_inch_analyse + pds_hoehe;
+                  if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.anzeige)
+                  {
+                     p_rechnung_02.p_v_csv_ausgabe_tabelle_befuellen(pr_tabelle, pslo_zeile);
+                  }
+               }
+               if (pds_seite_voll)
+               {
+                  break;
+               }
+               pr_zhl_zeilen = 0;
+               // half a line between two tables
+               pr_von_oben_inch = pr_von_oben_inch + pr_font_daten.Height / 2;
+               pr_von_oben_inch_analyse = pr_von_oben_inch_analyse + pr_font_daten.Height / 2;
+            }
+            if (pds_seite_voll)
+            {
+               break;
+            }
+            pr_zhl_tabellen = pslo_tabellen.Count;
+            if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.analyse)
+            {
+               pr_seitenhoehe_analyse = pr_von_oben_inch_analyse;
+            }
+         }
+         pds_ue_k = 0;
+         pslo_tabellen = null;
+         pslo_zeile = null;
+      }
+      /// <summary>
+      /// Left edges of the columns of pr_tabelle in pr_dic_spalten_links (key 0 is 0, key n+1 the
+      /// right edge of column n): each column is as wide as its longest text plus 5. When the columns are wider than the page, the widest
+      /// one gives up the rest; its texts are wrapped when drawn.
+      /// </summary>
+      private void pr_v_tabellen_spaltenbreite_analyse_02(Graphics l_graphics)
+      {
+         Double[] pds_breiten = null;
+         String pds_text = null;
+         Double pds_summe = 0;
+         Double pds_links = 0;
+         Int32 pds_breiteste = 0;
+         Int32 pds_spalte = 0;
+
+         pds_breiten = new Double[pr_tabelle.Columns.Count];
+         for (pds_spalte = 0; pds_spalte < pr_tabelle.Columns.Count; pds_spalte++)
+         {
+            pds_text = cls_allgemeine.p_f_laengster_text_v3(l_graphics, pr_font_daten_bck, pr_tabelle, pr_tabelle.Columns[pds_spalte].ColumnName, false, false);
+            pds_breiten[pds_spalte] = l_graphics.MeasureString(pds_text, pr_font_ueberschrift).Width + 5;
+            pds_summe = pds_summe + pds_breiten[pds_spalte];
+            if (pds_breiten[pds_spalte] > pds_breiten[pds_breiteste])
+            {
+               pds_breiteste = pds_spalte;
+            }
+         }
+         if (pds_summe > cls_statics.p_eigenschaften.p_seitenbreite_inch)
+         {
+            pds_breiten[pds_breiteste] = pds_breiten[pds_breiteste] - (pds_summe - cls_statics.p_eigenschaften.p_seitenbreite_inch);
+         }
+
+         pr_dic_spalten_links = null;
+         pr_dic_spalten_links = new System.Collections.Generic.Dictionary<Int32, Double>();
+         pr_dic_spalten_links.Add(0, 0);
+         for (pds_spalte = 0; pds_spalte < pds_breiten.Length; pds_spalte++)
+         {
+            pds_links = pds_links + pds_breiten[pds_spalte];
+            pr_dic_spalten_links.Add(pds_spalte + 1, pds_links);
+         }
+         pds_breiten = null;
+      }
+      /// <summary>
+      /// Heading of pr_tabelle over the whole width, in the bold font. With l_zeichnen false only
+      /// the height is measured.
+      /// </summary>
+      private Double pr_f_tabellen_kopf_02(Graphics l_graphics, Boolean l_zeichnen)
+      {
+         Double pds_hoehe = 0;
+
+         pr_font = pr_font_ueberschrift;
+         pr_pdf_x_font = pr_pdf_x_font_ueberschrift;
+         pds_hoehe = pr_f_tabellen_zelle_02(l_graphics, pr_f_tabellen_ueberschrift_02(pr_tabelle.p_en_tabellen_typ), -1, l_zeichnen, pr_von_oben_inch);
+         pr_font = pr_font_daten;
+         pr_pdf_x_font = pr_pdf_x_font_daten;
+         return pds_hoehe;
+      }
+      /// <summary>
+      /// One row of pr_tabelle; returns its height (the highest cell). The row with the column
+      /// names (the first one of a table with more than two columns) is bold. With l_zeichnen
+      /// false only the height is measured.
+      /// </summary>
+      private Double pr_f_tabellen_zeile_02(Graphics l_graphics, System.Data.DataRow l_zeile, Boolean l_zeichnen)
+      {
+         Double pds_hoehe = 0;
+         Int32 pds_spalte = 0;
+
+         pr_font = pr_font_daten;
+         pr_pdf_x_font = pr_pdf_x_font_daten;
+         if (pr_tabelle.Columns.Count > 2 && pr_tabelle.Rows.IndexOf(l_zeile) == 0)
+         {
+            pr_font = pr_font_ueberschrift;
+            pr_pdf_x_font = pr_pdf_x_font_ueberschrift;
+         }
+         for (pds_spalte = 0; pds_spalte < pr_tabelle.Columns.Count; pds_spalte++)
+         {
+            pds_hoehe = Math.Max(pds_hoehe, pr_f_tabellen_zelle_02(l_graphics, Convert.ToString(l_zeile[pds_spalte]), pds_spalte, l_zeichnen, pr_von_oben_inch));
+         }
+         pr_font = pr_font_daten;
+         pr_pdf_x_font = pr_pdf_x_font_daten;
+         return pds_hoehe;
+      }
+      /// <summary>
+      /// One cell at l_von_oben with pr_font (l_zelle -1: the whole width). Amounts and
+      /// quantities of the tables with more than two columns are right-aligned. Quotes around the
+      /// text are dropped. The height is at least one line: measured as the draw methods measure,
+      /// and when drawn the higher of that and what they return. In pdf_erstellen mode the cell
+      /// also goes into the PDF.
+      /// </summary>
+      private Double pr_f_tabellen_zelle_02(Graphics l_graphics, String l_text, Int32 l_zelle, Boolean l_zeichnen, Double l_von_oben)
+      {
+         SizeF pds_groesse = new SizeF();
+         Double pds_breite = 0;
+         Double pds_hoehe = 0;
+         Double pds_von_oben_bck = 0;
+         Boolean pds_rechts = false;
+
+         l_text = cls_texte.p_f_text_in_anfuehrungszeichen_korrektur(l_text);
+
+         pds_rechts = l_zelle > 0 && pr_tabelle.Columns.Count > 2
+            && Array.IndexOf(new String[] { "Menge", "Einzelpreis", "MwSt", "Gesamtpreis", "Warenwert", "Zu/Abschlag", "Basisbetrag", "Steuerbetrag", "Prozent", "Basismenge", "Betrag" },
+               pr_tabelle.Columns[l_zelle].ColumnName) >= 0;
+
+         // The width the draw methods give the cell.
+         if (l_zelle == -1 || pds_rechts || pr_dic_spalten_links.Count <= 2 || l_zelle == pr_dic_spalten_links.Count - 2)
+         {
+            pds_breite = cls_statics.p_eigenschaften.p_seitenbreite_inch - (l_zelle == -1 ? 0 : pr_dic_spalten_links[l_zelle]);
+         }
+         else
+         {
+            pds_breite = pr_dic_spalten_links[l_zelle + 1] - pr_dic_spalten_links[l_zelle];
+         }
+         pds_groesse = l_graphics.MeasureString(l_text, pr_font, (Int32)pds_breite);
+         pds_hoehe = pr_f_zeilenhoehe_tmp_berechnen(Math.Max(1, (Int32)(pds_groesse.Height / pr_font.Height)));
+
+         if (l_zeichnen)
+         {
+            pds_von_oben_bck = pr_von_oben_inch;
+            pr_von_oben_inch = l_von_oben;
+            if (pds_rechts)
+            {
+               pds_hoehe = Math.Max(pds_hoehe, pr_f_drawstring_rechtsbuendig_neu_v3(l_graphics, l_text, l_zelle));
+               if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.pdf_erstellen)
+               {
+                  pr_f_pdf_drawstring_rechtsbuendig_neu_v3(l_graphics, l_text, l_zelle);
+               }
+            }
+            else
+            {
+               pds_hoehe = Math.Max(pds_hoehe, pr_f_drawstring_linksbuendig_neu_v3(l_graphics, l_text, l_zelle));
+               if (p_en_ausfuehrung_modus == pc_enum.ausfuehrung_modus.pdf_erstellen)
+               {
+                  pr_f_pdf_drawstring_linksbuendig_neu_v3(l_graphics, l_text, l_zelle);
+               }
+            }
+            pr_von_oben_inch = pds_von_oben_bck;
+         }
+         return pds_hoehe;
+      }
+      private String pr_f_tabellen_ueberschrift_02(pc_enum.tabellen_typ l_tabellen_typ)
+      {
+         switch (l_tabellen_typ)
+         {
+            case pc_enum.tabellen_typ.rechnung: return "Rechnung";
+            case pc_enum.tabellen_typ.verkaeufer: return "Verkäufer";
+            case pc_enum.tabellen_typ.verkaeufer_ansprechpartner: return "Ansprechpartner Verkäufer";
+            case pc_enum.tabellen_typ.kaeufer: return "Käufer";
+            case pc_enum.tabellen_typ.kaeufer_ansprechpartner: return "Ansprechpartner Käufer";
+            case pc_enum.tabellen_typ.lieferinformationen: return "Lieferinformationen";
+            case pc_enum.tabellen_typ.zahlungsempfaenger: return "Zahlungsempfänger";
+            case pc_enum.tabellen_typ.steuervertreter: return "Steuervertreter";
+            case pc_enum.tabellen_typ.bemerkunden: return "Bemerkungen";
+            case pc_enum.tabellen_typ.zahlungsbedingungen: return "Zahlungsbedingungen";
+            case pc_enum.tabellen_typ.kontodaten: return "Kontodaten";
+            case pc_enum.tabellen_typ.positionen: return "Positionen";
+            case pc_enum.tabellen_typ.positionen_details: return "Positionen Details";
+            case pc_enum.tabellen_typ.positionen_subpositionen: return "Subpositionen";
+            case pc_enum.tabellen_typ.gesamt_betraege: return "Gesamtbeträge";
+            case pc_enum.tabellen_typ.steuerdetails: return "Steuerdetails";
+            case pc_enum.tabellen_typ.zu_und_abschlaege: return "Zu- und Abschläge";
+            case pc_enum.tabellen_typ.anlage_dateien: return "Anlagen";
+         }
+         return String.Empty;
       }
    }
 }

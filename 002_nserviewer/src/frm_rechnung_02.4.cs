@@ -554,6 +554,209 @@ namespace ns_er_viewer
 																						cls_konvertierung.p_f_convert_to_int(rand_unten));
 		}
 
+		private const int WM_VSCROLL = 0x115;
+
+		private string pr_schriftart { get; set; } = pc_txt.schriftart_name_ausdruck;
+
+		/// <summary>
+		/// An enabled button is shown on a silver background, a disabled one on a transparent
+		/// background, as the load sets the page buttons.
+		/// </summary>
+		private void pr_v_button_enable_true(Button l_button)
+		{
+			l_button.Enabled = true;
+			l_button.BackColor = Color.Silver;
+		}
+
+		private void pr_v_button_enable_false(Button l_button)
+		{
+			l_button.Enabled = false;
+			l_button.BackColor = Color.Transparent;
+		}
+
+		/// <summary>
+		/// Closes the windows that belong to this invoice window (print preview dialog and the
+		/// window of the contained files). Runs once; FormClosing calls it again after the close
+		/// button did.
+		/// </summary>
+		private void pr_v_frm_close()
+		{
+			cls_startwerte.p_v_default();
+
+			if (pr_sub_fenster_schliessen_wurde_bereits_ausgefuehrt) { return; }
+			pr_sub_fenster_schliessen_wurde_bereits_ausgefuehrt = true;
+
+			if (p_print_preview_dialog_wird_angezeigt)
+			{
+				pr_v_print_preview_dialog_schliessen();
+			}
+
+			if (p_rechnung_02 != null && p_rechnung_02.p_frm_enthaltene_dateien != null
+					&& p_rechnung_02.p_frm_enthaltene_dateien.Visible)
+			{
+				try
+				{
+					// That window runs on its own thread, so it is closed through Invoke.
+					p_rechnung_02.p_frm_enthaltene_dateien.Invoke(new MethodInvoker(() =>
+					{
+						p_rechnung_02.p_frm_enthaltene_dateien.p_v_frm_close();
+					}));
+				}
+				catch (Exception err)
+				{
+					p_eigenschaften.p_stop = cls_try.p_f_err(err, false, true, false, string.Format("{0}", 1));
+				}
+			}
+		}
+
+		internal void p_v_schliessen()
+		{
+			pr_v_frm_close();
+			Close();
+		}
+
+		internal void p_v_frm_bring_to_front()
+		{
+			cls_startwerte.p_v_default();
+
+			try
+			{
+				if (WindowState != FormWindowState.Normal) { WindowState = FormWindowState.Normal; }
+			}
+			catch (Exception err)
+			{
+				p_eigenschaften.p_stop = cls_try.p_f_err(err, false, true, false, string.Format("{0}", 1));
+			}
+
+			BringToFront();
+			Focus();
+		}
+
+		/// <summary>
+		/// Shows l_spalten x l_zeilen pages in the preview. The preview fits the pages into the
+		/// window, and the next paint moves the zoom scroll bar to the new zoom.
+		/// </summary>
+		private void pr_v_scroll_balken_einstellen(int l_spalten, int l_zeilen)
+		{
+			if (pr_print_preview_control == null) { return; }
+
+			pr_print_preview_control.Columns = l_spalten;
+			pr_print_preview_control.Rows = l_zeilen;
+			pr_print_preview_control.AutoZoom = true;
+
+			pr_start_zoom_einstellen = true;
+			pr_print_preview_control.Invalidate();
+		}
+
+		/// <summary>
+		/// Page buttons: pr_anz_seiten is the index of the last page, so the preview shows pages 0
+		/// to pr_anz_seiten.
+		/// </summary>
+		private void pr_v_btn_naechste_click(object sender, EventArgs e)
+		{
+			if (pr_print_preview_control == null) { return; }
+
+			if (pr_print_preview_control.StartPage < pr_anz_seiten)
+			{
+				pr_print_preview_control.StartPage = pr_print_preview_control.StartPage + 1;
+			}
+			pr_v_seiten_buttons_einstellen();
+		}
+
+		private void pr_v_btn_vorherige_click(object sender, EventArgs e)
+		{
+			if (pr_print_preview_control == null) { return; }
+
+			if (pr_print_preview_control.StartPage > 0)
+			{
+				pr_print_preview_control.StartPage = pr_print_preview_control.StartPage - 1;
+			}
+			pr_v_seiten_buttons_einstellen();
+		}
+
+		private void pr_v_seiten_buttons_einstellen()
+		{
+			if (pr_print_preview_control.StartPage > 0) { pr_v_button_enable_true(btn_vorherige); }
+			else { pr_v_button_enable_false(btn_vorherige); }
+
+			if (pr_print_preview_control.StartPage < pr_anz_seiten) { pr_v_button_enable_true(btn_naechste); }
+			else { pr_v_button_enable_false(btn_naechste); }
+
+			lbl_seite_von_seiten.Text = cls_texte.p_f_format_2_parameter("Seite {0} von {1}", pr_print_preview_control.StartPage + 1, pr_anz_seiten + 1);
+		}
+
+		/// <summary>
+		/// Sets the preview back to 100 percent, which is -100 on the zoom scroll bar.
+		/// </summary>
+		private void pr_v_btn_zoom_click(object sender, EventArgs e)
+		{
+			if (pr_print_preview_control == null) { return; }
+
+			pr_print_preview_control.Zoom = 1d;
+			if (-100 >= v_scroll_bar.Minimum && -100 <= v_scroll_bar.Maximum)
+			{
+				v_scroll_bar.Value = -100;
+			}
+		}
+
+		/// <summary>
+		/// The scroll bar holds the negated zoom in percent, so -150 gives a zoom of 1.5.
+		/// </summary>
+		private void pr_v_h_scroll_zoom_scroll(object sender, ScrollEventArgs e)
+		{
+			if (pr_print_preview_control == null) { return; }
+
+			try
+			{
+				pr_print_preview_control.Zoom = e.NewValue * -1d / 100d;
+			}
+			catch (Exception err)
+			{
+				p_eigenschaften.p_stop = cls_try.p_f_err(err, false, true, false, string.Format("{0}", 1));
+			}
+		}
+
+		/// <summary>
+		/// The smallest zoom in percent sets the upper end of the negated scroll bar range. A text
+		/// that is no whole number from 1 up to the largest zoom is put back.
+		/// </summary>
+		private void pr_v_tb_zoom_mi_text_changed(object sender, EventArgs e)
+		{
+			int l_zoom_min = 0;
+
+			if (int.TryParse(tb_zoom_min.Text, out l_zoom_min) && l_zoom_min >= 1 && -l_zoom_min > v_scroll_bar.Minimum)
+			{
+				if (v_scroll_bar.Value > -l_zoom_min) { v_scroll_bar.Value = -l_zoom_min; }
+				v_scroll_bar.Maximum = -l_zoom_min;
+			}
+			tb_zoom_min.Text = Convert.ToString(-v_scroll_bar.Maximum);
+		}
+
+		/// <summary>
+		/// The largest zoom in percent sets the lower end of the negated scroll bar range. A text
+		/// that is no whole number above the smallest zoom is put back.
+		/// </summary>
+		private void pr_v_tb_zoom_max_text_changed(object sender, EventArgs e)
+		{
+			int l_zoom_max = 0;
+
+			if (int.TryParse(tb_zoom_max.Text, out l_zoom_max) && -l_zoom_max < v_scroll_bar.Maximum)
+			{
+				if (v_scroll_bar.Value < -l_zoom_max) { v_scroll_bar.Value = -l_zoom_max; }
+				v_scroll_bar.Minimum = -l_zoom_max;
+			}
+			tb_zoom_max.Text = Convert.ToString(-v_scroll_bar.Minimum);
+		}
+
+		/// <summary>
+		/// True when a row ending at l_position (hundredths of an inch from the top margin) would
+		/// run into the bottom margin, where the page number is printed.
+		/// </summary>
+		private bool pr_f_position_ist_zu_weit_unten_02(double l_position)
+		{
+			return l_position > p_eigenschaften.p_seitenhoehe_inch;
+		}
+
 		#region "alt"
 		private bool alt_pr_v_steuerdetails(Graphics l_graphics, string l_text,
 									int l_zhl_zeilen, int l_zhl_zellen,

@@ -694,7 +694,7 @@ namespace ns_er_viewer
 
                 if (l_zhl_zellen == -1)
                 {
-                    l_rectangle = new RectangleF(l_point.X, l_point.Y, cls_statics.p_eigenschaften.p_seitenbreite_inch, l_gemessener_text.Height);
+                    l_rectangle = new RectangleF(l_point.X, l_point.Y, (float)cls_statics.p_eigenschaften.p_seitenbreite_inch, l_gemessener_text.Height);
                 }
                 else
                 {

@@ -351,7 +351,7 @@ namespace ns_er_viewer {
             e.Node.BackColor = Color.LightSkyBlue;
 
             l_uc_dgv = null;
-            l_uc_dgv = pr_f_uc_dgv_aus_tabpage();
+            l_uc_dgv = pr_f_uc_dgv_aus_tabpage(tabs.SelectedTab);
             if (l_uc_dgv == null) {
                break;
             }
@@ -579,7 +579,7 @@ namespace ns_er_viewer {
          l_u2 = 1;
          for (; l_u2 == l_u1; l_u2++) {
             l_uc_dgv = null;
-            l_uc_dgv = pr_f_uc_dgv_aus_tabpage();
+            l_uc_dgv = pr_f_uc_dgv_aus_tabpage(tabs.SelectedTab);
             if (l_uc_dgv == null) {
                break;
             }
@@ -623,7 +623,7 @@ namespace ns_er_viewer {
          l_u2 = 1;
          for (; l_u2 == l_u1; l_u2++) {
             l_uc_dgv = null;
-            l_uc_dgv = pr_f_uc_dgv_aus_tabpage();
+            l_uc_dgv = pr_f_uc_dgv_aus_tabpage(tabs.SelectedTab);
             if (l_uc_dgv == null) {
                break;
             }
@@ -726,7 +726,7 @@ namespace ns_er_viewer {
          l_u2 = 1;
          for (; l_u2 == l_u1; l_u2++) {
             l_uc_dgv = null;
-            l_uc_dgv = pr_f_uc_dgv_aus_tabpage();
+            l_uc_dgv = pr_f_uc_dgv_aus_tabpage(tabs.SelectedTab);
             if (l_uc_dgv == null) {
                break;
             }
@@ -762,7 +762,7 @@ namespace ns_er_viewer {
          l_u2 = 1;
          for (; l_u2 == l_u1; l_u2++) {
             l_uc_dgv = null;
-            l_uc_dgv = pr_f_uc_dgv_aus_tabpage();
+            l_uc_dgv = pr_f_uc_dgv_aus_tabpage(tabs.SelectedTab);
             if (l_uc_dgv == null) {
                break;
             }
@@ -796,7 +796,7 @@ namespace ns_er_viewer {
          l_u2 = 1;
          for (; l_u2 == l_u1; l_u2++) {
             l_uc_dgv = null;
-            l_uc_dgv = pr_f_uc_dgv_aus_tabpage();
+            l_uc_dgv = pr_f_uc_dgv_aus_tabpage(tabs.SelectedTab);
             if (l_uc_dgv == null) {
                break;
             }

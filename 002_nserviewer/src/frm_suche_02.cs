@@ -66,8 +66,8 @@ namespace ns_er_viewer
             }
             catch (Exception ex)
             {
-                cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex: ex, l_anzeigen: false, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler)); ;
+                cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false,
+                        string.Format("{0}", k_fehler)); ;
             }
         }
         internal void p_v_rechnung_oeffnen()
@@ -112,8 +112,8 @@ namespace ns_er_viewer
                 k_fehler++;
                 if (t_bo1 == false)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                         pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                         string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
@@ -121,12 +121,12 @@ namespace ns_er_viewer
                 t_daten_datei = null;
                 // The returned object supplies both file names. On null the stop flag is set and
                 // the loop is left before the name properties are read.
-                t_daten_datei = pr_f_datei_auslesen(pl_bestehende_rechnung_archivieren: true);
+                t_daten_datei = pr_f_datei_auslesen(true);
                 k_fehler++;
                 if (t_daten_datei == null)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                     pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                     string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
@@ -151,27 +151,26 @@ namespace ns_er_viewer
                 t_fehlertext_ret = @"Beim Export der Rechnung (*.xml Datei) aus dem Archiv ist ein Fehler aufgetreten.";
 
                 t_bo = false;
-                // The archived name goes to pr_dst_datei_vollname and the temp path goes to
-                // pr_src_datei_vollname. The analysis below opens the temp path, so it relies on
-                // the copy having created the file there.
+                // The archived file is the source and the temp path the target. The analysis below
+                // opens the temp path, so it relies on the copy having created the file there.
                 t_bo = cls_dateisystem.p_f_datei_kopieren(
-                                pr_dst_datei_vollname: t_datei_dst_name,
-                                pr_src_datei_vollname: t_pfad_und_datei_name_neu,
-                                pr_ebene_ueberspringen: true,
-                                pr_fehlertext: t_fehlertext_ret);
+                                t_datei_dst_name,
+                                t_pfad_und_datei_name_neu,
+                                true,
+                                t_fehlertext_ret);
 
 
                 k_fehler++;
                 if (t_bo == false)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                         pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                         string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
                 // This is reached only when every check above passed, so the analysed file is the
                 // one just copied into the temp folder.
-                cls_menue_funktionen.p_v_rechnung_analysieren(l_frm: cls_statics.p_eigenschaften.p_frm_bedienung, l_voller_dateiname: t_pfad_und_datei_name_neu);
+                cls_menue_funktionen.p_v_rechnung_analysieren(cls_statics.p_eigenschaften.p_frm_bedienung, t_pfad_und_datei_name_neu);
             }
             // k_i3 and t_daten_datei are reset after the block, whether it finished or left by
             // break.
@@ -219,19 +218,19 @@ namespace ns_er_viewer
                 k_fehler++;
                 if (t_bo1 == false)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                         pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                         string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
 
                 t_daten_datei = null;
-                t_daten_datei = pr_f_datei_auslesen(pl_bestehende_rechnung_archivieren: true);
+                t_daten_datei = pr_f_datei_auslesen(true);
                 k_fehler++;
                 if (t_daten_datei == null)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                     pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                     string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
@@ -269,20 +268,20 @@ namespace ns_er_viewer
                 t_fehlertext_ret = @"Beim Export der Rechnung (*.xml Datei) aus dem Archiv ist ein Fehler aufgetreten.";
 
                 t_bo = false;
-                // The argument order is the same as in the open action: the archived name goes to
-                // pr_dst_datei_vollname and the chosen target path goes to pr_src_datei_vollname.
+                // The argument order is the same as in the open action: the archived file is the
+                // source and the chosen path the target.
                 t_bo = cls_dateisystem.p_f_datei_kopieren(
-                                pr_dst_datei_vollname: t_datei_dst_name,
-                                pr_src_datei_vollname: t_pfad_und_datei_name_neu,
-                                pr_ebene_ueberspringen: true,
-                                pr_fehlertext: t_fehlertext_ret);
+                                t_datei_dst_name,
+                                t_pfad_und_datei_name_neu,
+                                true,
+                                t_fehlertext_ret);
 
 
                 k_fehler++;
                 if (t_bo == false)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                         pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                         string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
@@ -291,7 +290,7 @@ namespace ns_er_viewer
                 // not set.
                 t_msg_box_text = t_msg_box_text + "Die Rechnung wurde erfolgreich gespeichert unter :" + Environment.NewLine;
                 t_msg_box_text += t_pfad_und_datei_name_neu;
-                cls_msgbox.p_f_frm_msgbox_information_ok(pr_text: t_msg_box_text, pr_stop_anzeigen: false);
+                cls_msgbox.p_f_frm_msgbox_information_ok(t_msg_box_text, false, null, true);
             }
             k_i3 = 0;
 
@@ -324,8 +323,8 @@ namespace ns_er_viewer
                 k_fehler++;
                 if (l_dgv == null)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                         pl_err_ort: string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                         string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
             }
@@ -344,14 +343,14 @@ namespace ns_er_viewer
                 }
 
                 t_spaltenname = string.Empty;
-                t_spaltenname = pr_f_name_der_letzte_sichtbare_spalte(pl_dgv: l_dgv);
+                t_spaltenname = pr_f_name_der_letzte_sichtbare_spalte(l_dgv);
                 k_fehler++;
                 // A null or empty name stops the method before Columns[...] is used. Indexing by
                 // an unknown name would return null and throw below.
                 if (string.IsNullOrEmpty(value: t_spaltenname))
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(pl_stopp: true, pl_msg_box: true, pl_send_notify: false,
-                     pl_err_ort: this.ToString() + " - " + string.Format("{0}", k_fehler));
+                    cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false,
+                     this.ToString() + " - " + string.Format("{0}", k_fehler));
                 }
                 if (cls_statics.p_eigenschaften.p_stop) { break; }
 
@@ -375,8 +374,8 @@ namespace ns_er_viewer
                     // Unlike the other handlers, the result of p_f_err is not written to p_stop
                     // here. A failure while setting the width does not stop later actions, and it
                     // is shown to the user.
-                    cls_try.p_f_err(l_ex: ex, l_anzeigen: true, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler_technisch));
+                    cls_try.p_f_err(ex, true, true, false,
+                        string.Format("{0}", k_fehler_technisch));
                 }
             }
             k_i3 = 0;
@@ -514,8 +513,8 @@ namespace ns_er_viewer
                 {
                     // Each table is filled in its own try block. A failure in one sets p_stop, but
                     // the remaining blocks still run, because no break follows.
-                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex: ex, l_anzeigen: false, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler)); ;
+                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false,
+                        string.Format("{0}", k_fehler)); ;
                 }
                 #endregion
 
@@ -544,8 +543,8 @@ namespace ns_er_viewer
                 }
                 catch (System.Exception ex)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex: ex, l_anzeigen: false, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler)); ;
+                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false,
+                        string.Format("{0}", k_fehler)); ;
                 }
                 #endregion
 
@@ -571,8 +570,8 @@ namespace ns_er_viewer
                 }
                 catch (System.Exception ex)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex: ex, l_anzeigen: false, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler)); ;
+                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false,
+                        string.Format("{0}", k_fehler)); ;
                 }
                 #endregion
 
@@ -598,8 +597,8 @@ namespace ns_er_viewer
                 }
                 catch (System.Exception ex)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex: ex, l_anzeigen: false, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler)); ;
+                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false,
+                        string.Format("{0}", k_fehler)); ;
                 }
                 #endregion
 
@@ -612,8 +611,8 @@ namespace ns_er_viewer
                 }
                 catch (System.Exception ex)
                 {
-                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex: ex, l_anzeigen: false, l_fehler_in_liste: true, l_fehler_versenden: false,
-                        l_err_ort: string.Format("{0}", k_fehler)); ;
+                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false,
+                        string.Format("{0}", k_fehler)); ;
                 }
                 #endregion
                 #endregion

@@ -352,6 +352,9 @@ namespace ns_er_viewer
 
         internal const string ini_programm_ende_ini_speichern = "ProgrammEndeIniSpeichern";
 
+        // Adresse des Servers der Update-Prüfung; sie ersetzt https_sollelin_its in den Adressen der Versionsdateien
+        internal const string ini_update_server = "UpdateServer";
+
         // Parameter
 
         internal const string ini_blatt_format = "BlattFormat";
@@ -1818,7 +1821,7 @@ namespace ns_er_viewer
                     return_string += System.Environment.NewLine + " Programm :\t " + "ER-Viewer - Lite";
                 }
 
-                return_string += System.Environment.NewLine + " Version : \t " + System.Diagnostics.Process.GetCurrentProcess().MainModule.FileVersionInfo.FileVersion;
+                return_string += System.Environment.NewLine + " Version : \t " + cls_statics.p_eigenschaften.p_programm_version;
                 return_string += System.Environment.NewLine + " Datum : \t " + aktuelles_programm_datum;
 
                 return_string += System.Environment.NewLine;

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using PdfSharp.Fonts;
+
+namespace ns_er_viewer
+{
+    /// <summary>
+    /// Font resolver for PDFsharp 6 on Linux: every font family is served from the machine's
+    /// TrueType fonts. A family whose name (without blanks) names a file there is taken as it is,
+    /// every other one (e.g. "Arial") is served by DejaVu Sans. Bold and italic pick the matching
+    /// file of the family.
+    /// </summary>
+    internal class cls_pdf_font_resolver : IFontResolver
+    {
+        private const string pr_ordner = "/usr/share/fonts/truetype";
+        private const string pr_standard_schrift = "DejaVuSans";
+
+        /// <summary>
+        /// Sets the resolver once. Where the fonts folder is missing (Windows), PDFsharp keeps
+        /// its own Windows font lookup.
+        /// </summary>
+        internal static void p_v_registrieren()
+        {
+            if (GlobalFontSettings.FontResolver != null) { return; }
+            if (!Directory.Exists(pr_ordner)) { return; }
+
+            GlobalFontSettings.FontResolver = new cls_pdf_font_resolver();
+        }
+
+        public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
+        {
+            string l_datei = null;
+
+            l_datei = pr_f_datei_suchen(familyName.Replace(" ", string.Empty), isBold, isItalic);
+            if (l_datei == null)
+            {
+                l_datei = pr_f_datei_suchen(pr_standard_schrift, isBold, isItalic);
+            }
+            if (l_datei == null)
+            {
+                return null;
+            }
+            // The face name is the file path, so GetFont can read it back.
+            return new FontResolverInfo(l_datei);
+        }
+
+        public byte[] GetFont(string faceName)
+        {
+            return File.ReadAllBytes(faceName);
+        }
+
+        /// <summary>
+        /// DejaVu names its files Name.ttf, Name-Bold.ttf, Name-Oblique.ttf, Name-BoldOblique.ttf
+        /// (serif: -Italic, -BoldItalic). Returns null when no file of the family is there.
+        /// </summary>
+        private static string pr_f_datei_suchen(string l_familie, bool l_fett, bool l_kursiv)
+        {
+            string[] l_endungen = null;
+            string[] l_dateien = null;
+
+            if (l_fett && l_kursiv) { l_endungen = new string[] { "-BoldOblique", "-BoldItalic", "-Bold", "" }; }
+            else if (l_fett) { l_endungen = new string[] { "-Bold", "" }; }
+            else if (l_kursiv) { l_endungen = new string[] { "-Oblique", "-Italic", "" }; }
+            else { l_endungen = new string[] { "", "-Regular" }; }
+
+            foreach (string l_endung in l_endungen)
+            {
+                l_dateien = Directory.GetFiles(pr_ordner, l_familie + l_endung + ".ttf", SearchOption.AllDirectories);
+                if (l_dateien.Length > 0)
+                {
+                    return l_dateien[0];
+                }
+            }
+            return null;
+        }
+    }
+}

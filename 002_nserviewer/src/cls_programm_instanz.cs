@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace ns_er_viewer
+{
+    /// <summary>
+    /// Zählt die laufenden Instanzen des Programms und die Fenster mit einem Titel.
+    /// </summary>
+    internal class cls_programm_instanz
+    {
+        /// <summary>
+        /// Die Anzahl der laufenden Prozesse dieses Programms (Prozessname = Programmname).
+        /// </summary>
+        internal static int p_f_laufende_programm_instanz_pruefen()
+        {
+            Process[] l_prozesse = null;
+            int l_anzahl = 0;
+            int l_e = 0;
+
+            try
+            {
+                l_e++;
+                l_prozesse = Process.GetProcessesByName(cls_statics.p_eigenschaften.p_programm_name);
+                l_anzahl = l_prozesse.Length;
+                foreach (Process l_item in l_prozesse) { l_item.Dispose(); }
+            }
+            catch (Exception ex)
+            {
+                cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ex, false, true, false, string.Format("{0}", l_e));
+            }
+
+            return l_anzahl;
+        }
+
+        /// <summary>
+        /// Die Handles der offenen Fenster dieses Programms, deren Titel den Text enthält.
+        /// </summary>
+        internal static IEnumerable<IntPtr> FindWindowsWithText(string l_text)
+        {
+            List<IntPtr> l_liste = new List<IntPtr>();
+
+            foreach (Form l_frm in Application.OpenForms)
+            {
+                if (l_frm.Text.Contains(l_text))
+                {
+                    l_liste.Add(l_frm.Handle);
+                }
+            }
+
+            return l_liste;
+        }
+    }
+}

@@ -1,2 +1,0 @@
-// TEMPORARY scaffold (lead): removed when stubs/s2industries.ZUGFeRD is referenced
-namespace s2industries.ZUGFeRD { public class InvoiceDescriptor{} public enum SubjectCodes{} public enum AdditionalReferencedDocumentTypeCode{} public enum AccountingAccountTypeCodes{} public enum TaxRegistrationSchemeID{} public class Party{} public enum ElectronicAddressSchemeIdentifiers{} public enum Profile{} public class LegalOrganization{} public enum CountryCodes{} public class Contact{} public class BankAccount{} public class GlobalID{} }

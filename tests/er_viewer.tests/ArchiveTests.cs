@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ns_er_viewer;
+using Xunit;
+
+namespace er_viewer.tests
+{
+    /// <summary>
+    /// Archive database (behind the Lite gate, called directly) against the real Firebird server
+    /// (.ci/firebird_setup.sh): the program creates the database and its tables, archives two
+    /// invoices, refuses one archived already, finds them in the search window and opens one,
+    /// and makes the database backup.
+    /// </summary>
+    public class ArchiveTests : IClassFixture<ArchiveTests.cls_archiv>
+    {
+        /// <summary>
+        /// One new database per test run, in the folder the setup script prepares for the server
+        /// (the settings' Datenbank key points there too), with the two invoices archived.
+        /// </summary>
+        public class cls_archiv : IDisposable
+        {
+            internal string p_ordner;
+            internal cls_rechnung_02 p_rechnung_a;
+            internal cls_rechnung_02 p_rechnung_b;
+
+            public cls_archiv()
+            {
+                cls_startwerte.p_v_default();
+                cls_eigenschaften l_e = cls_statics.p_eigenschaften;
+                p_ordner = Path.Combine(Path.GetTempPath(), "er_archiv_" + Guid.NewGuid().ToString("N"));
+                string l_db_ordner = Directory.Exists("/var/lib/er_viewer") ? "/var/lib/er_viewer" : "/tmp";
+                l_e.p_ini_datenbank = l_db_ordner + "/test_" + Guid.NewGuid().ToString("N") + ".fdb";
+                l_e.p_ini_archiv_ordner = pr_f_ordner("archiv");
+                l_e.p_ini_archiv_backup_ordner = pr_f_ordner("archiv_backup");
+                l_e.p_ini_datenbank_backup_ordner = pr_f_ordner("db_backup");
+                if (string.IsNullOrEmpty(l_e.p_programm_ordner)) { l_e.p_programm_ordner = AppDomain.CurrentDomain.BaseDirectory; }
+                if (string.IsNullOrEmpty(l_e.p_programm_name)) { l_e.p_programm_name = "er_viewer"; }
+                if (string.IsNullOrEmpty(l_e.p_user_temp_ordner)) { l_e.p_user_temp_ordner = pr_f_ordner("temp"); }
+                l_e.p_liste_aller_datenbank_tabellen = cls_listen.p_f_liste_datenbank_tabellen_erstellen();
+                l_e.p_stop = false;
+
+                bool l_ok = false;
+                pr_f_fenster_schliessen(() => l_ok = cls_fb_code.p_f_fb_db_auslesen(false));
+                Assert.True(l_ok, "database not created");
+
+                p_rechnung_a = pr_f_oeffnen(pr_f_datei("a.xml", pr_f_ubl("R-A-1", "Nordwind Handel GmbH", "Kunde AG")));
+                p_rechnung_b = pr_f_oeffnen(pr_f_datei("b.xml", pr_f_ubl("R-B-2", "Suedstern Technik KG", "Kunde AG")));
+                pr_f_fenster_schliessen(() => l_ok = cls_fb_archivieren.p_f_archivieren(p_rechnung_a, false));
+                Assert.True(l_ok, "invoice a not archived");
+                pr_f_fenster_schliessen(() => l_ok = cls_fb_archivieren.p_f_archivieren(p_rechnung_b, false));
+                Assert.True(l_ok, "invoice b not archived");
+            }
+
+            internal string pr_f_ordner(string l_name)
+            {
+                string l_o = Path.Combine(p_ordner, l_name);
+                Directory.CreateDirectory(l_o);
+                return l_o;
+            }
+
+            internal string pr_f_datei(string l_name, string l_inhalt)
+            {
+                string l_datei = Path.Combine(pr_f_ordner("eingang"), l_name);
+                File.WriteAllText(l_datei, l_inhalt, new UTF8Encoding(false));
+                return l_datei;
+            }
+
+            public void Dispose()
+            {
+                cls_fb_code.p_f_fb_db_schliessen();
+                try { File.Delete(cls_statics.p_eigenschaften.p_ini_datenbank); } catch (Exception) { }
+            }
+        }
+
+        private readonly cls_archiv pr_archiv;
+
+        public ArchiveTests(cls_archiv l_archiv)
+        {
+            pr_archiv = l_archiv;
+            cls_statics.p_eigenschaften.p_stop = false;
+        }
+
+        [Fact]
+        public void Suche_nach_verkaeufer_und_rechnungsnummer_findet_die_rechnung_und_oeffnet_sie()
+        {
+            using (frm_suche_02 l_frm = new frm_suche_02())
+            {
+                l_frm.Show();
+                l_frm.uc_dgv.BindingContext = new BindingContext();
+                Application.DoEvents();
+
+                pr_v_feld(l_frm, "tb_verkaeufer_name", "Suedstern");
+                pr_f_fenster_schliessen(() => pr_v_klick(l_frm, "btn_suchen"));
+                string l_zeile = Assert.Single(pr_f_zeilen(l_frm));
+                Assert.Contains("R-B-2", l_zeile);
+
+                pr_f_fenster_schliessen(() => pr_v_klick(l_frm, "btn_filter_zuruecksetzen"));
+                pr_v_feld(l_frm, "tb_rechnungsnr_bt_1", "R-A-1");
+                pr_f_fenster_schliessen(() => pr_v_klick(l_frm, "btn_suchen"));
+                l_zeile = Assert.Single(pr_f_zeilen(l_frm));
+                Assert.Contains("Nordwind Handel GmbH", l_zeile);
+
+                // Rechnung öffnen: the archived file goes to the temp folder and is opened there.
+                if (cls_statics.p_eigenschaften.p_frm_bedienung == null) { cls_statics.p_eigenschaften.p_frm_bedienung = new frm_bedienung(); }
+                int l_geladen = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Count;
+                l_frm.uc_dgv.ClearSelection();
+                l_frm.uc_dgv.Rows[0].Cells[0].Selected = true;
+                pr_f_fenster_schliessen(() => l_frm.p_v_rechnung_oeffnen());
+
+                Assert.False(cls_statics.p_eigenschaften.p_stop);
+                cls_rechnung_02 l_r = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Skip(l_geladen).Single();
+                Assert.Equal(cls_statics.p_eigenschaften.p_user_temp_ordner, Path.GetDirectoryName(l_r.p_xml_datei));
+                Assert.Equal("R-A-1", l_r.p_xml_datei_info.Exists ? pr_f_nummer(l_r) : null);
+                l_frm.Close();
+            }
+        }
+
+        [Fact]
+        public void Bereits_archivierte_rechnung_wird_erkannt_und_nicht_noch_einmal_gespeichert()
+        {
+            long l_anzahl = pr_f_anzahl_rechnungen();
+            List<string> l_meldungen = new List<string>();
+            bool l_ok = false;
+            bool l_gespeichert = false;
+            l_meldungen = pr_f_fenster_schliessen(() =>
+            {
+                l_gespeichert = cls_fb_code.p_f_rechnung_bereits_gespeichert(pr_archiv.p_rechnung_b, false);
+                l_ok = cls_fb_archivieren.p_f_archivieren(pr_archiv.p_rechnung_b, false);
+                Thread.Sleep(1500);
+            });
+
+            Assert.True(l_gespeichert);
+            Assert.True(l_ok);
+            Assert.Equal(l_anzahl, pr_f_anzahl_rechnungen());
+            Assert.Contains(l_meldungen, l_m => l_m.Contains("bereits archiviert"));
+        }
+
+        [Fact]
+        public void Gleiche_rechnungsnummer_anderer_verkaeufer_ist_nicht_archiviert()
+        {
+            cls_rechnung_02 l_r = pr_f_oeffnen(pr_archiv.pr_f_datei("c.xml", pr_f_ubl("R-A-1", "Anderer Lieferant", "Kunde AG")));
+            bool l_gespeichert = true;
+            pr_f_fenster_schliessen(() => l_gespeichert = cls_fb_code.p_f_rechnung_bereits_gespeichert(l_r, false));
+            Assert.False(l_gespeichert);
+        }
+
+        [Fact]
+        public void Datenbank_backup_legt_eine_kopie_an()
+        {
+            List<string> l_meldungen = pr_f_fenster_schliessen(() => cls_menue_funktionen.p_v_datenbank_backup_erstellen());
+
+            Assert.False(cls_statics.p_eigenschaften.p_stop);
+            string l_kopie = Assert.Single(Directory.GetFiles(cls_statics.p_eigenschaften.p_ini_datenbank_backup_ordner));
+            Assert.EndsWith(".fdb", l_kopie);
+            Assert.Equal(new FileInfo(cls_statics.p_eigenschaften.p_ini_datenbank).Length, new FileInfo(l_kopie).Length);
+            Assert.Contains(l_meldungen, l_m => l_m.Contains("erfolgreich gespeichert"));
+        }
+
+        // ----------------------------------------------------------------------------------------
+
+        private static long pr_f_anzahl_rechnungen()
+        {
+            return Convert.ToInt64(cls_fb_code.p_f_fb_wert_auslesen("SELECT COUNT(*) FROM \"INVOICE\";", false));
+        }
+
+        private static string pr_f_nummer(cls_rechnung_02 l_r)
+        {
+            return l_r.p_en_rechnungsstruktur == pc_enum.rechnungsstruktur.xrechnung
+                ? l_r.p_xrechnung.p_BG_00_INVOICE.invoice_number
+                : l_r.p_zugferd.p_BG_00_INVOICE.invoice_number;
+        }
+
+        private static void pr_v_feld(Form l_frm, string l_name, string l_text)
+        {
+            l_frm.Controls.Find(l_name, true)[0].Text = l_text;
+        }
+
+        private static void pr_v_klick(Form l_frm, string l_name)
+        {
+            ((Button)l_frm.Controls.Find(l_name, true)[0]).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static List<string> pr_f_zeilen(frm_suche_02 l_frm)
+        {
+            return l_frm.uc_dgv.Rows.Cast<DataGridViewRow>()
+                .Select(l_z => string.Join("|", l_z.Cells.Cast<DataGridViewCell>().Select(l_c => Convert.ToString(l_c.Value))))
+                .ToList();
+        }
+
+        /// <summary>
+        /// Opens the file as the viewer does (initialise, analyse), without the invoice window.
+        /// </summary>
+        private static cls_rechnung_02 pr_f_oeffnen(string l_datei)
+        {
+            cls_rechnung_02 l_r = new cls_rechnung_02();
+            bool l_ok = false;
+            pr_f_fenster_schliessen(() => l_ok = l_r.p_f_initialisieren(l_datei) && l_r.p_f_analysieren(false, false));
+            Assert.True(l_ok, "invoice not opened: " + l_datei);
+            return l_r;
+        }
+
+        /// <summary>
+        /// Runs l_aktion while every modal window the program opens (messages, the invoice window)
+        /// is closed; returns their texts.
+        /// </summary>
+        private static List<string> pr_f_fenster_schliessen(Action l_aktion)
+        {
+            List<string> l_texte = new List<string>();
+            HashSet<Form> l_erledigt = new HashSet<Form>();
+            using (System.Threading.Timer l_timer = new System.Threading.Timer(_ =>
+            {
+                foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (l_f.IsDisposed || !l_f.Modal) { continue; }
+                    lock (l_erledigt) { if (!l_erledigt.Add(l_f)) { continue; } }
+                    try
+                    {
+                        l_f.BeginInvoke(new Action(() =>
+                        {
+                            lock (l_texte) { l_texte.Add(l_f.GetType().Name + ": " + string.Join(" ", pr_f_alle_controls(l_f).Select(l_c => l_c.Text).Prepend(l_f.Text))); }
+                            l_f.Close();
+                        }));
+                    }
+                    catch (Exception) { lock (l_erledigt) { l_erledigt.Remove(l_f); } }
+                }
+            }, null, 300, 300))
+            {
+                l_aktion();
+            }
+            return l_texte;
+        }
+
+        private static IEnumerable<Control> pr_f_alle_controls(Control l_c)
+        {
+            foreach (Control l_kind in l_c.Controls)
+            {
+                yield return l_kind;
+                foreach (Control l_enkel in pr_f_alle_controls(l_kind)) { yield return l_enkel; }
+            }
+        }
+
+        private static string pr_f_ubl(string l_nummer, string l_verkaeufer, string l_kaeufer)
+        {
+            return
+@"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Invoice xmlns=""urn:oasis:names:specification:ubl:schema:xsd:Invoice-2"" xmlns:cac=""urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2"" xmlns:cbc=""urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2"">
+  <cbc:CustomizationID>urn:cen.eu:en16931:2017#compliant#urn:xeinkauf.de:kosit:xrechnung_3.0</cbc:CustomizationID>
+  <cbc:ID>" + l_nummer + @"</cbc:ID>
+  <cbc:IssueDate>2025-03-05</cbc:IssueDate>
+  <cbc:InvoiceTypeCode>380</cbc:InvoiceTypeCode>
+  <cbc:DocumentCurrencyCode>EUR</cbc:DocumentCurrencyCode>
+  <cbc:BuyerReference>04011000-12345-34</cbc:BuyerReference>
+  <cac:AccountingSupplierParty><cac:Party>
+    <cac:PostalAddress><cbc:StreetName>Hauptstr. 1</cbc:StreetName><cbc:CityName>Berlin</cbc:CityName><cbc:PostalZone>10115</cbc:PostalZone><cac:Country><cbc:IdentificationCode>DE</cbc:IdentificationCode></cac:Country></cac:PostalAddress>
+    <cac:PartyTaxScheme><cbc:CompanyID>DE123456789</cbc:CompanyID><cac:TaxScheme><cbc:ID>VAT</cbc:ID></cac:TaxScheme></cac:PartyTaxScheme>
+    <cac:PartyLegalEntity><cbc:RegistrationName>" + l_verkaeufer + @"</cbc:RegistrationName></cac:PartyLegalEntity>
+  </cac:Party></cac:AccountingSupplierParty>
+  <cac:AccountingCustomerParty><cac:Party>
+    <cac:PostalAddress><cbc:StreetName>Ring 5</cbc:StreetName><cbc:CityName>Hamburg</cbc:CityName><cbc:PostalZone>20095</cbc:PostalZone><cac:Country><cbc:IdentificationCode>DE</cbc:IdentificationCode></cac:Country></cac:PostalAddress>
+    <cac:PartyLegalEntity><cbc:RegistrationName>" + l_kaeufer + @"</cbc:RegistrationName></cac:PartyLegalEntity>
+  </cac:Party></cac:AccountingCustomerParty>
+  <cac:TaxTotal>
+    <cbc:TaxAmount currencyID=""EUR"">19.00</cbc:TaxAmount>
+    <cac:TaxSubtotal><cbc:TaxableAmount currencyID=""EUR"">100.00</cbc:TaxableAmount><cbc:TaxAmount currencyID=""EUR"">19.00</cbc:TaxAmount><cac:TaxCategory><cbc:ID>S</cbc:ID><cbc:Percent>19</cbc:Percent><cac:TaxScheme><cbc:ID>VAT</cbc:ID></cac:TaxScheme></cac:TaxCategory></cac:TaxSubtotal>
+  </cac:TaxTotal>
+  <cac:LegalMonetaryTotal><cbc:LineExtensionAmount currencyID=""EUR"">100.00</cbc:LineExtensionAmount><cbc:TaxExclusiveAmount currencyID=""EUR"">100.00</cbc:TaxExclusiveAmount><cbc:TaxInclusiveAmount currencyID=""EUR"">119.00</cbc:TaxInclusiveAmount><cbc:PayableAmount currencyID=""EUR"">119.00</cbc:PayableAmount></cac:LegalMonetaryTotal>
+  <cac:InvoiceLine>
+    <cbc:ID>1</cbc:ID><cbc:InvoicedQuantity unitCode=""H87"">2</cbc:InvoicedQuantity><cbc:LineExtensionAmount currencyID=""EUR"">100.00</cbc:LineExtensionAmount>
+    <cac:Item><cbc:Name>Schraube M8</cbc:Name><cac:ClassifiedTaxCategory><cbc:ID>S</cbc:ID><cbc:Percent>19</cbc:Percent><cac:TaxScheme><cbc:ID>VAT</cbc:ID></cac:TaxScheme></cac:ClassifiedTaxCategory></cac:Item>
+    <cac:Price><cbc:PriceAmount currencyID=""EUR"">50.00</cbc:PriceAmount></cac:Price>
+  </cac:InvoiceLine>
+</Invoice>";
+        }
+    }
+}

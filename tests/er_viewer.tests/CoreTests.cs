@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ns_er_viewer;
+using Xunit;
+
+namespace er_viewer.tests
+{
+    /// <summary>
+    /// Core classes: the error path (cls_try / cls_stop record into the lists of cls_eigenschaften
+    /// as the settings say and return the stop flag), the error-log file, and the project's own
+    /// message window shown and answered under Xvfb.
+    /// </summary>
+    public class CoreTests
+    {
+        // Settings as after p_f_default_werte (individuell), with fresh lists.
+        static cls_eigenschaften pr_f_eigenschaften()
+        {
+            cls_startwerte.p_v_minimal();
+            cls_eigenschaften l_eig = cls_statics.p_eigenschaften;
+            l_eig.p_liste_meldungen = new List<string>();
+            l_eig.p_liste_error_meldungen = new List<string>();
+            l_eig.p_ini_try_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
+            l_eig.p_ini_try_meldung_schreiben = pc_enum.try_stop_modus.individuell;
+            l_eig.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
+            l_eig.p_ini_stop_meldung_schreiben = pc_enum.try_stop_modus.individuell;
+            l_eig.p_ini_error_meldungen_einzeln = false;
+            l_eig.p_stop = false;
+            return l_eig;
+        }
+
+        // Runs l_aktion on an STA thread; a timer presses l_button in every frm_msgbox shown and
+        // collects the message texts.
+        static List<string> pr_f_antworten(string l_button, Action l_aktion)
+        {
+            var l_texte = new List<string>();
+            Exception l_fehler = null;
+            var l_thread = new Thread(() =>
+            {
+                var l_timer = new System.Windows.Forms.Timer { Interval = 100 };
+                l_timer.Tick += (s, e) =>
+                {
+                    foreach (frm_msgbox l_frm in Application.OpenForms.OfType<frm_msgbox>().ToList())
+                    {
+                        if (l_frm.InvokeRequired || !l_frm.Visible) continue;
+                        l_texte.Add(l_frm.p_tb_anzeigetext);
+                        ((Button)l_frm.Controls.Find(l_button, true)[0]).PerformClick();
+                    }
+                };
+                l_timer.Start();
+                try { l_aktion(); }
+                catch (Exception ex) { l_fehler = ex; }
+                finally { l_timer.Stop(); l_timer.Dispose(); }
+            });
+            l_thread.SetApartmentState(ApartmentState.STA);
+            l_thread.Start();
+            Assert.True(l_thread.Join(60000), "Meldungsfenster wurde nicht beantwortet");
+            if (l_fehler != null) throw l_fehler;
+            return l_texte;
+        }
+
+        [Fact]
+        public void Try_Fehler_wird_nach_Einstellung_aufgezeichnet_und_setzt_Stop()
+        {
+            cls_eigenschaften l_eig = pr_f_eigenschaften();
+            l_eig.p_ini_try_meldung_anzeigen = pc_enum.try_stop_modus.none;
+
+            bool l_stop = cls_try.p_f_err(new InvalidOperationException("Datei kaputt"), false, true, false, "7");
+
+            Assert.True(l_stop);
+            string l_zeile = Assert.Single(l_eig.p_liste_error_meldungen);
+            Assert.Contains("Try_Fehler_wird_nach_Einstellung_aufgezeichnet_und_setzt_Stop", l_zeile);
+            Assert.Contains("Position 7", l_zeile);
+            Assert.Contains("Datei kaputt", l_zeile);
+
+            // individuell: the caller's l_fehler_in_liste = false keeps it out; alle: always in
+            cls_try.p_f_err(new Exception("a"), false, false, false, "8");
+            Assert.Single(l_eig.p_liste_error_meldungen);
+            l_eig.p_ini_try_meldung_schreiben = pc_enum.try_stop_modus.alle;
+            cls_try.p_f_err(new Exception("b"), false, false, false, "9");
+            Assert.Equal(2, l_eig.p_liste_error_meldungen.Count);
+        }
+
+        [Fact]
+        public void Fehlerliste_wird_in_die_Fehler_log_Datei_geschrieben()
+        {
+            cls_eigenschaften l_eig = pr_f_eigenschaften();
+            l_eig.p_err_log_datei = Path.Combine(Path.GetTempPath(), "core_" + Guid.NewGuid().ToString("N") + "_err.log");
+            l_eig.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.none;
+
+            l_eig.p_stop = cls_stop.p_f_err(true, true, false, "3");
+            l_eig.p_liste_error_meldungen = cls_fehler_loggen.p_f_liste_meldungen_schreiben(l_eig.p_liste_error_meldungen, true);
+
+            Assert.True(l_eig.p_stop);
+            Assert.Empty(l_eig.p_liste_error_meldungen);
+            Assert.Contains("Stop in CoreTests.Fehlerliste_wird_in_die_Fehler_log_Datei_geschrieben, Position 3", File.ReadAllText(l_eig.p_err_log_datei));
+            File.Delete(l_eig.p_err_log_datei);
+        }
+
+        [Fact]
+        public void Warnung_ok_cancel_wird_angezeigt_und_Abbrechen_liefert_Cancel()
+        {
+            pr_f_eigenschaften();
+            DialogResult l_dr = DialogResult.None;
+
+            List<string> l_texte = pr_f_antworten("btn_beenden", () =>
+                l_dr = cls_msgbox.p_f_frm_msgbox_warnung_ok_cancel("Weiter speichern?"));
+
+            Assert.Equal(new[] { "Weiter speichern?" }, l_texte);
+            Assert.Equal(DialogResult.Cancel, l_dr);
+        }
+
+        [Fact]
+        public void Stop_Folge_zeigt_nur_die_erste_Meldung()
+        {
+            cls_eigenschaften l_eig = pr_f_eigenschaften();
+
+            List<string> l_texte = pr_f_antworten("btn_ok", () =>
+            {
+                l_eig.p_stop = cls_stop.p_f_err(true, true, false, "1");
+                l_eig.p_stop = cls_stop.p_f_err(true, true, false, "2");
+            });
+
+            Assert.Single(l_texte);
+            Assert.Contains("Position 1", l_texte[0]);
+            Assert.Equal(2, l_eig.p_liste_error_meldungen.Count);
+        }
+    }
+}

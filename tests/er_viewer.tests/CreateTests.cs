@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ns_er_viewer;
+using s2industries.ZUGFeRD;
+using Xunit;
+
+namespace er_viewer.tests
+{
+    /// <summary>
+    /// Create an invoice (behind the Lite gate, called directly): the create window's model is
+    /// filled, cls_rechnung_erstellen saves it as CII, the program's viewer code reads it back.
+    /// </summary>
+    public class CreateTests : IDisposable
+    {
+        private readonly CultureInfo pr_kultur = Thread.CurrentThread.CurrentCulture;
+
+        // the program is written for a German machine (file names, dates and amounts in its culture)
+        public CreateTests() { Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); }
+
+        public void Dispose() { Thread.CurrentThread.CurrentCulture = pr_kultur; }
+
+        [Fact]
+        public void Neu_gespeichert_als_XRechnung_wird_vom_Viewer_gelesen()
+        {
+            string l_ordner = pr_f_ordner();
+            bool l_ok = false;
+            pr_v_im_fenster(null, l_frm =>
+            {
+                cls_BG_00_INVOICE l_inv = l_frm.p_BG_00_INVOICE;
+                cls_rechnung_02 l_r = l_frm.p_rechnung_02;
+                l_inv.invoice_number = "R-2025-17";
+                l_inv.invoice_issue_date = "2025-03-05";
+                l_inv.invoice_currency_code = "EUR";
+                l_inv.invoice_type_code = "380";
+                l_inv.buyer_reference = "04011000-12345-34";
+                l_inv.BG_13_DELIVERY_INFORMATION.actual_delivery_date = "2025-03-01";
+                l_inv.BG_04_SELLER.name = "Muster Verkauf GmbH";
+                l_inv.BG_04_SELLER.vat_identifier = "DE123456789";
+                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.address_line_1 = "Hauptstr. 1";
+                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.post_code = "10115";
+                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.city = "Berlin";
+                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.country_code = "DE";
+                l_inv.BG_07_BUYER.name = "Kunde AG";
+                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.address_line_1 = "Ring 5";
+                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.post_code = "80331";
+                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.city = "München";
+                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.country_code = "DE";
+
+                cls_BG_25_INVOICE_LINE l_pos = new cls_BG_25_INVOICE_LINE(l_r);
+                l_pos.line_identifier = "1";
+                l_pos.quantity = "2";
+                l_pos.quantity_unit_of_measure_code = "H87";
+                l_pos.line_net_amount = "100.00";
+                l_pos.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price = "50.00";
+                l_pos.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code = "S";
+                l_pos.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_rate = "19";
+                cls_BG_31_INVOICE_LINE_ITEM_INFORMATION l_info = new cls_BG_31_INVOICE_LINE_ITEM_INFORMATION(l_r, l_pos);
+                l_info.name = "Schraube M8";
+                l_pos.p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS.Add(l_info);
+                l_inv.p_liste_BG_25_INVOICE_LINES.Add(l_pos);
+
+                cls_BG_23_VAT_BREAKDOWN l_ust = new cls_BG_23_VAT_BREAKDOWN(l_r);
+                l_ust.category_code = "S";
+                l_ust.category_rate = "19";
+                l_ust.category_rate_dbl = 19;
+                l_ust.category_taxable_amount = "100.00";
+                l_ust.category_tax_amount = "19.00";
+                l_inv.p_liste_BG_23_VAT_BREAKDOWNS.Add(l_ust);
+
+                l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
+            });
+            Assert.True(l_ok);
+
+            cls_BG_00_INVOICE l_gelesen = pr_f_lesen(pr_f_datei(l_ordner, "muster_xrech_"));
+            Assert.Equal("R-2025-17", l_gelesen.invoice_number);
+            Assert.Equal("Muster Verkauf GmbH", l_gelesen.BG_04_SELLER.name);
+            Assert.Equal("Kunde AG", l_gelesen.BG_07_BUYER.name);
+            cls_BG_25_INVOICE_LINE l_zeile = Assert.Single(l_gelesen.p_liste_BG_25_INVOICE_LINES);
+            Assert.Equal("Schraube M8", l_zeile.p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS[0].name);
+            Assert.Equal(100.0, cls_konvertierung.p_f_text_zu_double(l_zeile.line_net_amount));
+            Assert.Equal(119.0, cls_konvertierung.p_f_text_zu_double(l_gelesen.BG_22_DOCUMENT_TOTALS.amount_due_for_payment));
+            Assert.Equal(19.0, cls_konvertierung.p_f_text_zu_double(l_gelesen.BG_22_DOCUMENT_TOTALS.total_vat_amount));
+        }
+
+        [Fact]
+        public void Neu_von_uebernimmt_die_Daten_der_Rechnung()
+        {
+            string l_ordner = pr_f_ordner();
+            string l_vorlage = Path.Combine(l_ordner, "vorlage.xml");
+            InvoiceDescriptor l_d = new InvoiceDescriptor
+            {
+                InvoiceNo = "V-9", InvoiceDate = new DateTime(2025, 2, 1), Currency = CurrencyCodes.EUR, Type = InvoiceType.Invoice,
+                ReferenceOrderNo = "LW-1",
+                Seller = new Party { Name = "Vorlage Verkauf KG", Street = "Weg 2", Postcode = "50667", City = "Köln", Country = CountryCodes.DE },
+                Buyer = new Party { Name = "Vorlage Kunde eG", Street = "Allee 3", Postcode = "20095", City = "Hamburg", Country = CountryCodes.DE },
+            };
+            l_d.GetSellerTaxRegistration().Add(new TaxRegistration { No = "DE999999999", SchemeID = TaxRegistrationSchemeID.VA });
+            l_d.AddTradeLineItem("Beratung", 3, QuantityCodes.HUR, 80m, TaxCategoryCodes.S, 19m);
+            l_d.AddApplicableTradeTax(240m, 19m, 45.6m, TaxTypes.VAT, TaxCategoryCodes.S, null, null, null);
+            using (FileStream l_fs = File.Create(l_vorlage)) { l_d.Save(l_fs, ZUGFeRDVersion.Version23, Profile.XRechnung, ZUGFeRDFormats.CII); }
+
+            cls_rechnung_02 l_vorlage_rechnung = new cls_rechnung_02();
+            Assert.True(l_vorlage_rechnung.p_f_initialisieren(l_vorlage));
+            Assert.True(l_vorlage_rechnung.p_f_analysieren(false, false));
+
+            bool l_ok = false;
+            bool l_angezeigt = false;
+            pr_v_im_fenster(l_vorlage_rechnung, l_frm =>
+            {
+                // the window shows the template's data in its fields
+                l_angezeigt = pr_f_alle_controls(l_frm).OfType<TextBox>().Any(l_tb => l_tb.Text == "Vorlage Verkauf KG");
+                l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
+            });
+            Assert.True(l_angezeigt);
+            Assert.True(l_ok);
+
+            cls_BG_00_INVOICE l_gelesen = pr_f_lesen(pr_f_datei(l_ordner, "muster_xrech_"));
+            Assert.Equal("V-9", l_gelesen.invoice_number);
+            Assert.Equal("Vorlage Verkauf KG", l_gelesen.BG_04_SELLER.name);
+            Assert.Equal("Vorlage Kunde eG", l_gelesen.BG_07_BUYER.name);
+            Assert.Equal("Beratung", Assert.Single(l_gelesen.p_liste_BG_25_INVOICE_LINES).p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS[0].name);
+            Assert.Equal(285.6, cls_konvertierung.p_f_text_zu_double(l_gelesen.BG_22_DOCUMENT_TOTALS.amount_due_for_payment), 2);
+        }
+
+        [Fact]
+        public void Pflichtfeld_leer_gibt_Meldung_und_keine_Datei()
+        {
+            string l_ordner = pr_f_ordner();
+            bool l_ok = true;
+            List<string> l_meldungen = null;
+            // the program's stop messages are shown as the settings file can ask for
+            cls_statics.p_eigenschaften.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
+            try
+            {
+                l_meldungen = pr_v_im_fenster(null, l_frm =>
+                {
+                    l_frm.p_BG_00_INVOICE.invoice_number = "R-1";
+                    l_frm.p_BG_00_INVOICE.invoice_issue_date = "2025-03-05";
+                    l_frm.p_BG_00_INVOICE.invoice_type_code = "380";
+                    // currency left empty
+                    l_frm.p_BG_00_INVOICE.BG_04_SELLER.name = "V";
+                    l_frm.p_BG_00_INVOICE.BG_07_BUYER.name = "K";
+                    l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
+                });
+            }
+            finally
+            {
+                cls_statics.p_eigenschaften.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.none;
+                cls_statics.p_eigenschaften.p_stop = false;
+            }
+            Assert.False(l_ok);
+            Assert.Contains(l_meldungen, l_m => l_m.Contains("pr_f_BG_00_INVOICE"));
+            Assert.Null(pr_f_datei(l_ordner, "muster_", false));
+        }
+
+        // ----------------------------------------------------------------------------------------
+
+        /// <summary>A fresh program folder (the save goes there) and a cleared stop flag.</summary>
+        private static string pr_f_ordner()
+        {
+
+            string l_ordner = Path.Combine(Path.GetTempPath(), "er_create_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_ordner);
+            cls_startwerte.p_v_minimal();
+            cls_statics.p_eigenschaften.p_programm_ordner = l_ordner;
+            cls_statics.p_eigenschaften.p_stop = false;
+            cls_statics.p_eigenschaften.p_stop_meldung_bereits_angezeigt = false;
+            return l_ordner;
+        }
+
+        /// <summary>
+        /// The saved file: the code joins folder and name with a backslash, so it is looked for in
+        /// the folder and, without path mapping, beside it.
+        /// </summary>
+        private static string pr_f_datei(string l_ordner, string l_praefix, bool l_muss = true)
+        {
+            string l_datei = Directory.GetFiles(l_ordner).Select(Path.GetFileName)
+                .Concat(Directory.GetFiles(Path.GetDirectoryName(l_ordner)).Select(Path.GetFileName)
+                    .Where(l_n => l_n.StartsWith(Path.GetFileName(l_ordner) + "\\")))
+                .Where(l_n => l_n.Replace(Path.GetFileName(l_ordner) + "\\", "").StartsWith(l_praefix))
+                .Select(l_n => l_n.Contains("\\") ? Path.Combine(Path.GetDirectoryName(l_ordner), l_n) : Path.Combine(l_ordner, l_n))
+                .FirstOrDefault();
+            if (l_muss) { Assert.NotNull(l_datei); }
+            return l_datei;
+        }
+
+        /// <summary>Reads a file as the viewer does and returns its invoice model.</summary>
+        private static cls_BG_00_INVOICE pr_f_lesen(string l_datei)
+        {
+            cls_statics.p_eigenschaften.p_stop = false;
+            cls_rechnung_02 l_r = new cls_rechnung_02();
+            Assert.True(l_r.p_f_initialisieren(l_datei));
+            Assert.True(l_r.p_f_analysieren(false, false));
+            return l_r.p_en_rechnungsstruktur == pc_enum.rechnungsstruktur.xrechnung ? l_r.p_xrechnung.p_BG_00_INVOICE : l_r.p_zugferd.p_BG_00_INVOICE;
+        }
+
+        /// <summary>
+        /// Opens the create window on an STA thread, runs the step, closes it. Message windows the
+        /// program opens meanwhile are answered (closed) and their texts returned.
+        /// </summary>
+        private static List<string> pr_v_im_fenster(cls_rechnung_02 l_rechnung, Action<frm_rechnung_erstellen_03> l_schritt)
+        {
+            List<string> l_meldungen = new List<string>();
+            Exception l_fehler = null;
+            frm_rechnung_erstellen_03 l_frm = null;
+            using (System.Threading.Timer l_timer = new System.Threading.Timer(_ =>
+            {
+                foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (l_f == l_frm || l_f.IsDisposed || l_f is frm_rechnung_erstellen_03) { continue; }
+                    try
+                    {
+                        l_f.BeginInvoke(new Action(() =>
+                        {
+                            lock (l_meldungen) { l_meldungen.Add(string.Join(" ", pr_f_alle_controls(l_f).Select(l_c => l_c.Text).Prepend(l_f.Text))); }
+                            l_f.Close();
+                        }));
+                    }
+                    catch (InvalidOperationException) { }
+                }
+            }, null, 500, 500))
+            {
+                Thread l_thread = new Thread(() =>
+                {
+                    try
+                    {
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                        l_frm = new frm_rechnung_erstellen_03(l_rechnung);
+                        l_frm.Show();
+                        Application.DoEvents();
+                        l_schritt(l_frm);
+                        l_frm.Close();
+                    }
+                    catch (Exception l_ex) { l_fehler = l_ex; }
+                });
+                l_thread.SetApartmentState(ApartmentState.STA);
+                l_thread.Start();
+                Assert.True(l_thread.Join(TimeSpan.FromMinutes(2)), "create window did not finish");
+            }
+            if (l_fehler != null) { throw new Exception("create window failed", l_fehler); }
+            return l_meldungen;
+        }
+
+        private static IEnumerable<Control> pr_f_alle_controls(Control l_c)
+        {
+            foreach (Control l_kind in l_c.Controls)
+            {
+                yield return l_kind;
+                foreach (Control l_enkel in pr_f_alle_controls(l_kind)) { yield return l_enkel; }
+            }
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ns_er_viewer;
+using Xunit;
+
+namespace er_viewer.tests
+{
+    /// <summary>
+    /// The start: cls_ablauf.p_f_app_start (as Main calls it) up to the main window, with the
+    /// settings files and required files the build lays into the output folder.
+    /// </summary>
+    public class StartTests
+    {
+        internal static string p_programm_ordner => Path.GetDirectoryName(typeof(cls_ablauf).Assembly.Location);
+
+        /// <summary>
+        /// Runs l_aktion while a timer on this thread answers the windows it opens: l_antwort
+        /// handles a window and returns true; any other modal window (a message) is closed. Returns
+        /// the texts (title and all controls) of the closed messages.
+        /// </summary>
+        internal static List<string> p_f_mit_antwort(Action l_aktion, Func<Form, bool> l_antwort = null)
+        {
+            var l_geschlossen = new List<string>();
+            var l_erledigt = new HashSet<Form>();
+            var l_timer = new Timer { Interval = 100 };
+            l_timer.Tick += (s, e) =>
+            {
+                foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (l_f.InvokeRequired || !l_f.Visible || l_erledigt.Contains(l_f)) continue;
+                    l_erledigt.Add(l_f);
+                    if (l_antwort != null && l_antwort(l_f)) continue;
+                    if (!l_f.Modal) continue;
+                    l_geschlossen.Add(pr_f_texte(l_f));
+                    l_f.Close();
+                }
+            };
+            l_timer.Start();
+            try { l_aktion(); }
+            finally { l_timer.Stop(); l_timer.Dispose(); }
+            return l_geschlossen;
+        }
+
+        private static string pr_f_texte(Control l_control)
+        {
+            return l_control.Text + "\n" + string.Join("\n", l_control.Controls.Cast<Control>().Select(pr_f_texte));
+        }
+
+        [Fact]
+        public void Start_zeigt_das_Hauptfenster_mit_den_Einstellungen_der_ini()
+        {
+            string l_ini = Path.Combine(p_programm_ordner, "er_viewer.ini");
+            string l_ini_text = File.ReadAllText(l_ini);
+            List<string> l_menue = null;
+            bool l_erg = false;
+
+            List<string> l_meldungen = p_f_mit_antwort(() => l_erg = cls_ablauf.p_f_app_start(new string[0]), l_f =>
+            {
+                if (!(l_f is frm_bedienung)) return false;
+                l_menue = l_f.MainMenuStrip.Items.Cast<ToolStripItem>().Select(l_i => l_i.Text).ToList();
+                l_f.Close();
+                return true;
+            });
+
+            Assert.True(l_erg, string.Join("\n---\n", l_meldungen));
+            Assert.Empty(l_meldungen);
+            Assert.Equal(new[] { "Datei", "Rechnung", "Datenbank", "Extras", "Hilfe" }, l_menue);
+            // Lite: the gated modules stay off; the values come from the shipped settings file
+            Assert.False(cls_statics.p_eigenschaften.p_modul_ist_aktiv_archivieren);
+            Assert.Equal("PDF", cls_statics.p_eigenschaften.p_ini_standard_drucker);
+            Assert.Equal("/var/lib/er_viewer/ER_VIEWER.FDB", cls_statics.p_eigenschaften.p_ini_datenbank);
+            // at the end the settings file is written anew from the same values
+            Assert.Equal(l_ini_text, File.ReadAllText(l_ini));
+        }
+
+        [Fact]
+        public void Start_bricht_bei_einer_fehlenden_Datei_mit_der_Liste_ab()
+        {
+            string l_datei = Path.Combine(p_programm_ordner, "common", "UBL-XAdESv141-2.1.xsd");
+            List<string> l_meldungen = null;
+            bool l_erg = true;
+
+            File.Move(l_datei, l_datei + ".weg");
+            try
+            {
+                l_meldungen = p_f_mit_antwort(() => l_erg = cls_ablauf.p_f_app_start(new string[0]));
+            }
+            finally
+            {
+                File.Move(l_datei + ".weg", l_datei);
+            }
+
+            Assert.False(l_erg);
+            Assert.Null(cls_statics.p_eigenschaften.p_frm_bedienung);
+            Assert.Contains(l_meldungen, l_t => l_t.Contains("Diese Dateien wurden nicht gefunden") && l_t.Contains("UBL-XAdESv141-2.1.xsd"));
+        }
+
+        [Fact]
+        public void Ein_ungueltiger_Wert_der_ini_wird_abgelehnt()
+        {
+            string l_ini = Path.Combine(Path.GetTempPath(), "er_viewer_start_" + Guid.NewGuid().ToString("N") + ".ini");
+            List<string> l_meldungen = null;
+            bool l_erg = true;
+
+            File.WriteAllText(l_ini, File.ReadAllText(Path.Combine(p_programm_ordner, "er_viewer.ini"))
+                .Replace("FormRechnungBreite=600", "FormRechnungBreite=breit"));
+            try
+            {
+                cls_statics.p_eigenschaften = new cls_eigenschaften();
+                cls_statics.p_eigenschaften.p_f_default_werte();
+                cls_statics.p_eigenschaften.p_f_default_werte_eigene();
+                cls_statics.p_eigenschaften.p_ini_datei = l_ini;
+
+                Assert.NotNull(cls_ini.p_f_ini_auswerten_v4(l_ini));
+                l_meldungen = p_f_mit_antwort(() => l_erg = cls_ini.p_f_ini_werte_pruefen());
+            }
+            finally
+            {
+                File.Delete(l_ini);
+            }
+
+            Assert.False(l_erg);
+            Assert.Contains(l_meldungen, l_t => l_t.Contains("FormRechnungBreite") && !l_t.Contains("FormRechnungHoehe"));
+        }
+    }
+}
