@@ -129,7 +129,7 @@ namespace ns_er_viewer
                 // first query looks up the domain name (RDB$FIELD_SOURCE), and the next query
                 // reads that domain's length. Single quotes are doubled so that names are safe
                 // inside the SQL string literals.
-                l_sql = cls_texte.p_f_format_2_parameter($@"SELECT ""RDB$FIELD_SOURCE"" FROM ""RDB$RELATION_FIELDS"" WHERE ""RDB$RELATION_NAME"" = '{{0}}' AND ""RDB$FIELD_NAME"" = '{{1}}';", l_tabellenname.Replace("'", "''"), l_spaltenname.Replace("'", "''"));
+                l_sql = cls_texte.p_f_format_2_parameter($@"SELECT ""RDB$FIELD_SOURCE"" FROM ""RDB$RELATION_FIELDS"" WHERE ""RDB$RELATION_NAME"" = '{{0}}' AND ""RDB$FIELD_NAME"" = '{{1}}';", cls_fb_code.p_f_fb_name(l_tabellenname).Replace("'", "''"), cls_fb_code.p_f_fb_name(l_spaltenname).Replace("'", "''"));
 
                 // Meldung: --- || rdb$field_name ||
                 x_err_pos++;

@@ -1210,7 +1210,7 @@ namespace ns_er_viewer
 
                     bool lv_bo_db_table_exists = false;
 
-                    lv_bo_db_table_exists = lv_list_db_tables.Contains(lv_current_db_table_name);
+                    lv_bo_db_table_exists = lv_list_db_tables.Contains(p_f_fb_name(lv_current_db_table_name));
 
                     if (lv_bo_db_table_exists)
                     {
@@ -2370,7 +2370,7 @@ namespace ns_er_viewer
                     lv_int_ausfuehrungen++;
                     lv_bo_pfa_erfolgreich = false;
 
-                    lv_fb_command.CommandText = l_sql_string;
+                    lv_fb_command.CommandText = pr_f_sql_namen_kuerzen(l_sql_string);
                     lv_fb_command.Connection = cls_statics.p_eigenschaften.p_fb_connection;
 
                     lv_bo_pfa_erfolgreich = true;
@@ -2518,7 +2518,7 @@ namespace ns_er_viewer
 
                 lv_fb_command.Connection = cls_statics.p_eigenschaften.p_fb_connection;
                 lv_fb_command.Transaction = lv_fb_transaction;
-                lv_fb_command.CommandText = l_sql_string;
+                lv_fb_command.CommandText = pr_f_sql_namen_kuerzen(l_sql_string);
 
                 lv_rows_affected = 0;
 
@@ -3137,6 +3137,73 @@ namespace ns_er_viewer
             return l_wert.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Der Firebird 3 Server nimmt Namen (Tabellen, Spalten, Generatoren, Trigger) mit höchstens
+        /// 31 Zeichen. Ein längerer Name wird immer gleich gekürzt: die ersten 24 Zeichen, "_" und
+        /// 6 Hex-Zeichen einer Prüfsumme (FNV-1a) des ganzen Namens.
+        /// </summary>
+        internal static string p_f_fb_name(string l_name)
+        {
+            uint lv_hash = 2166136261;
+
+            if (l_name == null || l_name.Length <= 31)
+            {
+                return l_name;
+            }
+
+            foreach (char lv_zeichen in l_name)
+            {
+                lv_hash = (lv_hash ^ lv_zeichen) * 16777619;
+            }
+
+            return l_name.Substring(0, 24) + "_" + (lv_hash & 0xFFFFFF).ToString("X6");
+        }
+
+        /// <summary>
+        /// Kürzt im SQL-Text jeden Namen in doppelten Anführungszeichen mit p_f_fb_name; Text in
+        /// einfachen Anführungszeichen (Werte) bleibt, wie er ist.
+        /// </summary>
+        private static string pr_f_sql_namen_kuerzen(string l_sql_string)
+        {
+            System.Text.StringBuilder lv_sb;
+            bool lv_bo_im_wert = false;
+            int lv_int_i, lv_int_ende;
+
+            if (string.IsNullOrEmpty(l_sql_string))
+            {
+                return l_sql_string;
+            }
+
+            lv_sb = new System.Text.StringBuilder();
+
+            for (lv_int_i = 0; lv_int_i < l_sql_string.Length; lv_int_i++)
+            {
+                if (l_sql_string[lv_int_i] == '\'')
+                {
+                    lv_bo_im_wert = !lv_bo_im_wert;
+                }
+
+                lv_int_ende = -1;
+                if (!lv_bo_im_wert && l_sql_string[lv_int_i] == '"')
+                {
+                    lv_int_ende = l_sql_string.IndexOf('"', lv_int_i + 1);
+                }
+
+                if (lv_int_ende > lv_int_i)
+                {
+                    lv_sb.Append('"');
+                    lv_sb.Append(p_f_fb_name(l_sql_string.Substring(lv_int_i + 1, lv_int_ende - lv_int_i - 1)));
+                    lv_sb.Append('"');
+                    lv_int_i = lv_int_ende;
+                    continue;
+                }
+
+                lv_sb.Append(l_sql_string[lv_int_i]);
+            }
+
+            return lv_sb.ToString();
+        }
+
         internal static DataTable p_f_fb_db_daten_auslesen(string l_sql_string,
                                                            bool l_datenbank_verbindung_schliessen)
         {
@@ -3223,7 +3290,7 @@ namespace ns_er_viewer
                     lv_int_ausfuehrungen++;
                     lv_bo_pfa_erfolgreich = false;
 
-                    lv_fb_dataadapter = new FbDataAdapter(l_sql_string, cls_statics.p_eigenschaften.p_fb_connection);
+                    lv_fb_dataadapter = new FbDataAdapter(pr_f_sql_namen_kuerzen(l_sql_string), cls_statics.p_eigenschaften.p_fb_connection);
 
                     lv_bo_pfa_erfolgreich = true;
                 }
@@ -3690,7 +3757,7 @@ namespace ns_er_viewer
 
                     lv_sql_string = string.Empty;
                     lv_sql_string = cls_texte.p_f_format_1_parameter("SELECT \"RDB$FIELD_NAME\" FROM \"RDB$RELATION_FIELDS\" WHERE \"RDB$RELATION_NAME\" = '{0}';",
-                                                                 lv_current_db_table_name);
+                                                                 p_f_fb_name(lv_current_db_table_name));
 
                     // #
                     lv_int_err++;
@@ -3770,7 +3837,7 @@ namespace ns_er_viewer
 
                         lv_bo_datenbank_spalte_existiert = false;
 
-                        lv_bo_datenbank_spalte_existiert = lv_liste_db_table_columns.Contains(lv_current_db_table_column);
+                        lv_bo_datenbank_spalte_existiert = lv_liste_db_table_columns.Contains(p_f_fb_name(lv_current_db_table_column));
                         if (lv_bo_datenbank_spalte_existiert)
                         {
                             continue;

@@ -6,7 +6,7 @@ namespace ns_er_viewer
     /// <summary>
     /// Meldungen in den eigenen Meldungsfenstern (frm_msgbox, frm_msgbox_v2), modal angezeigt.
     /// pr_stop_anzeigen zeigt das Symbol der Meldungsart, pr_titel ergänzt den Fenstertitel,
-    /// pr_truetype false zeigt den Text in einer Festbreitenschrift (z.B. log-Listen).
+    /// pr_truetype false zeigt den Text in einer Festbreitenschrift in der Textbox (z.B. log-Listen).
     /// </summary>
     internal static class cls_msgbox
     {
@@ -55,7 +55,16 @@ namespace ns_er_viewer
                 l_frm.p_button_modus_v2 = pr_truetype ? pc_enum.std_buttons_v2.ok : pc_enum.std_buttons_v2.ok_speichern;
                 l_frm.p_button_default_modus = pc_enum.button_default_modus.ok;
                 l_frm.p_anzeigetext_truetype = pr_truetype;
-                l_frm.p_tb_anzeigetext = pr_text;
+                // Meldungen stehen im Label neben dem Symbol, Listen in der Textbox (mit Bildlauf)
+                if (pr_truetype)
+                {
+                    l_frm.p_lbl_meldung = pr_text;
+                }
+                else
+                {
+                    l_frm.p_lbl_meldung = string.Empty;
+                    l_frm.p_tb_anzeigetext = pr_text;
+                }
                 l_frm.p_symbol = SystemIcons.Information;
                 l_frm.p_symbol_anzeigen = pr_stop_anzeigen;
                 l_frm.p_titelzeile_text_vollstaendig_sichtbar = true;
@@ -82,12 +91,19 @@ namespace ns_er_viewer
                 l_frm.p_button_modus = l_buttons;
                 l_frm.p_button_default_modus = pc_enum.button_default_modus.ok;
                 l_frm.p_anzeigetext_truetype = l_truetype;
+                // Meldungen stehen im Label neben dem Symbol, Listen in der Textbox (mit Bildlauf)
                 if (l_rtb)
                 {
+                    l_frm.p_lbl_meldung = string.Empty;
                     l_frm.p_rtb_meldung = l_text;
+                }
+                else if (l_truetype)
+                {
+                    l_frm.p_lbl_meldung = l_text;
                 }
                 else
                 {
+                    l_frm.p_lbl_meldung = string.Empty;
                     l_frm.p_tb_anzeigetext = l_text;
                 }
                 l_frm.p_symbol = l_symbol;

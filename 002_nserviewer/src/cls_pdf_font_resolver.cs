@@ -1,14 +1,15 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using PdfSharp.Fonts;
 
 namespace ns_er_viewer
 {
     /// <summary>
-    /// Font resolver for PDFsharp 6 on Linux: every font family is served from the machine's
-    /// TrueType fonts. A family whose name (without blanks) names a file there is taken as it is,
-    /// every other one (e.g. "Arial") is served by DejaVu Sans. Bold and italic pick the matching
-    /// file of the family.
+    /// Font resolver for PDFsharp 6 on Linux, from the machine's fonts: a family is served by the
+    /// file fontconfig gives for it (the same font Mono's System.Drawing draws and measures with,
+    /// so the PDF cells fit as measured), else by a TrueType file of that name under
+    /// /usr/share/fonts/truetype, else by DejaVu Sans. Bold and italic pick the matching file.
     /// </summary>
     internal class cls_pdf_font_resolver : IFontResolver
     {
@@ -31,7 +32,11 @@ namespace ns_er_viewer
         {
             string l_datei = null;
 
-            l_datei = pr_f_datei_suchen(familyName.Replace(" ", string.Empty), isBold, isItalic);
+            l_datei = pr_f_datei_fontconfig(familyName, isBold, isItalic);
+            if (l_datei == null)
+            {
+                l_datei = pr_f_datei_suchen(familyName.Replace(" ", string.Empty), isBold, isItalic);
+            }
             if (l_datei == null)
             {
                 l_datei = pr_f_datei_suchen(pr_standard_schrift, isBold, isItalic);
@@ -47,6 +52,37 @@ namespace ns_er_viewer
         public byte[] GetFont(string faceName)
         {
             return File.ReadAllBytes(faceName);
+        }
+
+        /// <summary>
+        /// The file fc-match names for the family (TrueType or OpenType only); null without
+        /// fontconfig.
+        /// </summary>
+        private static string pr_f_datei_fontconfig(string l_familie, bool l_fett, bool l_kursiv)
+        {
+            string l_datei = null;
+            string l_muster = null;
+
+            l_muster = l_familie + (l_fett ? ":bold" : string.Empty) + (l_kursiv ? ":italic" : string.Empty);
+            try
+            {
+                using (Process l_prozess = Process.Start(new ProcessStartInfo("fc-match", "-f \"%{file}\" \"" + l_muster + "\"")
+                { RedirectStandardOutput = true, UseShellExecute = false, CreateNoWindow = true }))
+                {
+                    l_datei = l_prozess.StandardOutput.ReadToEnd().Trim();
+                    l_prozess.WaitForExit();
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            if ((l_datei.EndsWith(".ttf", StringComparison.OrdinalIgnoreCase) || l_datei.EndsWith(".otf", StringComparison.OrdinalIgnoreCase))
+                && File.Exists(l_datei))
+            {
+                return l_datei;
+            }
+            return null;
         }
 
         /// <summary>

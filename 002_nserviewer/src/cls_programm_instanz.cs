@@ -35,7 +35,7 @@ namespace ns_er_viewer
         }
 
         /// <summary>
-        /// Die Handles der offenen Fenster dieses Programms, deren Titel den Text enthält.
+        /// Die Handles der angezeigten Fenster dieses Programms, deren Titel den Text enthält.
         /// </summary>
         internal static IEnumerable<IntPtr> FindWindowsWithText(string l_text)
         {
@@ -43,7 +43,7 @@ namespace ns_er_viewer
 
             foreach (Form l_frm in Application.OpenForms)
             {
-                if (l_frm.Text.Contains(l_text))
+                if (l_frm.Visible && l_frm.Text.Contains(l_text))
                 {
                     l_liste.Add(l_frm.Handle);
                 }

@@ -211,7 +211,9 @@ namespace ns_er_viewer
             TabPage l_tp = new TabPage(l_text);
             TableLayoutPanel l_tlp = new TableLayoutPanel();
 
-            l_tlp.Dock = DockStyle.Fill;
+            // oben und nur so hoch wie die Zeilen
+            l_tlp.Dock = DockStyle.Top;
+            l_tlp.AutoSize = true;
             l_tlp.ColumnCount = 3;
             l_tlp.ColumnStyles.Add(new ColumnStyle());
             l_tlp.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));

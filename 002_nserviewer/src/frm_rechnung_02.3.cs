@@ -484,10 +484,17 @@ namespace ns_er_viewer
          Double pub_wandbreite_absolut_int = 0;
          Int32 pds_try_zaehler = 0;
          Int32 pds_try_zaehler_2 = 0;
+         Boolean pds_ursprung_verschieben = false;
 
          // Mono leaves OriginAtMargins aside, so the origin is moved to the margins here (on .NET
-         // the print controller has moved it already).
-         if (((PrintDocument)sender).OriginAtMargins && e.Graphics.Transform.IsIdentity)
+         // the print controller has moved it already). Mono's printer graphics (not the preview)
+         // also takes each hundredth of an inch as a point: the scale 72 / 100 puts it right.
+         pds_ursprung_verschieben = ((PrintDocument)sender).OriginAtMargins && e.Graphics.Transform.IsIdentity;
+         if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
+         {
+            e.Graphics.ScaleTransform(0.72f, 0.72f);
+         }
+         if (pds_ursprung_verschieben)
          {
             e.Graphics.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
          }
@@ -922,7 +929,8 @@ namespace ns_er_viewer
             for (pds_tabelle = pr_zhl_tabellen; pds_tabelle < pslo_tabellen.Count; pds_tabelle++)
             {
                pr_tabelle = pslo_tabellen[pds_tabelle];
-               if (pr_tabelle.Rows.Count == 0)
+               // A table without rows, or with only the row of column names, is left out.
+               if (pr_tabelle.Rows.Count == 0 || (pr_tabelle.Columns.Count > 2 && pr_tabelle.Rows.Count == 1))
                {
                   continue;
                }
@@ -1002,8 +1010,9 @@ namespace ns_er_viewer
       }
       /// <summary>
       /// Left edges of the columns of pr_tabelle in pr_dic_spalten_links (key 0 is 0, key n+1 the
-      /// right edge of column n): each column is as wide as its longest text plus 5. When the columns are wider than the page, the widest
-      /// one gives up the rest; its texts are wrapped when drawn.
+      /// right edge of column n): each column is as wide as its longest text plus 10. When the
+      /// columns are wider than the page, the widest one gives up the rest; its texts are wrapped
+      /// when drawn.
       /// </summary>
       private void pr_v_tabellen_spaltenbreite_analyse_02(Graphics l_graphics)
       {
@@ -1018,7 +1027,7 @@ namespace ns_er_viewer
          for (pds_spalte = 0; pds_spalte < pr_tabelle.Columns.Count; pds_spalte++)
          {
             pds_text = cls_allgemeine.p_f_laengster_text_v3(l_graphics, pr_font_daten_bck, pr_tabelle, pr_tabelle.Columns[pds_spalte].ColumnName, false, false);
-            pds_breiten[pds_spalte] = l_graphics.MeasureString(pds_text, pr_font_ueberschrift).Width + 5;
+            pds_breiten[pds_spalte] = l_graphics.MeasureString(pds_text, pr_font_ueberschrift).Width + 10;
             pds_summe = pds_summe + pds_breiten[pds_spalte];
             if (pds_breiten[pds_spalte] > pds_breiten[pds_breiteste])
             {
@@ -1111,7 +1120,7 @@ namespace ns_er_viewer
             pds_breite = pr_dic_spalten_links[l_zelle + 1] - pr_dic_spalten_links[l_zelle];
          }
          pds_groesse = l_graphics.MeasureString(l_text, pr_font, (Int32)pds_breite);
-         pds_hoehe = pr_f_zeilenhoehe_tmp_berechnen(Math.Max(1, (Int32)(pds_groesse.Height / pr_font.Height)));
+         pds_hoehe = pr_f_zeilenhoehe_tmp_berechnen(Math.Max(1, (Int32)Math.Round(pds_groesse.Height / pr_font.Height)));
 
          if (l_zeichnen)
          {

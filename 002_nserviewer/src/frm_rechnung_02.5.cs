@@ -366,7 +366,11 @@ namespace ns_er_viewer
                     Controls.SetChildIndex(pr_print_preview_control, 0);
                 }
                 pr_print_preview_control.Document = pr_print_document;
+                // Mono keeps the pages of the document before until the preview is invalidated.
+                pr_print_preview_control.InvalidatePreview();
                 pr_print_preview_control.StartPage = 0;
+                // anzeige hides the page and print buttons, drucken shows them.
+                pr_v_frm_elemente_einstellen(l_ausfuehrung_modus);
                 if (l_ausfuehrung_modus == pc_enum.ausfuehrung_modus.anzeige)
                 {
                     // the long page at 100 percent, as the zoom bar starts (-100)
@@ -387,7 +391,6 @@ namespace ns_er_viewer
 
             p_en_drucken_modus = pc_enum.drucken_modus.none;
             p_v_drucken_02(pc_enum.ausfuehrung_modus.drucken);
-            pr_v_frm_elemente_einstellen(pc_enum.ausfuehrung_modus.drucken);
             pr_v_scroll_balken_einstellen(1, 1);
             pr_v_seiten_buttons_einstellen();
 

@@ -522,8 +522,10 @@ namespace ns_er_viewer
 
             l_anz_zeilen = 0;
             // The number of lines is estimated from the measured height divided by the font
-            // height. Only text with more than one line is hard-wrapped and measured again.
-            l_anz_zeilen = (int)(l_gemessener_text.Height / pr_font.Height);
+            // height, rounded (Font.Height is rounded up, so two lines measure a little less
+            // than twice the font height). Only text with more than one line is hard-wrapped and
+            // measured again.
+            l_anz_zeilen = (int)Math.Round(l_gemessener_text.Height / pr_font.Height);
 
             if (l_anz_zeilen > 1)
             {
@@ -533,7 +535,8 @@ namespace ns_er_viewer
                 if (string.IsNullOrEmpty(l_text_v2) == false)
                 {
                     l_split_string = null;
-                    l_split_string = Regex.Split(l_text_v2, "\r\n");
+                    // Split at the breaks the fitting inserted: Environment.NewLine ("\n" under Mono).
+                    l_split_string = Regex.Split(l_text_v2, Environment.NewLine);
 
                     l_anz_zeilenumbrueche = 0;
                     l_anz_zeilenumbrueche = l_split_string.Length;
@@ -555,7 +558,7 @@ namespace ns_er_viewer
                         }
 
                         l_anz_zeilen = 0;
-                        l_anz_zeilen = (int)(l_gemessener_text.Height / pr_font.Height);
+                        l_anz_zeilen = (int)Math.Round(l_gemessener_text.Height / pr_font.Height);
                     }
                 }
 
@@ -580,7 +583,9 @@ namespace ns_er_viewer
 
                 // The rectangle is exactly as tall as the measured text, so the height returned
                 // below has to match this line count to keep the next row from overlapping.
-                l_graphics.DrawString(l_text, pr_font, Brushes.Black, l_rectangle);
+                // NoClip: Mono's printer graphics clips a layout rectangle at a wrong place (the
+                // text fits the rectangle, so elsewhere nothing changes).
+                l_graphics.DrawString(l_text, pr_font, Brushes.Black, l_rectangle, new StringFormat(StringFormatFlags.NoClip));
             }
             catch (Exception ex)
             {
@@ -643,7 +648,7 @@ namespace ns_er_viewer
             }
 
             l_anz_zeilen = 0;
-            l_anz_zeilen = (int)(l_gemessener_text.Height / pr_font.Height);
+            l_anz_zeilen = (int)Math.Round(l_gemessener_text.Height / pr_font.Height);
 
 
             if (l_anz_zeilen > 1)
@@ -654,7 +659,7 @@ namespace ns_er_viewer
                 if (string.IsNullOrEmpty(l_text_v2) == false)
                 {
                     l_split_string = null;
-                    l_split_string = Regex.Split(l_text_v2, "\r\n");
+                    l_split_string = Regex.Split(l_text_v2, Environment.NewLine);
 
                     l_anz_zeilenumbrueche = 0;
                     l_anz_zeilenumbrueche = l_split_string.Length;
@@ -677,7 +682,7 @@ namespace ns_er_viewer
                         }
 
                         l_anz_zeilen = 0;
-                        l_anz_zeilen = (int)(l_gemessener_text.Height / pr_font.Height);
+                        l_anz_zeilen = (int)Math.Round(l_gemessener_text.Height / pr_font.Height);
                     }
                 }
 
@@ -711,6 +716,7 @@ namespace ns_er_viewer
             l_stringformat = null;
             l_stringformat = new StringFormat();
             l_stringformat.Alignment = StringAlignment.Far;
+            l_stringformat.FormatFlags = StringFormatFlags.NoClip;
 
             try
             {
@@ -810,7 +816,7 @@ namespace ns_er_viewer
             }
 
             l_anz_zeilen = 0;
-            l_anz_zeilen = (int)(l_gemesster_text.Height / pr_font.Height);
+            l_anz_zeilen = (int)Math.Round(l_gemesster_text.Height / pr_font.Height);
 
             if (l_anz_zeilen > 1)
             {
@@ -822,7 +828,7 @@ namespace ns_er_viewer
                 if (string.IsNullOrEmpty(l_text_v2) == false)
                 {
                     l_split_string = null;
-                    l_split_string = Regex.Split(l_text_v2, "\r\n");
+                    l_split_string = Regex.Split(l_text_v2, Environment.NewLine);
 
                     l_anz_zeilenumbrueche = 0;
                     l_anz_zeilenumbrueche = l_split_string.Length;
@@ -942,7 +948,7 @@ namespace ns_er_viewer
             }
 
             l_anz_zeilen = 0;
-            l_anz_zeilen = (int)(l_gemessener_text.Height / pr_font.Height);
+            l_anz_zeilen = (int)Math.Round(l_gemessener_text.Height / pr_font.Height);
 
 
             // The right-aligned PDF text is only hard-wrapped above three estimated lines, unlike
@@ -955,7 +961,7 @@ namespace ns_er_viewer
                 if (string.IsNullOrEmpty(l_text_v2) == false)
                 {
                     l_split_string = null;
-                    l_split_string = Regex.Split(l_text_v2, "\r\n");
+                    l_split_string = Regex.Split(l_text_v2, Environment.NewLine);
 
                     l_anz_zeilenumbrueche = 0;
                     l_anz_zeilenumbrueche = l_split_string.Length;

@@ -264,10 +264,11 @@ namespace ns_er_viewer {
 
             // Payee, tax representative and delivery information start with their fields hidden,
             // reading the layout panel from each node's Tag; this expects those Tags to be
-            // cls_tn_tp_tag.
-            pr_v_felder_ausblenden_zahlungsempfaenger(((cls_tn_tp_tag)trv.Nodes["cls_BG_10_PAYEE"].Tag).p_tlp); // Zahlungsempfänger
-            pr_v_felder_ausblenden_steuervertreter(((cls_tn_tp_tag)trv.Nodes["cls_BG_11_SELLER_TAX_REPRESENTATIVE_PARTY"].Tag).p_tlp); // Steuervertreter
-            pr_v_felder_ausblenden_lieferinformationen(((cls_tn_tp_tag)trv.Nodes["cls_BG_13_DELIVERY_INFORMATION"].Tag).p_tlp); // Lieferinformationen
+            // cls_tn_tp_tag. A section whose tab is not built yet has no panel: it is skipped
+            // here (a null panel would set the stop flag) and hides its fields when its tab is built.
+            if (((cls_tn_tp_tag)trv.Nodes["cls_BG_10_PAYEE"].Tag).p_tlp != null) pr_v_felder_ausblenden_zahlungsempfaenger(((cls_tn_tp_tag)trv.Nodes["cls_BG_10_PAYEE"].Tag).p_tlp); // Zahlungsempfänger
+            if (((cls_tn_tp_tag)trv.Nodes["cls_BG_11_SELLER_TAX_REPRESENTATIVE_PARTY"].Tag).p_tlp != null) pr_v_felder_ausblenden_steuervertreter(((cls_tn_tp_tag)trv.Nodes["cls_BG_11_SELLER_TAX_REPRESENTATIVE_PARTY"].Tag).p_tlp); // Steuervertreter
+            if (((cls_tn_tp_tag)trv.Nodes["cls_BG_13_DELIVERY_INFORMATION"].Tag).p_tlp != null) pr_v_felder_ausblenden_lieferinformationen(((cls_tn_tp_tag)trv.Nodes["cls_BG_13_DELIVERY_INFORMATION"].Tag).p_tlp); // Lieferinformationen
 
             // Prefilling runs only for a passed-in invoice and only after the default checks and
             // hiding, so it works on the final set of visible fields.
@@ -552,7 +553,9 @@ namespace ns_er_viewer {
                l_s2 = l_dgvc.HeaderText;
                Size l_s;
                l_s = new Size();
-               l_s = TextRenderer.MeasureText(l_s2, l_dgvc.DefaultCellStyle.Font);
+               // The column's own style has no font unless one was set, and Mono's MeasureText
+               // refuses a null font: the grid's cell font is measured, as in the grid builders.
+               l_s = TextRenderer.MeasureText(l_s2, l_dgvc.DefaultCellStyle.Font ?? l_uc_dgv.DefaultCellStyle.Font);
                l_dgvc.MinimumWidth = l_s.Width;
             }
 

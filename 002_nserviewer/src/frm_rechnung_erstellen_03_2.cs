@@ -164,6 +164,9 @@ namespace ns_er_viewer
                             lb = false;
                             l_tabpage = pr_f_tabpage_und_elemente_erstellen(l_treenode);
                             tabs.Controls.Add(l_tabpage as TabPage);
+                            // Under Mono the bindings of controls built before their page joined the
+                            // window stay inactive until the page is given the window's binding context.
+                            l_tabpage.BindingContext = this.BindingContext;
                             lb = true;
                         }
                         catch (Exception ex)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -17,8 +18,12 @@ namespace er_viewer.tests
     /// invoices, refuses one archived already, finds them in the search window and opens one,
     /// and makes the database backup.
     /// </summary>
-    public class ArchiveTests : IClassFixture<ArchiveTests.cls_archiv>
+    public class ArchiveTests : IClassFixture<ArchiveTests.cls_archiv>, IDisposable
     {
+        // The program works in the German date and number format.
+        private static readonly CultureInfo pr_kultur_de = new CultureInfo("de-DE");
+        private readonly CultureInfo pr_kultur;
+
         /// <summary>
         /// One new database per test run, in the folder the setup script prepares for the server
         /// (the settings' Datenbank key points there too), with the two invoices archived.
@@ -31,8 +36,18 @@ namespace er_viewer.tests
 
             public cls_archiv()
             {
+                CultureInfo l_kultur = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = pr_kultur_de;
+                try { pr_v_anlegen(); }
+                finally { Thread.CurrentThread.CurrentCulture = l_kultur; }
+            }
+
+            private void pr_v_anlegen()
+            {
                 cls_startwerte.p_v_default();
                 cls_eigenschaften l_e = cls_statics.p_eigenschaften;
+                // the program's start values (lists of the database columns), as the start sets them
+                if (l_e.p_liste_aller_aktuell_erforderlichen_spalten == null) { Assert.True(l_e.p_f_default_werte_eigene()); }
                 p_ordner = Path.Combine(Path.GetTempPath(), "er_archiv_" + Guid.NewGuid().ToString("N"));
                 string l_db_ordner = Directory.Exists("/var/lib/er_viewer") ? "/var/lib/er_viewer" : "/tmp";
                 l_e.p_ini_datenbank = l_db_ordner + "/test_" + Guid.NewGuid().ToString("N") + ".fdb";
@@ -43,18 +58,21 @@ namespace er_viewer.tests
                 if (string.IsNullOrEmpty(l_e.p_programm_name)) { l_e.p_programm_name = "er_viewer"; }
                 if (string.IsNullOrEmpty(l_e.p_user_temp_ordner)) { l_e.p_user_temp_ordner = pr_f_ordner("temp"); }
                 l_e.p_liste_aller_datenbank_tabellen = cls_listen.p_f_liste_datenbank_tabellen_erstellen();
+                pr_v_schemas_beim_programm();
+                l_e.p_ini_stop_meldung_schreiben = pc_enum.try_stop_modus.individuell;
+                l_e.p_ini_try_meldung_schreiben = pc_enum.try_stop_modus.individuell;
                 l_e.p_stop = false;
 
                 bool l_ok = false;
                 pr_f_fenster_schliessen(() => l_ok = cls_fb_code.p_f_fb_db_auslesen(false));
-                Assert.True(l_ok, "database not created");
+                Assert.True(l_ok, "database not created" + pr_f_fehler());
 
                 p_rechnung_a = pr_f_oeffnen(pr_f_datei("a.xml", pr_f_ubl("R-A-1", "Nordwind Handel GmbH", "Kunde AG")));
                 p_rechnung_b = pr_f_oeffnen(pr_f_datei("b.xml", pr_f_ubl("R-B-2", "Suedstern Technik KG", "Kunde AG")));
                 pr_f_fenster_schliessen(() => l_ok = cls_fb_archivieren.p_f_archivieren(p_rechnung_a, false));
-                Assert.True(l_ok, "invoice a not archived");
+                Assert.True(l_ok, "invoice a not archived" + pr_f_fehler());
                 pr_f_fenster_schliessen(() => l_ok = cls_fb_archivieren.p_f_archivieren(p_rechnung_b, false));
-                Assert.True(l_ok, "invoice b not archived");
+                Assert.True(l_ok, "invoice b not archived" + pr_f_fehler());
             }
 
             internal string pr_f_ordner(string l_name)
@@ -71,6 +89,21 @@ namespace er_viewer.tests
                 return l_datei;
             }
 
+            // The program checks against the XSD files beside its assembly, which a shadow-copying
+            // test runner leaves in the output folder.
+            private static void pr_v_schemas_beim_programm()
+            {
+                string l_programm = Path.GetDirectoryName(typeof(cls_rechnung_02).Assembly.Location);
+                foreach (string l_ordner in new[] { "common", "zugferd" })
+                {
+                    string l_quelle = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, l_ordner);
+                    string l_ziel = Path.Combine(l_programm, l_ordner);
+                    if (Directory.Exists(l_ziel) || !Directory.Exists(l_quelle)) { continue; }
+                    Directory.CreateDirectory(l_ziel);
+                    foreach (string l_datei in Directory.GetFiles(l_quelle)) { File.Copy(l_datei, Path.Combine(l_ziel, Path.GetFileName(l_datei))); }
+                }
+            }
+
             public void Dispose()
             {
                 cls_fb_code.p_f_fb_db_schliessen();
@@ -83,42 +116,62 @@ namespace er_viewer.tests
         public ArchiveTests(cls_archiv l_archiv)
         {
             pr_archiv = l_archiv;
+            pr_kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = pr_kultur_de;
             cls_statics.p_eigenschaften.p_stop = false;
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = pr_kultur;
         }
 
         [Fact]
         public void Suche_nach_verkaeufer_und_rechnungsnummer_findet_die_rechnung_und_oeffnet_sie()
         {
-            using (frm_suche_02 l_frm = new frm_suche_02())
+            // The main window (not shown) holds the list of opened invoices that opening checks.
+            frm_bedienung l_bedienung = cls_statics.p_eigenschaften.p_frm_bedienung;
+            cls_statics.p_eigenschaften.p_frm_bedienung = l_bedienung ?? new frm_bedienung();
+            int l_geladen = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Count;
+            List<string> l_verkaeufer = null;
+            List<string> l_nummer = null;
+
+            // Rechnung > Suchen: the search window opens on its own thread.
+            cls_statics.p_eigenschaften.p_frm_suche_02 = null;
+            cls_menue_funktionen.p_v_suchen();
+            frm_suche_02 l_frm = pr_f_warten(() => cls_statics.p_eigenschaften.p_frm_suche_02 is frm_suche_02 l_f && l_f.IsHandleCreated && l_f.Visible ? l_f : null);
+            Assert.NotNull(l_frm);
+
+            pr_f_fenster_schliessen(() => l_frm.Invoke(new Action(() =>
             {
-                l_frm.Show();
-                l_frm.uc_dgv.BindingContext = new BindingContext();
-                Application.DoEvents();
-
+                Thread.CurrentThread.CurrentCulture = pr_kultur_de;
                 pr_v_feld(l_frm, "tb_verkaeufer_name", "Suedstern");
-                pr_f_fenster_schliessen(() => pr_v_klick(l_frm, "btn_suchen"));
-                string l_zeile = Assert.Single(pr_f_zeilen(l_frm));
-                Assert.Contains("R-B-2", l_zeile);
+                pr_v_klick(l_frm, "btn_suchen");
+                l_verkaeufer = pr_f_zeilen(l_frm);
 
-                pr_f_fenster_schliessen(() => pr_v_klick(l_frm, "btn_filter_zuruecksetzen"));
+                pr_v_klick(l_frm, "btn_filter_zuruecksetzen");
                 pr_v_feld(l_frm, "tb_rechnungsnr_bt_1", "R-A-1");
-                pr_f_fenster_schliessen(() => pr_v_klick(l_frm, "btn_suchen"));
-                l_zeile = Assert.Single(pr_f_zeilen(l_frm));
-                Assert.Contains("Nordwind Handel GmbH", l_zeile);
+                pr_v_klick(l_frm, "btn_suchen");
+                l_nummer = pr_f_zeilen(l_frm);
 
-                // Rechnung öffnen: the archived file goes to the temp folder and is opened there.
-                if (cls_statics.p_eigenschaften.p_frm_bedienung == null) { cls_statics.p_eigenschaften.p_frm_bedienung = new frm_bedienung(); }
-                int l_geladen = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Count;
+                // Rechnung öffnen: the found invoice's archived file is copied to the temp
+                // folder and opened from there.
                 l_frm.uc_dgv.ClearSelection();
                 l_frm.uc_dgv.Rows[0].Cells[0].Selected = true;
-                pr_f_fenster_schliessen(() => l_frm.p_v_rechnung_oeffnen());
+                l_frm.p_v_rechnung_oeffnen();
+            })));
+            l_frm.Invoke(new Action(() => l_frm.p_v_frm_schliessen()));
+            cls_statics.p_eigenschaften.p_frm_bedienung = l_bedienung;
 
-                Assert.False(cls_statics.p_eigenschaften.p_stop);
-                cls_rechnung_02 l_r = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Skip(l_geladen).Single();
-                Assert.Equal(cls_statics.p_eigenschaften.p_user_temp_ordner, Path.GetDirectoryName(l_r.p_xml_datei));
-                Assert.Equal("R-A-1", l_r.p_xml_datei_info.Exists ? pr_f_nummer(l_r) : null);
-                l_frm.Close();
-            }
+            Assert.Contains("R-B-2", Assert.Single(l_verkaeufer));
+            Assert.Contains("Nordwind Handel GmbH", Assert.Single(l_nummer));
+            Assert.False(cls_statics.p_eigenschaften.p_stop, pr_f_fehler());
+            cls_rechnung_02 l_r = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Skip(l_geladen).Single();
+            Assert.Equal(cls_statics.p_eigenschaften.p_user_temp_ordner, Path.GetDirectoryName(l_r.p_xml_datei));
+            Assert.Equal("R-A-1", pr_f_nummer(l_r));
+            frm_rechnung_02 l_fenster_rechnung = pr_f_warten(() => l_r.p_frm_rechnung_02 is frm_rechnung_02 l_f && l_f.IsHandleCreated && l_f.Visible ? l_f : null);
+            Assert.NotNull(l_fenster_rechnung);
+            l_fenster_rechnung.Invoke(new Action(() => l_fenster_rechnung.Close()));
         }
 
         [Fact]
@@ -164,6 +217,12 @@ namespace er_viewer.tests
 
         // ----------------------------------------------------------------------------------------
 
+        // The program's error list (cls_try / cls_stop), for failure messages.
+        private static string pr_f_fehler()
+        {
+            return Environment.NewLine + string.Join(Environment.NewLine, cls_statics.p_eigenschaften.p_liste_error_meldungen);
+        }
+
         private static long pr_f_anzahl_rechnungen()
         {
             return Convert.ToInt64(cls_fb_code.p_f_fb_wert_auslesen("SELECT COUNT(*) FROM \"INVOICE\";", false));
@@ -174,6 +233,17 @@ namespace er_viewer.tests
             return l_r.p_en_rechnungsstruktur == pc_enum.rechnungsstruktur.xrechnung
                 ? l_r.p_xrechnung.p_BG_00_INVOICE.invoice_number
                 : l_r.p_zugferd.p_BG_00_INVOICE.invoice_number;
+        }
+
+        private static T pr_f_warten<T>(Func<T> l_f) where T : class
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                T l_t = l_f();
+                if (l_t != null) { return l_t; }
+                Thread.Sleep(100);
+            }
+            return null;
         }
 
         private static void pr_v_feld(Form l_frm, string l_name, string l_text)
@@ -202,7 +272,7 @@ namespace er_viewer.tests
             cls_rechnung_02 l_r = new cls_rechnung_02();
             bool l_ok = false;
             pr_f_fenster_schliessen(() => l_ok = l_r.p_f_initialisieren(l_datei) && l_r.p_f_analysieren(false, false));
-            Assert.True(l_ok, "invoice not opened: " + l_datei);
+            Assert.True(l_ok, "invoice not opened: " + l_datei + pr_f_fehler());
             return l_r;
         }
 
@@ -218,7 +288,7 @@ namespace er_viewer.tests
             {
                 foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (l_f.IsDisposed || !l_f.Modal) { continue; }
+                    if (l_f.IsDisposed || !l_f.Modal || l_f is frm_suche_02) { continue; }
                     lock (l_erledigt) { if (!l_erledigt.Add(l_f)) { continue; } }
                     try
                     {

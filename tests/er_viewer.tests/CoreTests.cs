@@ -14,21 +14,27 @@ namespace er_viewer.tests
     /// as the settings say and return the stop flag), the error-log file, and the project's own
     /// message window shown and answered under Xvfb.
     /// </summary>
-    public class CoreTests
+    public class CoreTests : IDisposable
     {
-        // Settings as after p_f_default_werte (individuell), with fresh lists.
+        // The program's state is static: each test works on its own cls_eigenschaften and the
+        // one before is put back afterwards.
+        readonly cls_eigenschaften pr_eigenschaften_vorher = cls_statics.p_eigenschaften;
+
+        public void Dispose()
+        {
+            cls_statics.p_eigenschaften = pr_eigenschaften_vorher;
+        }
+
+        // Fresh properties with the settings of p_f_default_werte (individuell).
         static cls_eigenschaften pr_f_eigenschaften()
         {
+            cls_statics.p_eigenschaften = null;
             cls_startwerte.p_v_minimal();
             cls_eigenschaften l_eig = cls_statics.p_eigenschaften;
-            l_eig.p_liste_meldungen = new List<string>();
-            l_eig.p_liste_error_meldungen = new List<string>();
             l_eig.p_ini_try_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
             l_eig.p_ini_try_meldung_schreiben = pc_enum.try_stop_modus.individuell;
             l_eig.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
             l_eig.p_ini_stop_meldung_schreiben = pc_enum.try_stop_modus.individuell;
-            l_eig.p_ini_error_meldungen_einzeln = false;
-            l_eig.p_stop = false;
             return l_eig;
         }
 
@@ -46,7 +52,7 @@ namespace er_viewer.tests
                     foreach (frm_msgbox l_frm in Application.OpenForms.OfType<frm_msgbox>().ToList())
                     {
                         if (l_frm.InvokeRequired || !l_frm.Visible) continue;
-                        l_texte.Add(l_frm.p_tb_anzeigetext);
+                        l_texte.Add(l_frm.p_lbl_meldung);
                         ((Button)l_frm.Controls.Find(l_button, true)[0]).PerformClick();
                     }
                 };

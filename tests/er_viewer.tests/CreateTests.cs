@@ -12,8 +12,10 @@ using Xunit;
 namespace er_viewer.tests
 {
     /// <summary>
-    /// Create an invoice (behind the Lite gate, called directly): the create window's model is
-    /// filled, cls_rechnung_erstellen saves it as CII, the program's viewer code reads it back.
+    /// Create an invoice (behind the Lite gate, called directly): the create window is opened the
+    /// program's way (Neu: cls_menue_funktionen, Neu von: the window's thread class with the
+    /// analysed template), its model is filled, cls_rechnung_erstellen saves it as CII and the
+    /// program's viewer code reads the file back.
     /// </summary>
     public class CreateTests : IDisposable
     {
@@ -29,7 +31,7 @@ namespace er_viewer.tests
         {
             string l_ordner = pr_f_ordner();
             bool l_ok = false;
-            pr_v_im_fenster(null, l_frm =>
+            pr_v_im_fenster(l_ordner, null, l_frm =>
             {
                 cls_BG_00_INVOICE l_inv = l_frm.p_BG_00_INVOICE;
                 cls_rechnung_02 l_r = l_frm.p_rechnung_02;
@@ -102,15 +104,17 @@ namespace er_viewer.tests
             l_d.GetSellerTaxRegistration().Add(new TaxRegistration { No = "DE999999999", SchemeID = TaxRegistrationSchemeID.VA });
             l_d.AddTradeLineItem("Beratung", 3, QuantityCodes.HUR, 80m, TaxCategoryCodes.S, 19m);
             l_d.AddApplicableTradeTax(240m, 19m, 45.6m, TaxTypes.VAT, TaxCategoryCodes.S, null, null, null);
+            l_d.PaymentMeans = new PaymentMeans { TypeCode = PaymentMeansTypeCodes.SEPACreditTransfer };
+            l_d.AddCreditorFinancialAccount("DE02120300000000202051", "BYLADEM1001", "Vorlage Verkauf KG");
+            l_d.AddNote("Danke für den Auftrag", SubjectCodes.Unknown, ContentCodes.Unknown);
+            l_d.AddTradePaymentTerms("Zahlbar in 14 Tagen", new DateTime(2025, 2, 15));
             using (FileStream l_fs = File.Create(l_vorlage)) { l_d.Save(l_fs, ZUGFeRDVersion.Version23, Profile.XRechnung, ZUGFeRDFormats.CII); }
 
-            cls_rechnung_02 l_vorlage_rechnung = new cls_rechnung_02();
-            Assert.True(l_vorlage_rechnung.p_f_initialisieren(l_vorlage));
-            Assert.True(l_vorlage_rechnung.p_f_analysieren(false, false));
+            cls_rechnung_02 l_vorlage_rechnung = pr_f_rechnung(l_vorlage);
 
             bool l_ok = false;
             bool l_angezeigt = false;
-            pr_v_im_fenster(l_vorlage_rechnung, l_frm =>
+            pr_v_im_fenster(l_ordner, l_vorlage_rechnung, l_frm =>
             {
                 // the window shows the template's data in its fields
                 l_angezeigt = pr_f_alle_controls(l_frm).OfType<TextBox>().Any(l_tb => l_tb.Text == "Vorlage Verkauf KG");
@@ -125,6 +129,8 @@ namespace er_viewer.tests
             Assert.Equal("Vorlage Kunde eG", l_gelesen.BG_07_BUYER.name);
             Assert.Equal("Beratung", Assert.Single(l_gelesen.p_liste_BG_25_INVOICE_LINES).p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS[0].name);
             Assert.Equal(285.6, cls_konvertierung.p_f_text_zu_double(l_gelesen.BG_22_DOCUMENT_TOTALS.amount_due_for_payment), 2);
+            Assert.Equal("DE02120300000000202051", l_gelesen.p_liste_BG_16_PAYMENT_INSTRUCTIONS.SelectMany(l_p => l_p.p_liste_BG_17_CREDIT_TRANSFERS).Single().account_identifier);
+            Assert.Contains(l_gelesen.p_liste_BG_ZAHLUNGSBEDINGUNGEN, l_z => l_z.payment_terms == "Zahlbar in 14 Tagen");
         }
 
         [Fact]
@@ -137,7 +143,7 @@ namespace er_viewer.tests
             cls_statics.p_eigenschaften.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
             try
             {
-                l_meldungen = pr_v_im_fenster(null, l_frm =>
+                l_meldungen = pr_v_im_fenster(l_ordner, null, l_frm =>
                 {
                     l_frm.p_BG_00_INVOICE.invoice_number = "R-1";
                     l_frm.p_BG_00_INVOICE.invoice_issue_date = "2025-03-05";
@@ -160,14 +166,14 @@ namespace er_viewer.tests
 
         // ----------------------------------------------------------------------------------------
 
-        /// <summary>A fresh program folder (the save goes there) and a cleared stop flag.</summary>
+        /// <summary>A fresh folder for the saved files and a cleared stop flag.</summary>
         private static string pr_f_ordner()
         {
-
             string l_ordner = Path.Combine(Path.GetTempPath(), "er_create_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(l_ordner);
             cls_startwerte.p_v_minimal();
-            cls_statics.p_eigenschaften.p_programm_ordner = l_ordner;
+            // the viewer finds its schemas in the program folder
+            cls_statics.p_eigenschaften.p_programm_ordner = AppDomain.CurrentDomain.BaseDirectory;
             cls_statics.p_eigenschaften.p_stop = false;
             cls_statics.p_eigenschaften.p_stop_meldung_bereits_angezeigt = false;
             return l_ordner;
@@ -192,27 +198,53 @@ namespace er_viewer.tests
         /// <summary>Reads a file as the viewer does and returns its invoice model.</summary>
         private static cls_BG_00_INVOICE pr_f_lesen(string l_datei)
         {
-            cls_statics.p_eigenschaften.p_stop = false;
-            cls_rechnung_02 l_r = new cls_rechnung_02();
-            Assert.True(l_r.p_f_initialisieren(l_datei));
-            Assert.True(l_r.p_f_analysieren(false, false));
+            return pr_f_model(pr_f_rechnung(l_datei));
+        }
+
+        private static cls_BG_00_INVOICE pr_f_model(cls_rechnung_02 l_r)
+        {
             return l_r.p_en_rechnungsstruktur == pc_enum.rechnungsstruktur.xrechnung ? l_r.p_xrechnung.p_BG_00_INVOICE : l_r.p_zugferd.p_BG_00_INVOICE;
         }
 
         /// <summary>
-        /// Opens the create window on an STA thread, runs the step, closes it. Message windows the
-        /// program opens meanwhile are answered (closed) and their texts returned.
+        /// Opens and analyses a file as the viewer does. The schemas are looked for beside the
+        /// program's assembly: a runner that shadow-copies it gets them copied there.
         /// </summary>
-        private static List<string> pr_v_im_fenster(cls_rechnung_02 l_rechnung, Action<frm_rechnung_erstellen_03> l_schritt)
+        private static cls_rechnung_02 pr_f_rechnung(string l_datei)
+        {
+            string l_programm = Path.GetDirectoryName(typeof(cls_rechnung_02).Assembly.Location);
+            foreach (string l_unterordner in new[] { "common", "zugferd" })
+            {
+                string l_quelle = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, l_unterordner);
+                string l_ziel = Path.Combine(l_programm, l_unterordner);
+                if (Directory.Exists(l_ziel) || !Directory.Exists(l_quelle)) { continue; }
+                Directory.CreateDirectory(l_ziel);
+                foreach (string l_d in Directory.GetFiles(l_quelle)) { File.Copy(l_d, Path.Combine(l_ziel, Path.GetFileName(l_d))); }
+            }
+            cls_statics.p_eigenschaften.p_stop = false;
+            cls_rechnung_02 l_r = new cls_rechnung_02();
+            Assert.True(l_r.p_f_initialisieren(l_datei));
+            Assert.True(l_r.p_f_analysieren(false, false));
+            return l_r;
+        }
+
+        /// <summary>
+        /// Opens the create window the program's way (its thread class, as the menu does) for the
+        /// given invoice or a new one, runs the step on the window's thread and closes it with its
+        /// own close. Message windows the program opens meanwhile are answered (closed) and their
+        /// texts returned.
+        /// </summary>
+        private static List<string> pr_v_im_fenster(string l_ordner, cls_rechnung_02 l_rechnung, Action<frm_rechnung_erstellen_03> l_schritt)
         {
             List<string> l_meldungen = new List<string>();
-            Exception l_fehler = null;
             frm_rechnung_erstellen_03 l_frm = null;
+            CultureInfo l_kultur = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
             using (System.Threading.Timer l_timer = new System.Threading.Timer(_ =>
             {
                 foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (l_f == l_frm || l_f.IsDisposed || l_f is frm_rechnung_erstellen_03) { continue; }
+                    if (l_f.IsDisposed || l_f is frm_rechnung_erstellen_03) { continue; }
                     try
                     {
                         l_f.BeginInvoke(new Action(() =>
@@ -225,24 +257,39 @@ namespace er_viewer.tests
                 }
             }, null, 500, 500))
             {
-                Thread l_thread = new Thread(() =>
+                try
                 {
-                    try
+                    if (l_rechnung == null) { cls_menue_funktionen.p_v_ml_e_rechnung_erstellen(); }
+                    else { new cls_thread_frm_rechnung_erstellen_03().p_v_task_start(l_rechnung); }
+
+                    for (int l_i = 0; l_i < 600 && l_frm == null; l_i++)
                     {
-                        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-                        l_frm = new frm_rechnung_erstellen_03(l_rechnung);
-                        l_frm.Show();
-                        Application.DoEvents();
-                        l_schritt(l_frm);
-                        l_frm.Close();
+                        Thread.Sleep(100);
+                        l_frm = Application.OpenForms.OfType<frm_rechnung_erstellen_03>().FirstOrDefault(l_f => l_f.IsHandleCreated && l_f.Visible);
                     }
-                    catch (Exception l_ex) { l_fehler = l_ex; }
-                });
-                l_thread.SetApartmentState(ApartmentState.STA);
-                l_thread.Start();
-                Assert.True(l_thread.Join(TimeSpan.FromMinutes(2)), "create window did not finish");
+                    Assert.NotNull(l_frm);
+                    // loaded: its tabs are built and stay as they are
+                    for (int l_i = 0, l_vorher = -1, l_jetzt = 0; l_i < 100 && (l_jetzt == 0 || l_jetzt != l_vorher); l_i++)
+                    {
+                        Thread.Sleep(300);
+                        l_vorher = l_jetzt;
+                        l_jetzt = (int)l_frm.Invoke(new Func<int>(() => l_frm.p_tabs.TabPages.Count));
+                    }
+                    l_frm.Invoke(new Action(() =>
+                    {
+                        // the files are saved in the program folder: here a fresh one
+                        cls_statics.p_eigenschaften.p_programm_ordner = l_ordner;
+                        try { l_schritt(l_frm); }
+                        finally { cls_statics.p_eigenschaften.p_programm_ordner = AppDomain.CurrentDomain.BaseDirectory; }
+                        l_frm.p_v_frm_schliessen();
+                    }));
+                    for (int l_i = 0; l_i < 100 && Application.OpenForms.OfType<frm_rechnung_erstellen_03>().Any(); l_i++) { Thread.Sleep(100); }
+                }
+                finally
+                {
+                    CultureInfo.DefaultThreadCurrentCulture = l_kultur;
+                }
             }
-            if (l_fehler != null) { throw new Exception("create window failed", l_fehler); }
             return l_meldungen;
         }
 

@@ -60,10 +60,14 @@ namespace er_viewer.tests
                     if (!(l_f is frm_extras_optionen)) return false;
                     Control l_tb = l_f.Controls.Find("tb_pdf_ausgabe_pfad", true)[0];
                     Button l_ok = (Button)l_f.Controls.Find("btn_ok", true)[0];
-                    l_tb.Text = Path.Combine(l_ordner, "fehlt");
-                    l_ok.PerformClick();
-                    l_tb.Text = l_pdf;
-                    l_ok.PerformClick();
+                    // the clicks run after this timer tick, so the timer answers the message in between
+                    l_f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        l_tb.Text = Path.Combine(l_ordner, "fehlt");
+                        l_ok.PerformClick();
+                        l_tb.Text = l_pdf;
+                        l_ok.PerformClick();
+                    }));
                     return true;
                 });
 

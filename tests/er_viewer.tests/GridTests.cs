@@ -55,8 +55,10 @@ namespace er_viewer.tests
             };
         }
 
-        // The search window with three result rows, shown the way a search shows its results.
-        static frm_suche_02 pr_f_suche_mit_zeilen()
+        // Runs l_test on the search window with three result rows, shown the way a search shows
+        // its results. The program's windows are German: the search window fills its date
+        // pickers with German dates, which Mono's date picker reads in the current culture.
+        static void pr_v_mit_suche(Action<frm_suche_02> l_test)
         {
             var l_dt = new DataTable();
             l_dt.Columns.Add("ID");
@@ -65,16 +67,29 @@ namespace er_viewer.tests
             l_dt.Rows.Add("1", "R-100", "Lieferant A");
             l_dt.Rows.Add("2", "R-101", "Lieferant B");
             l_dt.Rows.Add("3", "R-102", "Lieferant C");
-            var l_frm = new frm_suche_02();
-            // The grid set up as the window's Load does, then the results shown as a search does.
-            typeof(frm_suche_02).GetMethod("pr_v_dgv_einstellen", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(l_frm, new object[] { l_frm.uc_dgv });
-            typeof(frm_suche_02).GetMethod("pr_v_tabelle_anzeigen", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(l_frm, new object[] { l_dt });
-            // Mono's grid makes its rows from the binding once it has a binding context, which a
-            // window gets when shown; the window is not shown here.
-            l_frm.uc_dgv.BindingContext = new BindingContext();
-            return l_frm;
+            var l_kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            cls_startwerte.p_v_default();
+            cls_statics.p_eigenschaften.p_stop = false;
+            try
+            {
+                using (var l_frm = new frm_suche_02())
+                {
+                    l_frm.Show();
+                    Application.DoEvents();
+                    // Without a database the window's Load leaves the global stop flag set
+                    // (closing a connection that was never opened); the tests start from a clear flag.
+                    cls_statics.p_eigenschaften.p_stop = false;
+                    typeof(frm_suche_02).GetMethod("pr_v_tabelle_anzeigen", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(l_frm, new object[] { l_dt });
+                    l_test(l_frm);
+                }
+            }
+            finally
+            {
+                cls_statics.p_eigenschaften.p_stop = false;
+                Thread.CurrentThread.CurrentCulture = l_kultur;
+            }
         }
 
         // Clicks an entry of the context menu the grid builds for this cell.
@@ -87,7 +102,7 @@ namespace er_viewer.tests
         [Fact]
         public void Zeilenhoehe_alle_ueber_dialog_und_zeilenkopf_direkt()
         {
-            using (frm_suche_02 l_frm = pr_f_suche_mit_zeilen())
+            pr_v_mit_suche(l_frm =>
             {
                 DataGridView l_dgv = l_frm.uc_dgv;
                 Assert.Equal(3, l_dgv.Rows.Count);
@@ -101,13 +116,13 @@ namespace er_viewer.tests
                 // "Zeilenkopf" sets every row to the grid's default row height, without a dialog.
                 pr_v_klicken(l_dgv[0, 1], pc_enum.cms_typ.dgv_row_header, "mnu_zeilenhoehe_kopf");
                 Assert.All(l_dgv.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(new DataGridViewRow().Height, r.Height));
-            }
+            });
         }
 
         [Fact]
         public void Spaltenbreite_aktuelle_spalte_ueber_dialog()
         {
-            using (frm_suche_02 l_frm = pr_f_suche_mit_zeilen())
+            pr_v_mit_suche(l_frm =>
             {
                 DataGridView l_dgv = l_frm.uc_dgv;
                 int l_breite_0 = l_dgv.Columns[0].Width;
@@ -119,13 +134,13 @@ namespace er_viewer.tests
                 Assert.Empty(l_meldungen);
                 Assert.Equal(77, l_dgv.Columns[1].Width);
                 Assert.Equal(l_breite_0, l_dgv.Columns[0].Width);
-            }
+            });
         }
 
         [Fact]
         public void Spaltenbreite_eingabe_ohne_zahl_wird_abgelehnt()
         {
-            using (frm_suche_02 l_frm = pr_f_suche_mit_zeilen())
+            pr_v_mit_suche(l_frm =>
             {
                 DataGridView l_dgv = l_frm.uc_dgv;
                 int[] l_vorher = l_dgv.Columns.Cast<DataGridViewColumn>().Select(c => c.Width).ToArray();
@@ -135,10 +150,11 @@ namespace er_viewer.tests
                 pr_f_mit_antwort(pr_f_anfrage("abc"),
                     () => pr_v_klicken(l_dgv[1, 0], pc_enum.cms_typ.dgv_column_header, "mnu_spaltenbreite_alle_dlg"));
 
-                // Had the dialog's preset width been taken instead, every column would have changed.
+                // Refused: the stop is raised and no width changes (had the dialog's preset width
+                // been taken instead, every column would have changed).
+                Assert.True(cls_statics.p_eigenschaften.p_stop);
                 Assert.Equal(l_vorher, l_dgv.Columns.Cast<DataGridViewColumn>().Select(c => c.Width).ToArray());
-                cls_statics.p_eigenschaften.p_stop = false;
-            }
+            });
         }
 
         // An XRechnung (UBL) without an invoice number (BT-1): rule BR-2.
@@ -184,11 +200,25 @@ namespace er_viewer.tests
         {
             string l_datei = Path.Combine(Path.GetTempPath(), "grid_" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(l_datei, pc_ubl_ohne_rechnungsnummer);
+            cls_startwerte.p_v_default();
+            cls_statics.p_eigenschaften.p_stop = false;
             if (cls_statics.p_eigenschaften.p_liste_frm_plausibilitaetspruefung_meldung == null)
             {
                 cls_statics.p_eigenschaften.p_liste_frm_plausibilitaetspruefung_meldung = new List<frm_dgv>();
             }
             List<frm_dgv> l_liste = cls_statics.p_eigenschaften.p_liste_frm_plausibilitaetspruefung_meldung;
+
+            // The schemas are looked for beside the program's assembly, which a shadow-copying
+            // runner has moved away from the output folder that holds them.
+            string l_programm = Path.GetDirectoryName(typeof(cls_rechnung_02).Assembly.Location);
+            foreach (string l_ordner in new[] { "common", "zugferd" })
+            {
+                string l_quelle = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, l_ordner);
+                string l_ziel = Path.Combine(l_programm, l_ordner);
+                if (Directory.Exists(l_ziel) || !Directory.Exists(l_quelle)) { continue; }
+                Directory.CreateDirectory(l_ziel);
+                foreach (string l_d in Directory.GetFiles(l_quelle)) { File.Copy(l_d, Path.Combine(l_ziel, Path.GetFileName(l_d))); }
+            }
 
             var l_rechnung = new cls_rechnung_02();
             Assert.True(l_rechnung.p_f_initialisieren(l_datei));

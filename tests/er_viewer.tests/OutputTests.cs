@@ -55,11 +55,13 @@ namespace er_viewer.tests
   </rsm:SupplyChainTradeTransaction>
 </rsm:CrossIndustryInvoice>";
 
+        private const string pr_cii_anlage =
+@"<ram:AdditionalReferencedDocument><ram:IssuerAssignedID>Anlage-1</ram:IssuerAssignedID><ram:TypeCode>916</ram:TypeCode><ram:Name>Stundenzettel</ram:Name><ram:AttachmentBinaryObject mimeCode=""text/plain"" filename=""stunden.txt"">SGFsbG8=</ram:AttachmentBinaryObject></ram:AdditionalReferencedDocument>";
+
         [Fact]
         public void PDF_enthaelt_Verkaeufer_und_Gesamtbetrag()
         {
             string l_xml = pr_f_datei(1);
-            cls_statics.p_eigenschaften.p_ini_pdf_ausgabe_pfad = "default";
 
             pr_v_im_fenster(l_xml, l_frm => l_frm.p_v_pdf_erstellen());
 
@@ -72,7 +74,6 @@ namespace er_viewer.tests
         public void CSV_enthaelt_die_Zeilen_der_Rechnung()
         {
             string l_xml = pr_f_datei(2);
-            cls_statics.p_eigenschaften.p_ini_csv_ausgabe_pfad = "default";
 
             pr_v_im_fenster(l_xml, l_frm => l_frm.p_v_csv_erstellen());
 
@@ -87,9 +88,12 @@ namespace er_viewer.tests
         {
             string l_xml = pr_f_datei(1);
             DateTime l_start = DateTime.Now.AddSeconds(-2);
-            cls_statics.p_eigenschaften.p_ini_standard_drucker = "PDF";
 
-            pr_v_im_fenster(l_xml, l_frm => l_frm.p_v_drucken_er_viewer_standard_drucker());
+            pr_v_im_fenster(l_xml, l_frm =>
+            {
+                cls_statics.p_eigenschaften.p_ini_standard_drucker = "PDF";
+                l_frm.p_v_drucken_er_viewer_standard_drucker();
+            });
 
             // cups-pdf writes into ~/PDF of the job's user (anonymous jobs: its spool folder).
             string l_text = null;
@@ -120,6 +124,74 @@ namespace er_viewer.tests
             Assert.Matches("^Seite 1 von [2-9]$", l_viele);
         }
 
+        [Fact]
+        public void Enthaltene_Dateien_listet_die_Anlage_und_Speichern_bleibt_in_Lite_aus()
+        {
+            string l_xml = pr_f_datei(1, pr_cii_anlage);
+            string l_text = null;
+            bool l_speichern = true;
+
+            pr_v_im_fenster(l_xml, l_frm =>
+            {
+                cls_statics.p_eigenschaften.p_modul_ist_aktiv_dokument_speichern = false;
+                cls_menue_funktionen.p_v_enthaltene_dateien_anzeigen(l_frm);
+                frm_enthaltene_dateien l_anlagen = null;
+                for (int i = 0; i < 100 && (l_anlagen == null || !l_anlagen.IsHandleCreated || !l_anlagen.Visible); i++)
+                {
+                    Thread.Sleep(100);
+                    l_anlagen = l_frm.p_rechnung_02.p_frm_enthaltene_dateien;
+                }
+                Thread.Sleep(300);
+                l_anlagen.Invoke(new Action(() =>
+                {
+                    DataGridView l_dgv = (DataGridView)l_anlagen.Controls.Find("dgv_dateien", true)[0];
+                    l_text = string.Join("|", l_dgv.Rows.Cast<DataGridViewRow>().SelectMany(l_z => l_z.Cells.Cast<DataGridViewCell>()).Select(l_c => Convert.ToString(l_c.Value)));
+                    l_speichern = l_anlagen.Controls.Find("btn_speichern", true)[0].Enabled;
+                    l_anlagen.p_v_frm_close();
+                }));
+            });
+
+            Assert.Contains("stunden.txt", l_text);
+            Assert.Contains("Stundenzettel", l_text);
+            Assert.False(l_speichern);
+        }
+
+        [Fact]
+        public void Schliessen_entfernt_die_Rechnung_aus_der_Liste_des_Hauptfensters()
+        {
+            string l_xml = pr_f_datei(1);
+            bool l_in_liste = true;
+            bool l_geladen = true;
+
+            pr_v_im_fenster(l_xml, l_frm =>
+            {
+                frm_bedienung l_bedienung = new frm_bedienung();
+                IntPtr l_handle = l_bedienung.Handle;
+                try
+                {
+                    cls_statics.p_eigenschaften.p_frm_bedienung = l_bedienung;
+                    if (cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02 == null) { cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02 = new List<cls_rechnung_02>(); }
+                    cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Add(l_frm.p_rechnung_02);
+                    l_bedienung.p_lbo_rechnungen.Items.Add(l_xml);
+
+                    l_frm.p_v_schliessen();
+                    Application.DoEvents();
+
+                    l_in_liste = l_bedienung.p_lbo_rechnungen.Items.Contains(l_xml);
+                    l_geladen = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Any(l_r => l_r.p_xml_datei == l_xml);
+                    Assert.False(l_frm.Visible);
+                }
+                finally
+                {
+                    cls_statics.p_eigenschaften.p_frm_bedienung = null;
+                    l_bedienung.Dispose();
+                }
+            });
+
+            Assert.False(l_in_liste);
+            Assert.False(l_geladen);
+        }
+
         // ----------------------------------------------------------------------------------------
 
         private static string pr_f_seite_von_seiten(frm_rechnung_02 l_frm)
@@ -131,11 +203,11 @@ namespace er_viewer.tests
         /// <summary>
         /// A CII invoice with l_zeilen lines in a folder of its own.
         /// </summary>
-        private static string pr_f_datei(int l_zeilen)
+        private static string pr_f_datei(int l_zeilen, string l_anlage = "")
         {
             StringBuilder l_sb = new StringBuilder(pr_cii_anfang);
             for (int i = 1; i <= l_zeilen; i++) { l_sb.AppendFormat(pr_cii_zeile, i); }
-            l_sb.Append(pr_cii_ende);
+            l_sb.Append(pr_cii_ende.Replace("</ram:BuyerTradeParty>", "</ram:BuyerTradeParty>" + l_anlage));
 
             string l_ordner = Path.Combine(Path.GetTempPath(), "er_output_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(l_ordner);
@@ -147,7 +219,7 @@ namespace er_viewer.tests
         /// <summary>
         /// Opens the invoice as Datei > Öffnen does (initialise, analyse, with the totals not
         /// masked) and runs l_schritt in the invoice window on a thread of its own; the messages
-        /// the program shows meanwhile are closed.
+        /// the program shows meanwhile are closed (not Mono's status window of the preview).
         /// </summary>
         private static void pr_v_im_fenster(string l_xml, Action<frm_rechnung_02> l_schritt)
         {
@@ -155,13 +227,13 @@ namespace er_viewer.tests
             Thread l_thread = new Thread(() =>
             {
                 frm_rechnung_02 l_frm = null;
-                bool l_lite = cls_statics.p_eigenschaften.p_lite;
+                bool l_lite = false;
                 System.Windows.Forms.Timer l_timer = new System.Windows.Forms.Timer { Interval = 200 };
                 l_timer.Tick += (s, e) =>
                 {
                     foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (l_f is frm_rechnung_02 || l_f.InvokeRequired || !l_f.Visible) { continue; }
+                        if (l_f is frm_rechnung_02 || l_f.InvokeRequired || !l_f.Visible || l_f.Text == "Printing") { continue; }
                         l_f.Close();
                     }
                 };
@@ -169,11 +241,14 @@ namespace er_viewer.tests
                 {
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
                     cls_startwerte.p_v_default();
+                    l_lite = cls_statics.p_eigenschaften.p_lite;
                     cls_statics.p_eigenschaften.p_stop = false;
+                    pr_v_einstellungen(cls_statics.p_eigenschaften);
+                    pr_v_schemas_beim_programm();
                     cls_rechnung_02 l_r = new cls_rechnung_02();
-                    Assert.True(l_r.p_f_initialisieren(l_xml));
+                    Assert.True(l_r.p_f_initialisieren(l_xml), "open");
                     cls_statics.p_eigenschaften.p_lite = false;
-                    Assert.True(l_r.p_f_analysieren(true, false));
+                    Assert.True(l_r.p_f_analysieren(true, false), "analyse");
                     cls_statics.p_eigenschaften.p_lite = l_lite;
 
                     l_timer.Start();
@@ -201,6 +276,39 @@ namespace er_viewer.tests
             l_thread.Start();
             Assert.True(l_thread.Join(TimeSpan.FromMinutes(2)), "window step did not end");
             if (l_fehler != null) { throw new Exception("window step failed", l_fehler); }
+        }
+
+        /// <summary>
+        /// The page and output settings as the shipped settings file gives them (A4, margins in
+        /// mm, pdf and csv beside the invoice).
+        /// </summary>
+        private static void pr_v_einstellungen(cls_eigenschaften l_e)
+        {
+            l_e.p_ini_blatt_breite_mm = 210;
+            l_e.p_ini_blatt_hoehe_mm = 297;
+            l_e.p_ini_seitenrand_oben_mm = 15;
+            l_e.p_ini_seitenrand_unten_mm = 20;
+            l_e.p_ini_seitenrand_links_mm = 10;
+            l_e.p_ini_seitenrand_rechts_mm = 10;
+            l_e.p_ini_pdf_ausgabe_pfad = "default";
+            l_e.p_ini_csv_ausgabe_pfad = "default";
+        }
+
+        /// <summary>
+        /// The program checks against the XSD files beside its assembly, which a shadow-copying
+        /// test runner leaves in the output folder.
+        /// </summary>
+        private static void pr_v_schemas_beim_programm()
+        {
+            string l_programm = Path.GetDirectoryName(typeof(cls_rechnung_02).Assembly.Location);
+            foreach (string l_ordner in new[] { "common", "zugferd" })
+            {
+                string l_quelle = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, l_ordner);
+                string l_ziel = Path.Combine(l_programm, l_ordner);
+                if (Directory.Exists(l_ziel) || !Directory.Exists(l_quelle)) { continue; }
+                Directory.CreateDirectory(l_ziel);
+                foreach (string l_datei in Directory.GetFiles(l_quelle)) { File.Copy(l_datei, Path.Combine(l_ziel, Path.GetFileName(l_datei))); }
+            }
         }
 
         private static string pr_f_pdf_text(string l_pdf)

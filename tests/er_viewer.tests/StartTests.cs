@@ -14,7 +14,28 @@ namespace er_viewer.tests
     /// </summary>
     public class StartTests
     {
-        internal static string p_programm_ordner => Path.GetDirectoryName(typeof(cls_ablauf).Assembly.Location);
+        /// <summary>
+        /// The program folder: beside the program's assembly. A test runner that shadow-copies the
+        /// assemblies leaves the other files in the output folder, so they are copied beside it.
+        /// </summary>
+        internal static string p_programm_ordner
+        {
+            get
+            {
+                string l_programm = Path.GetDirectoryName(typeof(cls_ablauf).Assembly.Location);
+                string l_ausgabe = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+
+                if (l_programm == l_ausgabe) return l_programm;
+                foreach (string l_datei in Directory.GetFiles(l_ausgabe, "*", SearchOption.AllDirectories))
+                {
+                    string l_ziel = Path.Combine(l_programm, l_datei.Substring(l_ausgabe.Length + 1));
+                    if (File.Exists(l_ziel)) continue;
+                    Directory.CreateDirectory(Path.GetDirectoryName(l_ziel));
+                    File.Copy(l_datei, l_ziel);
+                }
+                return l_programm;
+            }
+        }
 
         /// <summary>
         /// Runs l_aktion while a timer on this thread answers the windows it opens: l_antwort
