@@ -1226,9 +1226,10 @@ namespace ns_er_viewer
                 l_db_row = l_db_daten.NewRow();
 
                 l_db_row["file_name"] = l_rechnung_02.p_xml_datei_info.Name;
-                // archived_date is stored as dd.MM.yyyy text in the DataRow. It is parsed back
-                // with Convert.ToDateTime when the ARCHIV insert is built.
-                l_db_row["archived_date"] = cls_texte.p_f_format_1_parameter("{0:dd.MM.yyyy}", System.DateTime.Now);
+                // archived_date is given as short date text of the current culture (dd.MM.yyyy in
+                // German), which the DataRow parses into its date column. It is parsed back with
+                // Convert.ToDateTime when the ARCHIV insert is built.
+                l_db_row["archived_date"] = cls_texte.p_f_format_1_parameter("{0:d}", System.DateTime.Now);
 
                 // Meldung: --- || l_db_row ||
                 x_err_pos++;

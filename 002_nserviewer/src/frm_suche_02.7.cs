@@ -80,8 +80,9 @@ namespace ns_er_viewer
                 tb_waehrung_bt_5 = new TextBox();
 
                 // The date pickers start from the widest range: this early lower bound up to
-                // today. An unfiltered date range therefore covers all stored invoices.
-                this.dtp_von.Text = "01.01.1900";
+                // today. An unfiltered date range therefore covers all stored invoices. The date is
+                // written in the culture's short format, the only one Mono's picker parses.
+                this.dtp_von.Text = new DateTime(1900, 1, 1).ToShortDateString();
                 this.dtp_bis.Text = System.DateTime.Now.ToShortDateString();
 
                 #region 001 uc_cbo_rechnungstyp, uc_cbo_waehrung
@@ -840,7 +841,7 @@ namespace ns_er_viewer
             this.tb_rechnungsnr_bt_1.Text = String.Empty;
 
             // Resets to the same widest range as at start.
-            this.dtp_von.Text = "01.01.1900";
+            this.dtp_von.Text = new DateTime(1900, 1, 1).ToShortDateString();
             this.dtp_bis.Text = System.DateTime.Now.ToShortDateString();
 
             this.uc_cbo_rechnungstyp.uc_textbox.Text = String.Empty;
