@@ -2307,7 +2307,7 @@ namespace ns_er_viewer
 						l_a_zeile[1] = cls_texte.p_f_xml_text_aufbereiten(l_cls_BG_31_INVOICE_LINE_ITEM_INFORMATION.sellers_identifier);
 						l_a_zeile[2] = ("\"" + cls_texte.p_f_xml_text_aufbereiten(l_cls_BG_31_INVOICE_LINE_ITEM_INFORMATION.name) + "\"");
 						l_a_zeile[3] = cls_texte.p_f_zahl(l_cls_BG_25_INVOICE_LINE.quantity);
-						l_a_zeile[4] = ("\"" + l_cls_BG_25_INVOICE_LINE.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code + "\"");
+						l_a_zeile[4] = ("\"" + l_cls_BG_25_INVOICE_LINE.quantity_unit_of_measure_code + "\"");
 						if (pr_rechnung_02.l_dt_positionen_enthaelt_brutto_preise == false)
 						{
 							l_a_zeile[5] = cls_texte.p_f_string_als_zahl_formatierung_waehrung(l_cls_BG_25_INVOICE_LINE.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price);

@@ -956,7 +956,7 @@ namespace ns_er_viewer
                 l_csv_string[1] = cls_texte.p_f_xml_text_aufbereiten(l_positionen_invoice_line.sellers_identifier);
                 l_csv_string[2] = "\"" + cls_texte.p_f_xml_text_aufbereiten(l_positionen_invoice_line.name) + "\"";
                 l_csv_string[3] = cls_texte.p_f_zahl(l_BG_25_INVOICE_LINE.quantity);
-                l_csv_string[4] = "\"" + l_BG_25_INVOICE_LINE.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code + "\"";
+                l_csv_string[4] = "\"" + l_BG_25_INVOICE_LINE.quantity_unit_of_measure_code + "\"";
                 l_csv_string[5] = cls_texte.p_f_string_als_zahl_formatierung_waehrung(
                         l_BG_25_INVOICE_LINE.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price);
                 l_csv_string[6] = "\"" + l_BG_25_INVOICE_LINE.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_rate + "\"";

@@ -952,8 +952,7 @@ namespace ns_er_viewer
         #region p_f_string_array_zu_string
 
         /// <summary>
-        /// Joins the non-empty entries with new lines; the last two characters removed are the
-        /// trailing Environment.NewLine, which is CR LF on Windows.
+        /// Joins the non-empty entries with new lines; the trailing Environment.NewLine is removed.
         /// </summary>
         internal static string p_f_string_array_zu_string(string[] l_string_array)
         {
@@ -971,7 +970,7 @@ namespace ns_er_viewer
 
             if (!string.IsNullOrEmpty(v_rueckgabe_string))
             {
-                v_rueckgabe_string = v_rueckgabe_string.Substring(0, v_rueckgabe_string.Length - 2);
+                v_rueckgabe_string = v_rueckgabe_string.Substring(0, v_rueckgabe_string.Length - Environment.NewLine.Length);
             }
 
             return v_rueckgabe_string;
