@@ -139,7 +139,8 @@ namespace er_viewer.tests
             // Rechnung > Suchen: the search window opens on its own thread.
             cls_statics.p_eigenschaften.p_frm_suche_02 = null;
             cls_menue_funktionen.p_v_suchen();
-            frm_suche_02 l_frm = pr_f_warten(() => cls_statics.p_eigenschaften.p_frm_suche_02 is frm_suche_02 l_f && l_f.IsHandleCreated && l_f.Visible ? l_f : null);
+            // Once its handle belongs to that thread, calls are queued behind the window's Load.
+            frm_suche_02 l_frm = pr_f_warten(() => cls_statics.p_eigenschaften.p_frm_suche_02 is frm_suche_02 l_f && l_f.IsHandleCreated && l_f.InvokeRequired ? l_f : null);
             Assert.NotNull(l_frm);
 
             pr_f_fenster_schliessen(() => l_frm.Invoke(new Action(() =>
@@ -153,6 +154,7 @@ namespace er_viewer.tests
                 pr_v_feld(l_frm, "tb_rechnungsnr_bt_1", "R-A-1");
                 pr_v_klick(l_frm, "btn_suchen");
                 l_nummer = pr_f_zeilen(l_frm);
+                Assert.True(l_nummer.Count > 0, pr_f_fehler());
 
                 // Rechnung öffnen: the found invoice's archived file is copied to the temp
                 // folder and opened from there.
@@ -188,8 +190,8 @@ namespace er_viewer.tests
                 Thread.Sleep(1500);
             });
 
-            Assert.True(l_gespeichert);
-            Assert.True(l_ok);
+            Assert.True(l_gespeichert, pr_f_fehler());
+            Assert.True(l_ok, pr_f_fehler());
             Assert.Equal(l_anzahl, pr_f_anzahl_rechnungen());
             Assert.Contains(l_meldungen, l_m => l_m.Contains("bereits archiviert"));
         }

@@ -135,20 +135,25 @@ namespace er_viewer.tests
             {
                 cls_statics.p_eigenschaften.p_modul_ist_aktiv_dokument_speichern = false;
                 cls_menue_funktionen.p_v_enthaltene_dateien_anzeigen(l_frm);
-                frm_enthaltene_dateien l_anlagen = null;
-                for (int i = 0; i < 100 && (l_anlagen == null || !l_anlagen.IsHandleCreated || !l_anlagen.Visible); i++)
+                // The window runs on a thread of its own: read it there once it is up (Mono may
+                // create its handle anew while showing it).
+                for (int i = 0; i < 100 && l_text == null; i++)
                 {
                     Thread.Sleep(100);
-                    l_anlagen = l_frm.p_rechnung_02.p_frm_enthaltene_dateien;
+                    frm_enthaltene_dateien l_anlagen = l_frm.p_rechnung_02.p_frm_enthaltene_dateien;
+                    if (l_anlagen == null || !l_anlagen.IsHandleCreated || !l_anlagen.Visible) { continue; }
+                    try
+                    {
+                        l_anlagen.Invoke(new Action(() =>
+                        {
+                            DataGridView l_dgv = (DataGridView)l_anlagen.Controls.Find("dgv_dateien", true)[0];
+                            l_speichern = l_anlagen.Controls.Find("btn_speichern", true)[0].Enabled;
+                            l_text = string.Join("|", l_dgv.Rows.Cast<DataGridViewRow>().SelectMany(l_z => l_z.Cells.Cast<DataGridViewCell>()).Select(l_c => Convert.ToString(l_c.Value)));
+                            l_anlagen.p_v_frm_close();
+                        }));
+                    }
+                    catch (InvalidOperationException) { }
                 }
-                Thread.Sleep(300);
-                l_anlagen.Invoke(new Action(() =>
-                {
-                    DataGridView l_dgv = (DataGridView)l_anlagen.Controls.Find("dgv_dateien", true)[0];
-                    l_text = string.Join("|", l_dgv.Rows.Cast<DataGridViewRow>().SelectMany(l_z => l_z.Cells.Cast<DataGridViewCell>()).Select(l_c => Convert.ToString(l_c.Value)));
-                    l_speichern = l_anlagen.Controls.Find("btn_speichern", true)[0].Enabled;
-                    l_anlagen.p_v_frm_close();
-                }));
             });
 
             Assert.Contains("stunden.txt", l_text);
@@ -233,7 +238,7 @@ namespace er_viewer.tests
                 {
                     foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (l_f is frm_rechnung_02 || l_f.InvokeRequired || !l_f.Visible || l_f.Text == "Printing") { continue; }
+                        if (l_f is frm_rechnung_02 || !l_f.IsHandleCreated || l_f.InvokeRequired || !l_f.Visible || l_f.Text == "Printing") { continue; }
                         l_f.Close();
                     }
                 };
