@@ -172,6 +172,8 @@ namespace er_viewer.tests
             string l_ordner = Path.Combine(Path.GetTempPath(), "er_create_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(l_ordner);
             cls_startwerte.p_v_minimal();
+            // behind the Lite gate: the create module's code runs as in the full edition (unmasked totals)
+            cls_statics.p_eigenschaften.p_lite = false;
             // the viewer finds its schemas in the program folder
             cls_statics.p_eigenschaften.p_programm_ordner = AppDomain.CurrentDomain.BaseDirectory;
             cls_statics.p_eigenschaften.p_stop = false;

@@ -249,7 +249,6 @@ namespace er_viewer.tests
                     l_lite = cls_statics.p_eigenschaften.p_lite;
                     cls_statics.p_eigenschaften.p_stop = false;
                     pr_v_einstellungen(cls_statics.p_eigenschaften);
-                    pr_v_schemas_beim_programm();
                     cls_rechnung_02 l_r = new cls_rechnung_02();
                     Assert.True(l_r.p_f_initialisieren(l_xml), "open");
                     cls_statics.p_eigenschaften.p_lite = false;
@@ -297,23 +296,6 @@ namespace er_viewer.tests
             l_e.p_ini_seitenrand_rechts_mm = 10;
             l_e.p_ini_pdf_ausgabe_pfad = "default";
             l_e.p_ini_csv_ausgabe_pfad = "default";
-        }
-
-        /// <summary>
-        /// The program checks against the XSD files beside its assembly, which a shadow-copying
-        /// test runner leaves in the output folder.
-        /// </summary>
-        private static void pr_v_schemas_beim_programm()
-        {
-            string l_programm = Path.GetDirectoryName(typeof(cls_rechnung_02).Assembly.Location);
-            foreach (string l_ordner in new[] { "common", "zugferd" })
-            {
-                string l_quelle = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, l_ordner);
-                string l_ziel = Path.Combine(l_programm, l_ordner);
-                if (Directory.Exists(l_ziel) || !Directory.Exists(l_quelle)) { continue; }
-                Directory.CreateDirectory(l_ziel);
-                foreach (string l_datei in Directory.GetFiles(l_quelle)) { File.Copy(l_datei, Path.Combine(l_ziel, Path.GetFileName(l_datei))); }
-            }
         }
 
         private static string pr_f_pdf_text(string l_pdf)
