@@ -119,6 +119,7 @@ namespace er_viewer.tests
             pr_kultur = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = pr_kultur_de;
             cls_statics.p_eigenschaften.p_stop = false;
+            cls_statics.p_eigenschaften.p_stop_meldung_bereits_angezeigt = false;
         }
 
         public void Dispose()
