@@ -1,3 +1,6 @@
+// Small stand-in for the Windows Script Host object library (COM on Windows), written for this
+// project from its callers: the shell, its special folders and the shortcut, whose Save() writes
+// a .lnk shortcut file.
 using System;
 using System.IO;
 using System.Text;
