@@ -578,7 +578,7 @@ namespace ns_er_viewer
             if (!string.IsNullOrEmpty(p_lbl_meldung))
                 {
                 v_label_groesse = new Size();
-                v_label_groesse = TextRenderer.MeasureText(lbl_meldung.Text, lbl_meldung.Font);
+                v_label_groesse = TextRenderer.MeasureText(lbl_meldung.Text, lbl_meldung.Font) + lbl_meldung.Padding.Size + new Size(2, 2);
 
                 lbl_meldung.MinimumSize = v_label_groesse;
                 lbl_meldung.Size = v_label_groesse;
@@ -1208,10 +1208,10 @@ namespace ns_er_viewer
             // MeasureText mit gegebenem Measurestring
             Size v_label_groesse;
             v_label_groesse = new Size();
-            v_label_groesse = TextRenderer.MeasureText(lbl_meldung.Text, lbl_meldung.Font);
+            v_label_groesse = TextRenderer.MeasureText(lbl_meldung.Text, lbl_meldung.Font) + lbl_meldung.Padding.Size + new Size(2, 2);
 
             // Same measurement as in the Load handler. Minimum size and size equal the measured
-            // text, so the label neither clips nor wraps.
+            // text plus the label's padding and border, so the label neither clips nor wraps.
             lbl_meldung.MinimumSize = v_label_groesse;
             lbl_meldung.Size = v_label_groesse;
             lbl_meldung.ForeColor = cls_statics.p_text_farbe_blau;

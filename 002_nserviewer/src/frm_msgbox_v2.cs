@@ -408,7 +408,7 @@ namespace ns_er_viewer
             if (!string.IsNullOrEmpty(this.p_lbl_meldung))
             {
                 size = new Size();
-                size = System.Windows.Forms.TextRenderer.MeasureText(this.lbl_meldung.Text, this.lbl_meldung.Font);
+                size = System.Windows.Forms.TextRenderer.MeasureText(this.lbl_meldung.Text, this.lbl_meldung.Font) + this.lbl_meldung.Padding.Size + new Size(2, 2);
 
                 this.lbl_meldung.MinimumSize = size;
                 this.lbl_meldung.Size = size;
@@ -982,7 +982,7 @@ namespace ns_er_viewer
             Size size;
 
             size = new Size();
-            size = TextRenderer.MeasureText(this.lbl_meldung.Text, this.lbl_meldung.Font);
+            size = TextRenderer.MeasureText(this.lbl_meldung.Text, this.lbl_meldung.Font) + this.lbl_meldung.Padding.Size + new Size(2, 2);
 
             this.lbl_meldung.MinimumSize = size;
             this.lbl_meldung.Size = size;

@@ -20,6 +20,12 @@ namespace er_viewer.tests
         // one before is put back afterwards.
         readonly cls_eigenschaften pr_eigenschaften_vorher = cls_statics.p_eigenschaften;
 
+        // Text rendering as the program's Main sets it (the message label is measured with it).
+        static CoreTests()
+        {
+            Application.SetCompatibleTextRenderingDefault(false);
+        }
+
         public void Dispose()
         {
             cls_statics.p_eigenschaften = pr_eigenschaften_vorher;
@@ -40,7 +46,7 @@ namespace er_viewer.tests
 
         // Runs l_aktion on an STA thread; a timer presses l_button in every frm_msgbox shown and
         // collects the message texts.
-        static List<string> pr_f_antworten(string l_button, Action l_aktion)
+        static List<string> pr_f_antworten(string l_button, Action l_aktion, Action<frm_msgbox> l_pruefen = null)
         {
             var l_texte = new List<string>();
             Exception l_fehler = null;
@@ -53,6 +59,7 @@ namespace er_viewer.tests
                     {
                         if (l_frm.InvokeRequired || !l_frm.Visible) continue;
                         l_texte.Add(l_frm.p_lbl_meldung);
+                        l_pruefen?.Invoke(l_frm);
                         ((Button)l_frm.Controls.Find(l_button, true)[0]).PerformClick();
                     }
                 };
@@ -133,6 +140,22 @@ namespace er_viewer.tests
             Assert.Single(l_texte);
             Assert.Contains("Position 1", l_texte[0]);
             Assert.Equal(2, l_eig.p_liste_error_meldungen.Count);
+        }
+
+        [Fact]
+        public void Meldung_mit_zwei_Zeilen_hat_im_Label_Platz_fuer_beide_Zeilen()
+        {
+            pr_f_eigenschaften();
+            int l_hoehe = 0, l_text_hoehe = 0;
+
+            pr_f_antworten("btn_ok", () => cls_msgbox.p_f_frm_msgbox_error_ok("Stop in cls_rechnung_02.p_f_analysieren\nPosition 8"), l_frm =>
+            {
+                Label l_lbl = (Label)l_frm.Controls.Find("lbl_meldung", true)[0];
+                l_hoehe = l_lbl.ClientSize.Height - l_lbl.Padding.Vertical;
+                l_text_hoehe = TextRenderer.MeasureText(l_lbl.Text, l_lbl.Font).Height;
+            });
+
+            Assert.True(l_text_hoehe >= 2 * cls_statics.p_font_ms_sans_serif_9.Height && l_hoehe >= l_text_hoehe, l_hoehe + " < " + l_text_hoehe);
         }
     }
 }
