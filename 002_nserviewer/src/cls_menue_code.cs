@@ -163,10 +163,19 @@ namespace ns_er_viewer
 			l_tsmi.Tag = l_objekt_fuer_tag;
 			if (l_click_event != null)
 			{
+				l_tsmi.Click += p_v_stop_zuruecksetzen;
 				l_tsmi.Click += l_click_event;
 			}
 
 			return l_tsmi;
+		}
+		/// <summary>
+		/// Each user action starts without the stop of an earlier one: registered before the
+		/// action's own handler, it sets p_stop back to false.
+		/// </summary>
+		internal static void p_v_stop_zuruecksetzen(object sender, System.EventArgs e)
+		{
+			cls_statics.p_eigenschaften.p_stop = false;
 		}
 	}
 }

@@ -25,6 +25,9 @@ namespace ns_er_viewer
             cls_startwerte.p_v_default();
             #endregion Startwerte
 
+            // each file (command line, Öffnen, search hit) is opened without an earlier stop
+            cls_statics.p_eigenschaften.p_stop = false;
+
             #region pruefen, ob die Rechnung bereits im Listenfeld enthalten ist
             // Duplicate check by exact, case-sensitive string comparison of the file path. The
             // same file reached through a path that differs in case or form is loaded again.
@@ -442,14 +445,15 @@ namespace ns_er_viewer
             // alle Rechnungsformen schliessen
             l_liste_cnt = 0;
             l_liste_cnt = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Count;
-            // p_v_schliessen is expected to remove the invoice from p_liste_geladene_rechnung_02.
-            // The loop always takes element 0, so it ends only when each close shrinks the list.
-            // An invoice whose close does not remove it keeps the loop running.
+            // p_v_schliessen removes the invoice from p_liste_geladene_rechnung_02. The loop always
+            // takes element 0; an entry that its close does not remove (a failed open has no
+            // window and may have no file name) is taken out here, so the loop ends.
             while (cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Count > 0)
             {
                 l_rechnung_02 = null;
                 l_rechnung_02 = cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02[0];
                 l_rechnung_02.p_v_schliessen(null);
+                cls_statics.p_eigenschaften.p_liste_geladene_rechnung_02.Remove(l_rechnung_02);
             }
             l_rechnung_02 = null;
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ns_er_viewer
@@ -11,7 +13,8 @@ namespace ns_er_viewer
     internal class cls_programm_instanz
     {
         /// <summary>
-        /// Die Anzahl der laufenden Prozesse dieses Programms (Prozessname = Programmname).
+        /// Die Anzahl der laufenden Prozesse dieses Programms (Prozessname = Programmname, unter
+        /// Mono: die Befehlszeile startet das Programm).
         /// </summary>
         internal static int p_f_laufende_programm_instanz_pruefen()
         {
@@ -25,6 +28,24 @@ namespace ns_er_viewer
                 l_prozesse = Process.GetProcessesByName(cls_statics.p_eigenschaften.p_programm_name);
                 l_anzahl = l_prozesse.Length;
                 foreach (Process l_item in l_prozesse) { l_item.Dispose(); }
+
+                // Unter Mono trägt nur der eigene Prozess den Programmnamen, die anderen heißen
+                // "mono-sgen": von ihnen zählen die, deren Befehlszeile (/proc/<id>/cmdline) dieses
+                // Programm startet. Ein Prozess, der inzwischen beendet ist, zählt nicht.
+                l_e++;
+                foreach (Process l_item in Process.GetProcesses())
+                {
+                    try
+                    {
+                        if (l_item.ProcessName.StartsWith("mono") && File.ReadAllText("/proc/" + l_item.Id + "/cmdline").Split('\0')
+                            .Any(l_a => Path.GetFileName(l_a) == cls_statics.p_eigenschaften.p_programm_name + ".exe"))
+                        {
+                            l_anzahl++;
+                        }
+                    }
+                    catch (Exception) { }
+                    l_item.Dispose();
+                }
             }
             catch (Exception ex)
             {

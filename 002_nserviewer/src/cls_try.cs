@@ -12,11 +12,11 @@ namespace ns_er_viewer
     internal static class cls_try
     {
         /// <summary>
-        /// Zeichnet die Ausnahme l_ex auf (Ort: aufrufende Methode und l_err_ort) und gibt true
-        /// zurück: eine Ausnahme setzt beim Aufrufer den Stop. l_fehler_versenden schreibt den
-        /// Eintrag sofort in die Fehler-log-Datei.
+        /// Zeichnet die Ausnahme l_ex auf (Ort: aufrufende Methode und l_err_ort) und gibt l_stop
+        /// als neuen Stop-Wert zurück, wie cls_stop.p_f_err: l_anzeigen zeigt sie an (bei
+        /// individuell), l_fehler_versenden schreibt den Eintrag sofort in die Fehler-log-Datei.
         /// </summary>
-        internal static bool p_f_err(Exception l_ex, bool l_anzeigen, bool l_fehler_in_liste, bool l_fehler_versenden, string l_err_ort)
+        internal static bool p_f_err(Exception l_ex, bool l_stop, bool l_anzeigen, bool l_fehler_versenden, string l_err_ort)
         {
             cls_eigenschaften l_eig = null;
             string l_meldung = null;
@@ -30,7 +30,7 @@ namespace ns_er_viewer
                 l_meldung += l_ex.GetType().FullName + " : " + l_ex.Message;
             }
 
-            if (p_f_modus_gilt(l_eig.p_ini_try_meldung_schreiben, l_fehler_in_liste))
+            if (p_f_modus_gilt(l_eig.p_ini_try_meldung_schreiben, l_stop || l_anzeigen || l_fehler_versenden))
             {
                 cls_fehler_loggen.p_f_meldung_loggen(l_meldung);
             }
@@ -46,7 +46,7 @@ namespace ns_er_viewer
                 cls_msgbox.p_f_frm_msgbox_error_ok(l_meldung, true, null, true);
             }
 
-            return true;
+            return l_stop;
         }
 
         /// <summary>none: nie, individuell: wie l_einzeln, alle: immer.</summary>

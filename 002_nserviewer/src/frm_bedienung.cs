@@ -282,6 +282,7 @@ namespace ns_er_viewer
 
             Int32 l_try = 0;
 
+            cls_statics.p_eigenschaften.p_stop = false;
             l_xml_datei = String.Empty;
             // Convert.ToString gives an empty string rather than null when nothing is selected.
             l_xml_datei = Convert.ToString(p_lbo_rechnungen.SelectedItem);

@@ -44,7 +44,9 @@ namespace ns_er_viewer
             this.Load += pr_v_frm_load;
             this.FormClosing += pr_v_frm_closing;
             this.btn_schliessen.Click += pr_v_btn_schliessen_click;
+            this.btn_weiter.Click += cls_menue_code.p_v_stop_zuruecksetzen;
             this.btn_weiter.Click += pr_v_btn_weiter_click;
+            this.btn_speichern.Click += cls_menue_code.p_v_stop_zuruecksetzen;
             this.btn_speichern.Click += pr_v_btn_speichern_click;
 
             this.pr_tabelle = l_tabelle;

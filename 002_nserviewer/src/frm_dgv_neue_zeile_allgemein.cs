@@ -28,6 +28,7 @@ namespace ns_er_viewer
             this.DoubleBuffered = true;
             this.InitializeComponent();
 
+            this.btn_ok.Click += cls_menue_code.p_v_stop_zuruecksetzen;
             this.btn_ok.Click += pr_v_btn_ok_click;
             this.btn_abbrechen.Click += pr_v_btn_abbrechen_click;
 

@@ -28,6 +28,7 @@ namespace ns_er_viewer
 
             this.Load += pr_v_frm_enthaltene_dateien_load;
             this.btn_schliessen.Click += pr_v_btn_abbrechen_click;
+            this.btn_speichern.Click += cls_menue_code.p_v_stop_zuruecksetzen;
             this.btn_speichern.Click += pr_v_btn_speichern_click;
 
             this.Text = "Enthaltene Dateien";

@@ -60,6 +60,7 @@ namespace ns_er_viewer
             }
             cbo_standard_drucker.Text = l_eig.p_ini_standard_drucker;
 
+            btn_ok.Click += cls_menue_code.p_v_stop_zuruecksetzen;
             btn_ok.Click += pr_v_btn_ok_click;
             btn_abbrechen.Click += (s, e) => { this.DialogResult = DialogResult.Cancel; this.Close(); };
         }

@@ -112,6 +112,16 @@ namespace ns_er_viewer
 
 			InitializeComponent();
 
+			// The scroll bar runs on negated zoom percentages (-500 to -1) so that dragging
+			// the thumb upward gives a larger zoom; the -100 start value stands for a zoom of
+			// 100 percent. Set before the window is created: under Mono, moving the thumb of a
+			// created window waits for an X11 expose event that the main window's loop can take.
+			v_scroll_bar.Maximum = -1;
+			v_scroll_bar.Minimum = -500;
+			v_scroll_bar.SmallChange = 10;
+			v_scroll_bar.LargeChange = 20;
+			v_scroll_bar.Value = -100;
+
 			Load += new EventHandler(pr_v_load);
 			Shown += new EventHandler(pr_v_shown);
 			FormClosing += new FormClosingEventHandler(pr_v_form_closing);
@@ -126,6 +136,10 @@ namespace ns_er_viewer
 			btn_zoom.Click += new EventHandler(pr_v_btn_zoom_click);
 			v_scroll_bar.Scroll += new ScrollEventHandler(pr_v_h_scroll_zoom_scroll);
 
+			foreach (Button l_btn in new[] { btn_archivieren, btn_pdf_speichern, btn_druck_vorschau, btn_drucken, btn_drucken_auswahl })
+			{
+				l_btn.Click += new EventHandler(cls_menue_code.p_v_stop_zuruecksetzen);
+			}
 			btn_archivieren.Click += new EventHandler(pr_v_btn_archivieren_click);
 			btn_pdf_speichern.Click += new EventHandler(pr_v_btn_pdf_speichern_click);
 			btn_druck_vorschau.Click += new EventHandler(pr_v_btn_druck_vorschau_click);
@@ -165,15 +179,7 @@ namespace ns_er_viewer
 			{
 				cnt++;
 				tb_zoom_max.Text = "500";
-				// The scroll bar runs on negated zoom percentages (-500 to -1) so that dragging
-				// the thumb upward gives a larger zoom; the -100 start value stands for a zoom of
-				// 100 percent.
-				v_scroll_bar.Maximum = -1;
-				v_scroll_bar.Minimum = -500;
 				tb_zoom_min.Text = "1";
-				v_scroll_bar.SmallChange = 10;
-				v_scroll_bar.LargeChange = 20;
-				v_scroll_bar.Value = -100;
 			}
 			catch (Exception err)
 			{

@@ -463,6 +463,8 @@ namespace ns_er_viewer
 		private void pr_v_db_suche_und_anzeige_einfach()
 		{
 			cls_startwerte.p_v_default();
+			// a search is a user action of its own (button or changed criterion)
+			cls_menue_code.p_v_stop_zuruecksetzen(this, EventArgs.Empty);
 			bool l_ergebnie_p1 = false;
 
 			byte sw_1 = 0;
@@ -533,6 +535,8 @@ namespace ns_er_viewer
 		private void pr_v_db_suche_und_anzeige_erweitert()
 		{
 			cls_startwerte.p_v_default();
+			// a search is a user action of its own (button or changed criterion)
+			cls_menue_code.p_v_stop_zuruecksetzen(this, EventArgs.Empty);
 			bool l_ergebnie_p1 = false;
 
 			byte sw_1 = 0;

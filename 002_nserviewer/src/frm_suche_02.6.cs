@@ -151,6 +151,7 @@ namespace ns_er_viewer
             this.btn_tab_positionen.Click += new EventHandler(pr_v_btn_tab_click);
             this.btn_tab_notiz.Click += new EventHandler(pr_v_btn_tab_click);
             this.btn_suchen.Click += new EventHandler(pr_v_btn_suchen_click);
+            this.btn_filter_zuruecksetzen.Click += new EventHandler(cls_menue_code.p_v_stop_zuruecksetzen);
             this.btn_filter_zuruecksetzen.Click += new EventHandler(pr_v_btn_filter_zuruecksetzen_click);
 
             this.btn_mehr_spalten.Click += new EventHandler(pr_v_btn_mehr_spalten_click);
@@ -165,6 +166,7 @@ namespace ns_er_viewer
             this.dtp_bis.TextChanged += new EventHandler(pr_v_dtp_bis_close_up);
 
             this.uc_dgv.KeyUp += new KeyEventHandler(pr_v_dgv_key_up);
+            this.uc_dgv.CellDoubleClick += (s, e) => cls_menue_code.p_v_stop_zuruecksetzen(s, e);
             this.uc_dgv.CellDoubleClick += new DataGridViewCellEventHandler(pr_v_dgv_cell_double_click);
             this.uc_dgv.CellMouseUp += new DataGridViewCellMouseEventHandler(pr_v_dgv_cell_mouse_up);
             this.uc_dgv.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(pr_v_dgv_column_header_mouse_click);

@@ -76,25 +76,28 @@ namespace er_viewer.tests
         }
 
         [Fact]
-        public void Try_Fehler_wird_nach_Einstellung_aufgezeichnet_und_setzt_Stop()
+        public void Try_Fehler_wird_nach_Einstellung_aufgezeichnet_und_gibt_den_ersten_Schalter_zurueck()
         {
             cls_eigenschaften l_eig = pr_f_eigenschaften();
             l_eig.p_ini_try_meldung_anzeigen = pc_enum.try_stop_modus.none;
 
+            // as cls_stop.p_f_err: the first flag is the stop value, the second asks for the message
             bool l_stop = cls_try.p_f_err(new InvalidOperationException("Datei kaputt"), false, true, false, "7");
 
-            Assert.True(l_stop);
+            Assert.False(l_stop);
             string l_zeile = Assert.Single(l_eig.p_liste_error_meldungen);
-            Assert.Contains("Try_Fehler_wird_nach_Einstellung_aufgezeichnet_und_setzt_Stop", l_zeile);
+            Assert.Contains("Try_Fehler_wird_nach_Einstellung_aufgezeichnet_und_gibt_den_ersten_Schalter_zurueck", l_zeile);
             Assert.Contains("Position 7", l_zeile);
             Assert.Contains("Datei kaputt", l_zeile);
 
-            // individuell: the caller's l_fehler_in_liste = false keeps it out; alle: always in
+            // individuell: a call that asks for nothing stays out; a stop is recorded; alle: always in
             cls_try.p_f_err(new Exception("a"), false, false, false, "8");
             Assert.Single(l_eig.p_liste_error_meldungen);
-            l_eig.p_ini_try_meldung_schreiben = pc_enum.try_stop_modus.alle;
-            cls_try.p_f_err(new Exception("b"), false, false, false, "9");
+            Assert.True(cls_try.p_f_err(new Exception("b"), true, false, false, "9"));
             Assert.Equal(2, l_eig.p_liste_error_meldungen.Count);
+            l_eig.p_ini_try_meldung_schreiben = pc_enum.try_stop_modus.alle;
+            cls_try.p_f_err(new Exception("c"), false, false, false, "10");
+            Assert.Equal(3, l_eig.p_liste_error_meldungen.Count);
         }
 
         [Fact]

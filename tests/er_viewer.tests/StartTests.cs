@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -145,6 +146,42 @@ namespace er_viewer.tests
 
             Assert.False(l_erg);
             Assert.Contains(l_meldungen, l_t => l_t.Contains("FormRechnungBreite") && !l_t.Contains("FormRechnungHoehe"));
+        }
+
+        [Fact]
+        public void Laufende_Instanzen_unter_Mono_werden_gezaehlt_und_die_Lizenz_weist_eine_weitere_ab()
+        {
+            var l_prozesse = new List<Process>();
+            List<string> l_meldungen = null;
+            bool l_erg = true;
+            int l_anzahl = 0;
+
+            cls_statics.p_eigenschaften = null;
+            cls_startwerte.p_v_minimal();
+            cls_statics.p_eigenschaften.p_programm_name = "er_viewer";
+            try
+            {
+                // the program's exe under Mono, twice: the second refuses itself and keeps its message open
+                for (int i = 0; i < 100 && l_anzahl < 2; i++)
+                {
+                    if (l_prozesse.Count == l_anzahl)
+                    {
+                        l_prozesse.Add(Process.Start(new ProcessStartInfo("mono", "er_viewer.exe") { UseShellExecute = false, WorkingDirectory = p_programm_ordner }));
+                    }
+                    System.Threading.Thread.Sleep(100);
+                    l_anzahl = cls_programm_instanz.p_f_laufende_programm_instanz_pruefen();
+                }
+                Assert.Equal(2, l_anzahl);
+
+                l_meldungen = p_f_mit_antwort(() => l_erg = cls_ablauf.p_f_app_start(new string[0]));
+            }
+            finally
+            {
+                foreach (Process l_p in l_prozesse) { l_p.Kill(); }
+            }
+
+            Assert.False(l_erg);
+            Assert.Contains(l_meldungen, l_t => l_t.Contains("Es stehen nicht ausreichend Lizenzen zur Verfügung."));
         }
     }
 }
