@@ -13,7 +13,7 @@ namespace ns_er_viewer
     {
         /// <summary>
         /// Reads the file with the ZUGFeRD library. Returns null when the library cannot read it
-        /// (for example a UBL file); the reason is added to the invoice's messages.
+        /// (a file that is no CII or UBL invoice); the reason is added to the invoice's messages.
         /// </summary>
         internal static InvoiceDescriptor p_f_invoice_descriptor_aus_datei(cls_rechnung_02 l_rechnung_02, string l_xml_datei)
         {

@@ -2,7 +2,6 @@
 // Reads UN/CEFACT Cross Industry Invoice (CII) XML into an InvoiceDescriptor; the counterpart of CiiWriter.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Xml;
 
 namespace s2industries.ZUGFeRD
@@ -20,10 +19,8 @@ namespace s2industries.ZUGFeRD
             ns.AddNamespace("qdt", CiiWriter.Qdt);
         }
 
-        internal static InvoiceDescriptor Read(Stream stream)
+        internal static InvoiceDescriptor Read(XmlDocument document)
         {
-            var document = new XmlDocument();
-            document.Load(stream);
             XmlElement root = document.DocumentElement;
             if (root.LocalName != "CrossIndustryInvoice" || root.NamespaceURI != CiiWriter.Rsm)
             {

@@ -1,8 +1,9 @@
 // Small stand-in replacement for the ZUGFeRD library, written for this project from its callers.
-// The invoice as an object: built in code and written with Save, or read from a CII file with Load.
+// The invoice as an object: built in code and written with Save, or read from a CII or UBL file with Load.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Xml;
 
 namespace s2industries.ZUGFeRD
 {
@@ -177,10 +178,12 @@ namespace s2industries.ZUGFeRD
             new CiiWriter(this, profile).Write(stream);
         }
 
-        /// <summary>Reads a CII invoice. Throws UnsupportedException if the XML is not one, XmlException if it is no XML.</summary>
+        /// <summary>Reads a CII or UBL invoice. Throws UnsupportedException if the XML is neither, XmlException if it is no XML.</summary>
         public static InvoiceDescriptor Load(Stream stream)
         {
-            return CiiReader.Read(stream);
+            var document = new XmlDocument();
+            document.Load(stream);
+            return UblReader.IsUbl(document.DocumentElement) ? UblReader.Read(document) : CiiReader.Read(document);
         }
 
         public static InvoiceDescriptor Load(string filename)
