@@ -210,12 +210,13 @@ namespace ns_bits_controls
         /// With a List&lt;string&gt; source, the text box shows the first entry containing the
         /// value, and stays as it was when none matches. Without a source it shows the value
         /// itself. TextChanged is detached meanwhile so the search in the handler does not run.
+        /// It reads p_text: with an enum type the chosen "(380) Rechnung" reads "380".
         /// </summary>
         public string p_binding_textbox_text
         {
             get
             {
-                return uc_textbox.Text;
+                return p_text;
             }
             set
             {
@@ -253,6 +254,11 @@ namespace ns_bits_controls
             }
         }
         /// <summary>
+        /// Raised when a value is typed or chosen, so a binding of p_binding_textbox_text writes
+        /// it back.
+        /// </summary>
+        public event EventHandler p_binding_textbox_textChanged;
+        /// <summary>
         /// Index before the current key press, recorded in PreviewKeyDown. It tells wrap-around
         /// apart from arriving at the first or last row.
         /// </summary>
@@ -276,6 +282,8 @@ namespace ns_bits_controls
             this.p_listbox = null;
             this.p_listbox = new ListBox();
             this.p_listbox.IntegralHeight = true;
+            // Its own binding context fills the list from p_data_source while it has no parent.
+            this.p_listbox.BindingContext = new BindingContext();
             this.Load += pr_v_uc_load;
             this.uc_btn_liste_oeffnen.Click += pr_v_btn_liste_oeffnen_click;
             this.Padding = new Padding(0);
@@ -513,6 +521,7 @@ namespace ns_bits_controls
             }
             else
             {
+                this.p_text = so_text;
                 try
                 {
                     i = i + 1;
@@ -552,6 +561,7 @@ namespace ns_bits_controls
                 {
                 }
             }
+            this.p_binding_textbox_textChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void pr_v_listbox_show()
@@ -666,6 +676,7 @@ namespace ns_bits_controls
             // "Rot".
             this.uc_textbox.Text = this.pr_wert_ungekuerzt;
             this.uc_textbox.TextChanged += this.pr_v_textbox_text_changed;
+            this.p_binding_textbox_textChanged?.Invoke(this, EventArgs.Empty);
         }
         private void pr_v_listbox_clear_selected()
         {

@@ -456,7 +456,7 @@ namespace ns_er_viewer
                 // The quantity is formatted as a plain number, while the price and net amount are
                 // formatted as currency.
                 l_wert_4 = cls_texte.p_f_zahl(l_item_BG_25_INVOICE_LINE.quantity);
-                l_wert_5 = l_item_BG_25_INVOICE_LINE.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code;
+                l_wert_5 = l_item_BG_25_INVOICE_LINE.quantity_unit_of_measure_code;
                 l_wert_6 = cls_texte.p_f_string_als_zahl_formatierung_waehrung(l_item_BG_25_INVOICE_LINE.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price);
                 l_wert_7 = l_item_BG_25_INVOICE_LINE.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_rate;
                 l_wert_8 = cls_texte.p_f_string_als_zahl_formatierung_waehrung(l_item_BG_25_INVOICE_LINE.line_net_amount);

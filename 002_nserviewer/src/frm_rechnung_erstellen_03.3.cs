@@ -343,6 +343,9 @@ namespace ns_er_viewer
                         l_binding.Parse += pr_v_l_binding_parse;
                         l_binding.BindingComplete += pr_v_l_binding_complete;
                         l_dtp.DataBindings.Add(l_binding);
+                        // Mono raises no TextChanged for a new date, so the date is written back
+                        // on ValueChanged.
+                        l_dtp.ValueChanged += (l_sender, l_e) => ((DateTimePicker)l_sender).DataBindings[0].WriteValue();
                     }
                 }
 
@@ -483,8 +486,7 @@ namespace ns_er_viewer
                         //Databinding verknüpfung zwischen combobox-liste und eigenschaft über objekt
                         l_binding = null;
                         // OnPropertyChanged writes each change of the list text straight to the
-                        // bound property. This works only if uc_cob_liste raises a change
-                        // notification for p_binding_textbox_text.
+                        // bound property, on uc_cob_liste's p_binding_textbox_textChanged.
                         l_binding = new System.Windows.Forms.Binding("p_binding_textbox_text", l_binding_objekt, l_binding_variablenname, false, DataSourceUpdateMode.OnPropertyChanged);
                         l_binding.FormattingEnabled = true;
                         l_binding.Parse += pr_v_l_binding_parse;

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ns_bits_controls;
 using ns_er_viewer;
 using s2industries.ZUGFeRD;
 using Xunit;
@@ -90,6 +92,42 @@ namespace er_viewer.tests
         }
 
         [Fact]
+        public void Neu_ueber_die_Felder_eingegeben_wird_als_XRechnung_gespeichert()
+        {
+            string l_ordner = pr_f_ordner();
+            bool l_ok = false;
+            pr_v_im_fenster(l_ordner, null, l_frm =>
+            {
+                cls_BG_00_INVOICE l_inv = l_frm.p_BG_00_INVOICE;
+                pr_f_feld<TextBox>(l_frm, l_inv, "invoice_number").Text = "R-2025-18";
+                pr_f_feld<DateTimePicker>(l_frm, l_inv, "invoice_issue_date").Value = new DateTime(2025, 3, 5);
+                pr_v_aus_liste_waehlen(l_frm, pr_f_feld<uc_cob_liste>(l_frm, l_inv, "invoice_type_code"), "(380) Rechnung");
+                pr_f_feld<uc_cob_liste>(l_frm, l_inv, "invoice_currency_code").uc_textbox.Text = "EUR";
+                pr_f_feld<TextBox>(l_frm, l_inv.BG_04_SELLER, "name").Text = "Feld Verkauf GmbH";
+                pr_f_feld<uc_cob_liste>(l_frm, l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS, "country_code").uc_textbox.Text = "DE";
+                pr_f_feld<TextBox>(l_frm, l_inv.BG_07_BUYER, "name").Text = "Feld Kunde AG";
+                pr_v_aus_liste_waehlen(l_frm, pr_f_feld<uc_cob_liste>(l_frm, l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS, "country_code"), "AT");
+
+                // what was chosen and typed is in the invoice model
+                Assert.Equal("380", l_inv.invoice_type_code);
+                Assert.Equal("EUR", l_inv.invoice_currency_code);
+                Assert.Equal(new DateTime(2025, 3, 5), Convert.ToDateTime(l_inv.invoice_issue_date));
+                l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
+            });
+            Assert.True(l_ok);
+
+            string l_xml = File.ReadAllText(pr_f_datei(l_ordner, "muster_xrech_"));
+            Assert.Contains("<ram:ID>R-2025-18</ram:ID>", l_xml);
+            Assert.Contains("<ram:TypeCode>380</ram:TypeCode>", l_xml);
+            Assert.Contains("<udt:DateTimeString format=\"102\">20250305</udt:DateTimeString>", l_xml);
+            Assert.Contains("<ram:InvoiceCurrencyCode>EUR</ram:InvoiceCurrencyCode>", l_xml);
+            Assert.Contains("<ram:Name>Feld Verkauf GmbH</ram:Name>", l_xml);
+            Assert.Contains("<ram:CountryID>DE</ram:CountryID>", l_xml);
+            Assert.Contains("<ram:Name>Feld Kunde AG</ram:Name>", l_xml);
+            Assert.Contains("<ram:CountryID>AT</ram:CountryID>", l_xml);
+        }
+
+        [Fact]
         public void Neu_von_uebernimmt_die_Daten_der_Rechnung()
         {
             string l_ordner = pr_f_ordner();
@@ -114,13 +152,16 @@ namespace er_viewer.tests
 
             bool l_ok = false;
             bool l_angezeigt = false;
+            string l_einheit = null;
             pr_v_im_fenster(l_ordner, l_vorlage_rechnung, l_frm =>
             {
-                // the window shows the template's data in its fields
+                // the window shows the template's data in its fields, and each line's unit in the lines grid
                 l_angezeigt = pr_f_alle_controls(l_frm).OfType<TextBox>().Any(l_tb => l_tb.Text == "Vorlage Verkauf KG");
+                l_einheit = (string)pr_f_alle_controls(l_frm).OfType<DataGridView>().Single(l_g => l_g.Tag == l_frm.p_BG_00_INVOICE.p_liste_BG_25_INVOICE_LINES).Rows[0].Cells[4].Value;
                 l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
             });
             Assert.True(l_angezeigt);
+            Assert.Equal("HUR", l_einheit);
             Assert.True(l_ok);
 
             cls_BG_00_INVOICE l_gelesen = pr_f_lesen(pr_f_datei(l_ordner, "muster_xrech_"));
@@ -293,6 +334,33 @@ namespace er_viewer.tests
                 }
             }
             return l_meldungen;
+        }
+
+        /// <summary>
+        /// The window's input control bound to the given member of the given invoice object; its
+        /// tab is shown, as a user's click on the tree shows it.
+        /// </summary>
+        private static T pr_f_feld<T>(frm_rechnung_erstellen_03 l_frm, object l_objekt, string l_member) where T : Control
+        {
+            T l_feld = pr_f_alle_controls(l_frm).OfType<T>().Single(l_c => l_c.DataBindings.Count == 1
+                && l_c.DataBindings[0].DataSource == l_objekt && l_c.DataBindings[0].BindingMemberInfo.BindingField == l_member);
+            Control l_tab = l_feld;
+            while (!(l_tab is TabPage)) { l_tab = l_tab.Parent; }
+            l_frm.p_tabs.SelectedTab = (TabPage)l_tab;
+            return l_feld;
+        }
+
+        /// <summary>
+        /// Chooses an entry of a list field as a user does: opens the list with its button,
+        /// selects the entry there and presses Return.
+        /// </summary>
+        private static void pr_v_aus_liste_waehlen(frm_rechnung_erstellen_03 l_frm, uc_cob_liste l_cob, string l_eintrag)
+        {
+            pr_f_alle_controls(l_cob).OfType<Button>().Single().PerformClick();
+            ListBox l_liste = l_frm.Controls.OfType<ListBox>().Single();
+            Assert.Contains(l_eintrag, l_liste.Items.Cast<string>());
+            l_liste.SelectedItem = l_eintrag;
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l_liste, new object[] { new KeyEventArgs(Keys.Return) });
         }
 
         private static IEnumerable<Control> pr_f_alle_controls(Control l_c)
