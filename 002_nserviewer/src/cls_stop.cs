@@ -12,7 +12,7 @@ namespace ns_er_viewer
         /// <summary>
         /// Zeichnet den Stop an der aufrufenden Methode mit dem Hinweis m_hinweis (meist die
         /// Nummer der Prüfung) auf und gibt m_global als neuen Stop-Wert zurück.
-        /// m_msg_box: anzeigen (bei individuell); eine Folge von Stops, die mit einem Stop bei
+        /// m_msg_box: einen Stop anzeigen (bei individuell); eine Folge von Stops, die mit einem Stop bei
         /// noch nicht gesetztem p_stop beginnt, zeigt nur ihre erste Meldung, außer bei
         /// p_ini_error_meldungen_einzeln. m_kill: den Eintrag sofort in die Fehler-log-Datei
         /// schreiben.
@@ -43,7 +43,8 @@ namespace ns_er_viewer
                 cls_fehler_loggen.p_f_liste_meldungen_schreiben(new List<string> { cls_loggen.p_f_zeile(l_meldung) }, true);
             }
 
-            if (cls_try.p_f_modus_gilt(l_eig.p_ini_stop_meldung_anzeigen,
+            // angezeigt wird nur ein Stop (m_global); eine Prüfung, die nicht stoppt, wird nur aufgezeichnet
+            if (m_global && cls_try.p_f_modus_gilt(l_eig.p_ini_stop_meldung_anzeigen,
                     m_msg_box && (l_eig.p_stop_meldung_bereits_angezeigt == false || l_eig.p_ini_error_meldungen_einzeln)))
             {
                 l_eig.p_stop_meldung_bereits_angezeigt = true;

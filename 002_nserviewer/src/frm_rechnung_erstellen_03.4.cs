@@ -28,6 +28,10 @@ namespace ns_er_viewer {
          this.ResizeBegin += pr_v_form_resize_beginn;
          this.Resize += pr_v_form_resize;
          btn_schliessen.Click += pr_v_btn_schliessen_click;
+         foreach (Button l_btn in new[] { btn_hinzufuegen, btn_entfernen, btn_rauf, btn_runter, btn_bearbeiten, btn_clean, btn_trash })
+         {
+            l_btn.Click += cls_menue_code.p_v_stop_zuruecksetzen;
+         }
          btn_hinzufuegen.Click += pr_v_btn_hinzufuegen_click;
          btn_entfernen.Click += pr_v_btn_entfernen_click;
          btn_rauf.Click += pr_v_btn_rauf_click;

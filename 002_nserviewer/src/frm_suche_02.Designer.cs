@@ -189,7 +189,7 @@ namespace ns_er_viewer
             tableLayoutPanel5.Controls.Add(label8, 0, 0);
             tableLayoutPanel5.Controls.Add(tb_gesuchter_begriff, 1, 0);
             tableLayoutPanel5.Controls.Add(lbl_info, 1, 1);
-            tableLayoutPanel5.Dock = DockStyle.Fill;
+            tableLayoutPanel5.Dock = DockStyle.Top;
             tableLayoutPanel5.Location = new Point(3, 16);
             tableLayoutPanel5.Name = "tableLayoutPanel5";
             tableLayoutPanel5.RowCount = 2;
@@ -264,7 +264,7 @@ namespace ns_er_viewer
             tableLayoutPanel3.Controls.Add(tb_kaeufer_name, 1, 5);
             tableLayoutPanel3.Controls.Add(uc_cbo_rechnungstyp, 1, 3);
             tableLayoutPanel3.Controls.Add(tableLayoutPanel1, 1, 1);
-            tableLayoutPanel3.Dock = DockStyle.Fill;
+            tableLayoutPanel3.Dock = DockStyle.Top;
             tableLayoutPanel3.Location = new Point(3, 16);
             tableLayoutPanel3.Margin = new Padding(3, 2, 3, 2);
             tableLayoutPanel3.Name = "tableLayoutPanel3";

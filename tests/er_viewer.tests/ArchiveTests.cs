@@ -137,16 +137,23 @@ namespace er_viewer.tests
             List<string> l_verkaeufer = null;
             List<string> l_nummer = null;
 
-            // Rechnung > Suchen: the search window opens on its own thread.
+            // Rechnung > Suchen: the search window opens on its own thread; stops are shown as
+            // the program's start values say.
+            cls_statics.p_eigenschaften.p_ini_stop_meldung_anzeigen = pc_enum.try_stop_modus.individuell;
             cls_statics.p_eigenschaften.p_frm_suche_02 = null;
             cls_menue_funktionen.p_v_suchen();
             // Once its handle belongs to that thread, calls are queued behind the window's Load.
             frm_suche_02 l_frm = pr_f_warten(() => cls_statics.p_eigenschaften.p_frm_suche_02 is frm_suche_02 l_f && l_f.IsHandleCreated && l_f.InvokeRequired ? l_f : null);
             Assert.NotNull(l_frm);
 
-            pr_f_fenster_schliessen(() => l_frm.Invoke(new Action(() =>
+            List<string> l_meldungen = pr_f_fenster_schliessen(() => l_frm.Invoke(new Action(() =>
             {
                 Thread.CurrentThread.CurrentCulture = pr_kultur_de;
+                // the window's own layout: the hit list has a height, the buttons lie inside the window
+                Control l_schliessen = l_frm.Controls.Find("btn_schliessen", true)[0];
+                Assert.True(l_frm.uc_dgv.Height > 0);
+                Assert.True(l_frm.ClientRectangle.Contains(l_frm.RectangleToClient(l_schliessen.RectangleToScreen(l_schliessen.ClientRectangle))));
+
                 pr_v_feld(l_frm, "tb_verkaeufer_name", "Suedstern");
                 pr_v_klick(l_frm, "btn_suchen");
                 l_verkaeufer = pr_f_zeilen(l_frm);
@@ -166,6 +173,8 @@ namespace er_viewer.tests
             l_frm.Invoke(new Action(() => l_frm.p_v_frm_schliessen()));
             cls_statics.p_eigenschaften.p_frm_bedienung = l_bedienung;
 
+            // a search by one criterion shows no message box
+            Assert.DoesNotContain(l_meldungen, l_m => l_m.StartsWith("frm_msgbox"));
             Assert.Contains("R-B-2", Assert.Single(l_verkaeufer));
             Assert.Contains("Nordwind Handel GmbH", Assert.Single(l_nummer));
             Assert.False(cls_statics.p_eigenschaften.p_stop, pr_f_fehler());

@@ -130,6 +130,7 @@ namespace er_viewer.tests
             string l_xml = pr_f_datei(1, pr_cii_anlage);
             string l_text = null;
             bool l_speichern = true;
+            bool l_gefuellt = false;
 
             pr_v_im_fenster(l_xml, l_frm =>
             {
@@ -147,6 +148,10 @@ namespace er_viewer.tests
                         l_anlagen.Invoke(new Action(() =>
                         {
                             DataGridView l_dgv = (DataGridView)l_anlagen.Controls.Find("dgv_dateien", true)[0];
+                            // Mono may run this while the window loads: read on the poll after the
+                            // one that first sees the list filled
+                            if (l_dgv.Rows.Count == 0) { return; }
+                            if (!l_gefuellt) { l_gefuellt = true; return; }
                             l_speichern = l_anlagen.Controls.Find("btn_speichern", true)[0].Enabled;
                             l_text = string.Join("|", l_dgv.Rows.Cast<DataGridViewRow>().SelectMany(l_z => l_z.Cells.Cast<DataGridViewCell>()).Select(l_c => Convert.ToString(l_c.Value)));
                             l_anlagen.p_v_frm_close();
@@ -234,11 +239,13 @@ namespace er_viewer.tests
                 frm_rechnung_02 l_frm = null;
                 bool l_lite = false;
                 System.Windows.Forms.Timer l_timer = new System.Windows.Forms.Timer { Interval = 200 };
+                // Mono may tick the timer in another window thread's loop: the windows the test
+                // reads stay open
                 l_timer.Tick += (s, e) =>
                 {
                     foreach (Form l_f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (l_f is frm_rechnung_02 || !l_f.IsHandleCreated || l_f.InvokeRequired || !l_f.Visible || l_f.Text == "Printing") { continue; }
+                        if (l_f is frm_rechnung_02 || l_f is frm_enthaltene_dateien || !l_f.IsHandleCreated || l_f.InvokeRequired || !l_f.Visible || l_f.Text == "Printing") { continue; }
                         l_f.Close();
                     }
                 };
