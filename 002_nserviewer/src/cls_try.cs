@@ -13,7 +13,7 @@ namespace ns_er_viewer
     {
         /// <summary>
         /// Zeichnet die Ausnahme l_ex auf (Ort: aufrufende Methode und l_err_ort) und gibt l_stop
-        /// als neuen Stop-Wert zurück, wie cls_stop.p_f_err: l_anzeigen zeigt sie an (bei
+        /// als neuen Stop-Wert zurück, wie cls_stop.p_f_err: l_anzeigen zeigt einen Stop an (bei
         /// individuell), l_fehler_versenden schreibt den Eintrag sofort in die Fehler-log-Datei.
         /// </summary>
         internal static bool p_f_err(Exception l_ex, bool l_stop, bool l_anzeigen, bool l_fehler_versenden, string l_err_ort)
@@ -41,7 +41,8 @@ namespace ns_er_viewer
                     new System.Collections.Generic.List<string> { cls_loggen.p_f_zeile(l_meldung) }, true);
             }
 
-            if (p_f_modus_gilt(l_eig.p_ini_try_meldung_anzeigen, l_anzeigen))
+            // wie bei cls_stop wird nur ein Stop angezeigt; eine Ausnahme, die nicht stoppt, wird nur aufgezeichnet
+            if (l_stop && p_f_modus_gilt(l_eig.p_ini_try_meldung_anzeigen, l_anzeigen))
             {
                 cls_msgbox.p_f_frm_msgbox_error_ok(l_meldung, true, null, true);
             }
