@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ns_er_viewer;
@@ -19,7 +18,7 @@ namespace er_viewer.tests
         [Fact]
         public void Rechnung_von_der_Befehlszeile_oeffnet_ihr_Fenster_waehrend_das_Hauptfenster_laeuft()
         {
-            string l_datei = pr_f_datei("cii.xml", OpenTests.pr_cii);
+            string l_datei = OpenTests.p_f_datei("cii.xml", OpenTests.pr_cii);
 
             List<string> l_meldungen = pr_f_programm(new[] { l_datei }, l_frm =>
             {
@@ -33,8 +32,8 @@ namespace er_viewer.tests
         [Fact]
         public void Nach_einem_Stop_laufen_die_naechsten_Aktionen_und_Beenden_endet()
         {
-            string l_kaputt = pr_f_datei("kaputt.xml", OpenTests.pr_cii.Substring(0, 300));
-            string l_datei = pr_f_datei("cii.xml", OpenTests.pr_cii);
+            string l_kaputt = OpenTests.p_f_datei("kaputt.xml", OpenTests.pr_cii.Substring(0, 300));
+            string l_datei = OpenTests.p_f_datei("cii.xml", OpenTests.pr_cii);
             string l_desktop = Path.GetDirectoryName(l_kaputt);
             string l_alt = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
             List<string> l_meldungen = null;
@@ -68,15 +67,6 @@ namespace er_viewer.tests
         }
 
         // ----------------------------------------------------------------------------------------
-
-        private static string pr_f_datei(string l_name, string l_inhalt)
-        {
-            string l_ordner = Path.Combine(Path.GetTempPath(), "er_main_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(l_ordner);
-            string l_datei = Path.Combine(l_ordner, l_name);
-            File.WriteAllText(l_datei, l_inhalt, new UTF8Encoding(false));
-            return l_datei;
-        }
 
         /// <summary>
         /// Starts the program with l_args on an STA thread, as Main does; the messages it shows
