@@ -236,7 +236,7 @@ namespace ns_bits_controls
                         ds = (List<string>)this.p_data_source;
                         foreach (string i in ds)
                         {
-                            if (i.Contains(value))
+                            if (value != null && i.Contains(value))
                             {
                                 uc_textbox.TextChanged -= pr_v_textbox_text_changed;
                                 uc_textbox.Text = i;
@@ -323,7 +323,10 @@ namespace ns_bits_controls
                 uc_btn_liste_oeffnen.MinimumSize = new Size(uc_textbox.Height ,uc_textbox.Height);
             }
             pr_v_listbox_reisize();
-            pr_v_listbox_location();
+            if (this.p_form != null)
+            {
+                pr_v_listbox_location();
+            }
             this.Resize += pr_v_uc_resize;
         }
         private void pr_v_btn_liste_oeffnen_click(object sender, EventArgs e)
@@ -582,7 +585,7 @@ namespace ns_bits_controls
             int width = 0;
             int height = 0;
 
-            if (p_listbox.DataSource == null)
+            if (p_listbox.DataSource == null || pr_datasource == null)
             {
                 return;
             }
