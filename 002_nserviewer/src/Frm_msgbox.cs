@@ -548,7 +548,7 @@ namespace ns_er_viewer
 
 
             // Nebelwand der controls vor SizeChanged-Ereignis
-            pbo_symbol.Visible = false;
+            pbo_symbol.Visible = p_symbol_anzeigen;
             lbl_meldung.Visible = false;
             tb_meldung.Visible = false;
             rtb_meldung.Visible = false;
