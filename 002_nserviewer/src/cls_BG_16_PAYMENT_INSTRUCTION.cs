@@ -232,7 +232,7 @@ namespace ns_er_viewer
                         if (lv_ok)
                         {
                             p_liste_BG_17_CREDIT_TRANSFERS.Add(l_BG_17_CREDIT_TRANSFER);
-                            cls_xml_code.p_v_xml_node_aus_liste_loeschen(lv_ok, ll_nodes, lv_node);
+                            cls_xml_code.p_v_xml_node_aus_liste_loeschen(lv_ok, ll_nodes, lv_node_sub);
                         }
                     }
                 }
@@ -259,7 +259,7 @@ namespace ns_er_viewer
                             if (lv_ok)
                             {
                                 p_liste_BG_17_CREDIT_TRANSFERS.Add(l_BG_17_CREDIT_TRANSFER);
-                                cls_xml_code.p_v_xml_node_aus_liste_loeschen(lv_ok, ll_nodes, lv_node);
+                                cls_xml_code.p_v_xml_node_aus_liste_loeschen(lv_ok, ll_nodes, lv_node_sub);
                             }
                         }
                     }
