@@ -1098,6 +1098,8 @@ namespace ns_er_viewer
 
                         break;
                     }
+
+                    (cls_statics.p_eigenschaften).p_beenden = false;
                 }
 
                 // -------------------
