@@ -118,14 +118,6 @@ namespace ns_er_viewer
                     anzahl_zeilenumbreuche = 0;
                     anzahl_zeilenumbreuche = texte.Length;
 
-                    // A multi-line cell clears text_erg, but f_sizef keeps the widest width seen
-                    // so far. Unless one of its lines is wider than an earlier cell, the result
-                    // becomes empty.
-                    if (anzahl_zeilenumbreuche > 1)
-                    {
-                        text_erg = string.Empty;
-                    }
-
                     for (int i1 = 0; i1 < anzahl_zeilenumbreuche; i1++)
                     {
                         s1 = string.Empty;
