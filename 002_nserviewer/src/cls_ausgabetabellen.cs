@@ -559,8 +559,8 @@ namespace ns_er_viewer
 			{
 				if (l_zugferd_descriptor != null)
 				{
-					// The descriptor value is used only when its string form is empty.
-					if (string.IsNullOrEmpty(Convert.ToString(l_zugferd_descriptor.TaxTotalAmount)) == true)
+					// The descriptor value is used only when its string form is not empty.
+					if (string.IsNullOrEmpty(Convert.ToString(l_zugferd_descriptor.TaxTotalAmount)) == false)
 					{
 						l_a_ausgabe[1] = cls_texte.p_f_decimal_als_string_zahl_formatierung_waehrung(l_zugferd_descriptor.TaxTotalAmount);
 					}
@@ -2728,13 +2728,13 @@ namespace ns_er_viewer
 							continue;
 						}
 
-						// These nested checks test the same condition, so a zero rate alone skips
-						// the breakdown.
+						// A zero-rate breakdown is skipped only when its taxable amount and tax are
+						// zero too.
 						if (l_cls_BG_23_VAT_BREAKDOWN.category_rate_dbl == 0)
 						{
-							if (l_cls_BG_23_VAT_BREAKDOWN.category_rate_dbl == 0)
+							if (l_cls_BG_23_VAT_BREAKDOWN.category_taxable_amount_dbl == 0)
 							{
-								if (l_cls_BG_23_VAT_BREAKDOWN.category_rate_dbl == 0)
+								if (l_cls_BG_23_VAT_BREAKDOWN.category_tax_amount_dbl == 0)
 								{
 									if (l_cls_BG_23_VAT_BREAKDOWN.category_rate_dbl == 0)
 									{
@@ -2762,9 +2762,8 @@ namespace ns_er_viewer
 						}
 
 						l_a_zeile[0] = l_s_dummy;
-						// The two basis columns are filled only when both values exist. If exactly
-						// one exists, the column keeps its value from the previous row because the
-						// array is reused.
+						// The two basis columns are filled only when both values exist. Otherwise
+						// both columns are left empty.
 						if (string.IsNullOrEmpty(l_cls_BG_23_VAT_BREAKDOWN.zgf_line_total_basis_amount) == false)
 						{
 							if (string.IsNullOrEmpty(l_cls_BG_23_VAT_BREAKDOWN.zgf_allowance_charge_basis_amount) == false)
@@ -2773,7 +2772,7 @@ namespace ns_er_viewer
 							}
 							else
 							{
-								//nichts zu enthalten
+								l_a_zeile[1] = string.Empty;
 							}
 						}
 						else
@@ -2788,7 +2787,7 @@ namespace ns_er_viewer
 							}
 							else
 							{
-								//nichts zu enthalten
+								l_a_zeile[2] = string.Empty;
 							}
 						}
 						else
