@@ -262,6 +262,8 @@ namespace ns_er_viewer
             {
 
                 l_text_zeichen = null;
+                try
+                {
                 using (l_lo_sw = new StreamWriter(l_dateipfad, false, Encoding.UTF8))
                 {
                     foreach (DataRow l_row in l_tabelle.Rows)
@@ -288,6 +290,13 @@ namespace ns_er_viewer
                         l_text_zeile = l_text_zeile.Substring(1);
                         l_lo_sw.WriteLine(l_text_zeile);
                     }
+                }
+                }
+                catch (Exception l_ex)
+                {
+                    // Fehler cls_csv.p_f_dateien_schreiben();
+                    cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(l_ex, false, true, false, String.Format("{0}", l_start));
+                    break;
                 }
 
                 l_bo_rc = false;
