@@ -300,7 +300,8 @@ namespace ns_er_viewer
         }
 
         /// <summary>
-        /// Deletes every row of l_tabellenname whose invoice_id equals l_invoice_id.
+        /// Deletes every row of l_tabellenname whose invoice_id equals l_invoice_id. For INVOICE
+        /// itself the row's ID is matched, because its invoice_id is only set by a later UPDATE.
         /// p_f_archivieren uses it to undo the INVOICE entry when a later file step fails.
         /// </summary>
         private static bool pr_f_datensatz_loeschen(string l_tabellenname, long l_invoice_id, bool l_datenbank_verbindung_schliessen)
@@ -383,9 +384,9 @@ namespace ns_er_viewer
                 cls_loggen.p_f_meldung_loggen("Datensätze aus der Datenbank löschen ...");
 
                 l_sql = string.Empty;
-                // The id is inserted as a bare number, so the statement relies on invoice_id being
-                // a numeric column.
-                l_sql = cls_texte.p_f_format_3_parameter($@"DELETE FROM ""{{0}}"" WHERE ""{{1}}"" = {{2}};", l_tabellenname, "invoice_id", l_invoice_id);
+                // The id is inserted as a bare number, so the statement relies on the filter column
+                // being numeric.
+                l_sql = cls_texte.p_f_format_3_parameter($@"DELETE FROM ""{{0}}"" WHERE ""{{1}}"" = {{2}};", l_tabellenname, l_tabellenname == "INVOICE" ? "ID" : "invoice_id", l_invoice_id);
 
                 x_err_pos++;
                 if (cls_statics.p_eigenschaften.p_stop)
