@@ -2811,10 +2811,10 @@ namespace ns_er_viewer
                 lv_invoice_date_string = string.Empty;
                 lv_invoice_date_string = lv_xrechnung_invoice.invoice_issue_date;
 
-                lv_sql_bedingungen = lv_sql_bedingungen.Replace(";",
+                lv_sql_bedingungen = lv_sql_bedingungen.Remove(lv_sql_bedingungen.Length - 1) +
                                                                 cls_texte.p_f_format_2_parameter(" AND \"{0}\" = '{1}';",
                                                                                                 "invoice_issue_date",
-                                                                                                lv_invoice_date.ToShortDateString()));
+                                                                                                lv_invoice_date.ToShortDateString());
 
                 // #
                 lv_int_err++;
@@ -2857,10 +2857,10 @@ namespace ns_er_viewer
                 lv_meldung += System.Environment.NewLine;
                 lv_meldung = lv_meldung + "- Rechnungsdatum:\t" + cls_texte.p_f_string_bereinigen_v1(lv_invoice_date.ToShortDateString());
 
-                lv_sql_bedingungen = lv_sql_bedingungen.Replace(";",
+                lv_sql_bedingungen = lv_sql_bedingungen.Remove(lv_sql_bedingungen.Length - 1) +
                                                                 cls_texte.p_f_format_2_parameter(" AND \"{0}\" = '{1}';",
                                                                                                 "invoice_type_code",
-                                                                                                pr_f_sql_wert_maskieren(lv_xrechnung_invoice.invoice_type_code)));
+                                                                                                pr_f_sql_wert_maskieren(lv_xrechnung_invoice.invoice_type_code));
 
                 // #
                 lv_int_err++;
@@ -2903,10 +2903,10 @@ namespace ns_er_viewer
                 lv_meldung += System.Environment.NewLine;
                 lv_meldung = lv_meldung + "- Rechnungstyp:\t" + cls_texte.p_f_string_bereinigen_v1(lv_xrechnung_invoice.invoice_type_code);
 
-                lv_sql_bedingungen = lv_sql_bedingungen.Replace(";",
+                lv_sql_bedingungen = lv_sql_bedingungen.Remove(lv_sql_bedingungen.Length - 1) +
                                                                 cls_texte.p_f_format_2_parameter(" AND \"{0}\" = '{1}';",
                                                                                                 "invoice_currency_code",
-                                                                                                pr_f_sql_wert_maskieren(lv_xrechnung_invoice.invoice_currency_code)));
+                                                                                                pr_f_sql_wert_maskieren(lv_xrechnung_invoice.invoice_currency_code));
 
                 // #
                 lv_int_err++;
