@@ -233,8 +233,7 @@ namespace ns_er_viewer
                 l_lbl = pr_f_label_erstellen(l_binding_variablenname, lbl_text, null);
                 //--------
                 l_dtp = null;
-                // The picker is created without any data binding, so l_binding_objekt has no
-                // effect on its value.
+                // The picker's value is bound to l_binding_objekt when one is given.
                 l_dtp = pr_f_datetime_picker_erstellen(l_binding_variablenname, l_binding_objekt);
                 l_lbl.Tag = l_dtp;
                 //-------
@@ -508,6 +507,16 @@ namespace ns_er_viewer
                 l_dtp.ForeColor = cls_statics.p_text_farbe_blau;
                 l_dtp.Format = DateTimePickerFormat.Short;
                 l_dtp.Name = "dtp_" + l_binding_variablenname;
+                //--------------------
+                if (l_binding_objekt != null)
+                {
+                    if (string.IsNullOrEmpty(l_binding_variablenname) == false)
+                    {
+                        l_b = null;
+                        l_b = new Binding("Value", l_binding_objekt, l_binding_variablenname, true, DataSourceUpdateMode.OnPropertyChanged);
+                        l_dtp.DataBindings.Add(l_b);
+                    }
+                }
                 //--------------------
                 if (l_zgf_binding_objekt != null)
                 {
