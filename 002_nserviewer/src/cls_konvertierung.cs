@@ -254,7 +254,8 @@ namespace ns_er_viewer
                     l_text = Convert.ToString(l_wert);
                 }
 
-                // A single dot is treated as a decimal point and swapped for a comma. Two or more
+                // A single dot is treated as a decimal point and swapped for the current culture's
+                // decimal separator. Two or more
                 // dots, as in 1.234.567, are rejected because this path cannot tell thousands
                 // grouping apart.
                 if ((l_text.Contains(".")))
@@ -269,7 +270,7 @@ namespace ns_er_viewer
                         return 0.0;
                     }
 
-                    l_text = l_text.Replace(".", ",");
+                    l_text = l_text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 }
 
                 l_text = cls_texte.p_f_anfuehrungszeichen_anfang_u_ende_loeschen(l_text);
