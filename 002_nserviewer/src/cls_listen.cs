@@ -2073,7 +2073,7 @@ namespace ns_er_viewer
             f_o_liste.Add("common" + @"\" + "UBL-xmldsig-core-schema-2.1.xsd");
             f_o_liste.Add("common" + @"\" + "UBL-xmldsig-core-schema-2.1_org.xsd");
             f_o_liste.Add("zugferd" + @"\" + "CrossIndustryInvoice_100pD22B.xsd");
-            f_o_liste.Add("zugferd" + @"\" + "CrossIndustryInvoice_100pD22B_urn_un_unece_uncefact_codelist_standard_EDIFICAS - EU_AccountingAccountType_D11A.xsd");
+            f_o_liste.Add("zugferd" + @"\" + "CrossIndustryInvoice_100pD22B_urn_un_unece_uncefact_codelist_standard_EDIFICAS-EU_AccountingAccountType_D11A.xsd");
             f_o_liste.Add("zugferd" + @"\" + "CrossIndustryInvoice_100pD22B_urn_un_unece_uncefact_codelist_standard_EDIFICAS-EU_AccountingAmountType_D11A.xsd");
             f_o_liste.Add("zugferd" + @"\" + "CrossIndustryInvoice_100pD22B_urn_un_unece_uncefact_codelist_standard_ISO_ISO3AlphaCurrencyCode_2012-08-31.xsd");
             f_o_liste.Add("zugferd" + @"\" + "CrossIndustryInvoice_100pD22B_urn_un_unece_uncefact_codelist_standard_UNECE_ActionCode_D22A.xsd");
