@@ -717,6 +717,7 @@ namespace ns_er_viewer
                         }
                     }
                 }
+                if (l_dgv_cell == null && l_tsmi.Tag is DataGridViewCell) l_dgv_cell = l_tsmi.Tag as DataGridViewCell;
 
                 l_err++;
                 if (l_dgv == null) cls_statics.p_eigenschaften.p_stop = cls_stop.p_f_err(true, true, false, string.Format("{0}", l_err));
