@@ -1541,10 +1541,10 @@ namespace ns_er_viewer
                                         l_dou_zu_zahlen_berechnet = l_dou_dt_gesamtsumme - l_dou_dt_vorauszahlung;
 
                                         l_dou_zu_zahlen_differenz = 0;
-                                        l_dou_zu_zahlen_differenz = l_dou_dt_zu_zahlender_betrag - l_dou_zu_zahlen_berechnet;
+                                        l_dou_zu_zahlen_differenz = cls_konvertierung.p_f_math_round(l_dou_dt_zu_zahlender_betrag - l_dou_zu_zahlen_berechnet, 2);
 
-                                        // Compared exactly, without rounding, so a floating-point
-                                        // rest also counts as a difference.
+                                        // Compared after rounding to 2 places, so a floating-point
+                                        // rest does not count as a difference.
                                         if (l_dou_zu_zahlen_differenz != 0)
                                         {
                                             l_str = string.Empty;
@@ -1639,11 +1639,14 @@ namespace ns_er_viewer
                                         {
                                             l_dou_steuerdetails_summe = 0;
 
-                                            // This sums the details over all rates, not only the
-                                            // current one, and compares the sum with the single
-                                            // rate's value.
+                                            // This sums the details for the current rate only and
+                                            // compares the sum with that rate's value.
                                             foreach (DataRow l_dr_steuersatz_02 in l_dt_pruefung_steuersaetze.Rows)
                                             {
+                                                if (l_dr_steuersatz_02 != l_dr_steuersatz)
+                                                {
+                                                    continue;
+                                                }
                                                 foreach (DataRow l_dr_steuerdetail in l_rechnung_02.p_liste_ausgabetabellen.p_f_item(pc_enum.tabellen_typ.steuerdetails).Rows)
                                                 {
                                                     l_dou_zwischenwert = 0;
@@ -2263,9 +2266,9 @@ namespace ns_er_viewer
 
                 if (!string.IsNullOrEmpty(l_BG_00_INVOICE.vat_accounting_currency_code))
                 {
-                    // Compares the currency code with the total VAT amount in accounting currency
-                    // as text. Any pair of different strings produces the message.
-                    if (l_BG_00_INVOICE.vat_accounting_currency_code != l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.total_vat_amount_in_accounting_currency)
+                    // The total VAT amount in accounting currency must be given when a currency
+                    // code is present.
+                    if (string.IsNullOrEmpty(l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.total_vat_amount_in_accounting_currency))
                     {
                         pr_v_fehlermeldungen_hinzufuegen("\"VAT accounting currency code\" (BT-6) = " + l_BG_00_INVOICE.vat_accounting_currency_code + " ist ungleich \"Invoice total VAT amount in accounting currency\" " + "(BT-111) = " + l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.total_vat_amount_in_accounting_currency);
                         pr_v_fehlermeldungen_hinzufuegen("- " + "BR-53 Wenn ein Währungscode für die Umsatzsteuerabrechnung" + " \"VAT accounting currency code\" (BT-6) angegeben" + " wurde, muss der Umsatzsteuergesamtbetrag in der Abrechnungswährung" + " \"Invoice total VAT amount in accounting currency\"" + " (BT-111) angegeben werden.");
