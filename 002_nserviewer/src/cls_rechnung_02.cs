@@ -880,8 +880,8 @@ namespace ns_er_viewer
                         // und das habe ich an anderer Stelle schon ausgegeben, wird sonst doppelt angezeigt
                         if (l_idx_spalte == 1)
                         {
-                            // In the "Bemerkungen" table, column 0 is written first. A value from
-                            // column 1 only moves into cell 0 when cell 0 is still empty, and cell
+                            // In the "Bemerkungen" table, column 0 is not written. A value from
+                            // column 1 moves into cell 0 when cell 0 is still empty, and cell
                             // 1 is then left empty. Otherwise the value from column 1 is dropped.
                             if (string.IsNullOrEmpty(p_csv_string[0]))
                             {
@@ -889,7 +889,7 @@ namespace ns_er_viewer
                                 p_csv_string[1] = string.Empty;
                             }
                         }
-                        else
+                        else if (l_idx_spalte != 0)
                         {
                             p_csv_string[l_idx_spalte] = l_wert;
                         }
@@ -1682,9 +1682,8 @@ namespace ns_er_viewer
 
             l_anzahl_1 = 0;
 			l_anzahl_1 = l_liste_payeepartys.Count;
-			// Both "payee" and "invoicee" nodes are read into BG_10_PAYEE. The invoicee is read
-			// second, so where both set the same field, the invoicee value is the one that
-			// remains.
+			// The "payee" node is read into BG_10_PAYEE and the "invoicee" node into
+			// BG_11_INVOICEE.
 			if (l_anzahl_1 == 1)
 			{
 				l_xml_node_payeeparty = null;
@@ -1708,7 +1707,7 @@ namespace ns_er_viewer
 				l_xml_node_payeeparty = null;
 				l_xml_node_payeeparty = l_liste_payeepartys[0];
                 l_loeschen = false;
-                l_loeschen = p_BG_00_INVOICE.BG_10_PAYEE.p_f_analysieren(l_xml_node_payeeparty);
+                l_loeschen = p_BG_00_INVOICE.BG_11_INVOICEE.p_f_analysieren(l_xml_node_payeeparty);
                 if (l_loeschen)
                 {
                     cls_xml_code.p_v_xml_node_aus_liste_loeschen(l_loeschen, l_liste_xml_nodes, l_xml_node_payeeparty);
@@ -3609,9 +3608,9 @@ namespace ns_er_viewer
 
                 if (l_BG_25_INVOICE_LINE.p_liste_BG_25_INVOICE_LINES.Count > 0)
                 {
-                    // l_parent_index goes up once per nesting level, not once per parent line. All
-                    // sub lines at the same depth below one line therefore share one parent value.
-                    l_parent_index++;
+                    // l_parent_index is set to this line's l_index, so every direct sub line
+                    // carries this line's number as its parent value.
+                    l_parent_index = l_index;
                     foreach (cls_BG_25_INVOICE_LINE l_BG_25_INVOICE_LINE_sub in l_BG_25_INVOICE_LINE.p_liste_BG_25_INVOICE_LINES)
                     {
                         // l_index is passed by ref, so each sub line gets the next number across
