@@ -1530,9 +1530,9 @@ namespace ns_er_viewer
                         {
                             if (t_liste.category_rate_dbl == 0)
                             {
-                                if (t_liste.category_rate_dbl == 0)
+                                if (pr_f_betrag_ist_null(t_liste.category_taxable_amount))
                                 {
-                                    if (t_liste.category_rate_dbl == 0)
+                                    if (pr_f_betrag_ist_null(t_liste.category_tax_amount))
                                     {
                                         continue;
                                     }
@@ -1540,8 +1540,8 @@ namespace ns_er_viewer
                             }
                         }
                         // Reason precedence: category code, then exemption reason text, then
-                        // exemption reason code. Whichever wins is parsed as TaxCategoryCodes
-                        // below, and is also passed as the exemption reason text.
+                        // exemption reason code. Only a category code is parsed as TaxCategoryCodes
+                        // below; whichever wins is passed as the exemption reason text.
                         t_reason = string.Empty;
                         if (string.IsNullOrEmpty(t_liste.category_code) == false)
                         {
@@ -1623,11 +1623,11 @@ namespace ns_er_viewer
                             t_category_tax_amount_decimal = System.Convert.ToDecimal(t_category_tax_amount);
                         }
                         t_reasoncode = t_array_out[0];
-                        if (string.IsNullOrEmpty(t_reasoncode) == false)
+                        if (string.IsNullOrEmpty(t_liste.category_code) == false)
                         {
-                            // A reason that is not a TaxCategoryCodes member throws, and this
+                            // A category code that is not a TaxCategoryCodes member throws, and this
                             // method does not catch it.
-                            t_TaxCategoryCode = (TaxCategoryCodes)Enum.Parse(typeof(TaxCategoryCodes), t_reasoncode);
+                            t_TaxCategoryCode = (TaxCategoryCodes)Enum.Parse(typeof(TaxCategoryCodes), t_liste.category_code);
                         }
                         pr_zgf.AddApplicableTradeTax(t_category_taxable_amount_decimal, t_category_rate_decimal, t_category_tax_amount_decimal, t_TaxTypes, t_TaxCategoryCode, t_BasisAmount, t_TaxExemptionReasonCode, t_reasoncode);
                     }
@@ -1724,9 +1724,9 @@ namespace ns_er_viewer
                                 }
 
                                 t_reasoncode = t_array_out[0];
-                                if (string.IsNullOrEmpty(t_reasoncode) == false)
+                                if (string.IsNullOrEmpty(t_liste_sub.category_code) == false)
                                 {
-                                    t_TaxCategoryCode = (TaxCategoryCodes)Enum.Parse(typeof(TaxCategoryCodes), t_reasoncode);
+                                    t_TaxCategoryCode = (TaxCategoryCodes)Enum.Parse(typeof(TaxCategoryCodes), t_liste_sub.category_code);
                                 }
                                 pr_zgf.AddApplicableTradeTax(t_category_taxable_amount_decimal, t_category_rate_decimal, t_category_tax_amount_decimal, t_TaxTypes, t_TaxCategoryCode, t_BasisAmount, t_TaxExemptionReasonCode, t_reasoncode);
                             }
@@ -2131,6 +2131,19 @@ namespace ns_er_viewer
             gt_x:
         gt_ende:
             return s_return;
+        }
+
+        /// <summary>
+        /// True when the amount text is empty or reads as zero.
+        /// </summary>
+        private static bool pr_f_betrag_ist_null(string l_betrag)
+        {
+            double t_wert = 0;
+            if (string.IsNullOrEmpty(l_betrag) == true)
+            {
+                return true;
+            }
+            return double.TryParse(l_betrag, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out t_wert) == true && t_wert == 0;
         }
     }
 }
