@@ -97,18 +97,18 @@ namespace ns_er_viewer
                 v_text = string.Empty;
                 if (l_anzahl > 0)
                 {
-                    // Only checks the count against the whole length, not against length minus
-                    // start, so start 3 and count 5 on "abcdefg" throws.
-                    if ((l_start >= 0) && (l_anzahl <= v_string_length))
+                    // Checks the count against length minus start; a larger count takes the rest
+                    // from start.
+                    if ((l_start >= 0) && (l_anzahl <= v_string_length - l_start))
                     {
                         v_text = string.Empty;
                         v_text = l_text_uebergabe.Substring(l_start, l_anzahl);
                         break;
                     }
-                    else if ((l_start >= 0) && (l_anzahl > v_string_length))
+                    else if ((l_start >= 0) && (l_anzahl > v_string_length - l_start))
                     {
                         v_text = string.Empty;
-                        v_text = l_text_uebergabe.Substring(l_start, v_string_length);
+                        v_text = l_text_uebergabe.Substring(l_start);
                         break;
                     }
                 }
@@ -485,9 +485,8 @@ namespace ns_er_viewer
                     break;
                 }
 
-                // For codes 101, 103 and 104 v_erfolg keeps its value from the integer parse
-                // (true) and v_datum stays default, so the output below is built from
-                // default(DateTime).
+                // Codes other than 102 are not parsed, so the node text is returned below.
+                v_erfolg = false;
                 if (v_zahl == 101)
                 {
                     // 201020
@@ -529,7 +528,7 @@ namespace ns_er_viewer
 
         /// <summary>
         /// Wraps at the last space within each chunk of l_max_zeichenlaenge characters. Text
-        /// shorter than the limit is returned as is.
+        /// not longer than the limit is returned as is.
         /// </summary>
         internal static string p_f_text_umbrechen(string l_uebergabe_text, int l_max_zeichenlaenge)
         {
@@ -547,7 +546,7 @@ namespace ns_er_viewer
             v_return = string.Empty;
             v_string_laenge = 0;
             v_string_laenge = l_uebergabe_text.Length;
-            if (v_string_laenge < l_max_zeichenlaenge)
+            if (v_string_laenge <= l_max_zeichenlaenge)
             {
                 v_return = l_uebergabe_text;
             }
@@ -560,8 +559,7 @@ namespace ns_er_viewer
                 v_rest = string.Empty;
                 v_rest = l_uebergabe_text;
 
-                // A text exactly as long as the limit skips this loop and returns an empty string,
-                // because v_erg is only filled inside.
+                // Only text longer than the limit reaches this loop; v_erg is only filled inside.
                 while (v_rest.Length > l_max_zeichenlaenge)
                 {
                     v_teilstring = string.Empty;
@@ -612,7 +610,7 @@ namespace ns_er_viewer
             v_return = string.Empty;
             v_string_laenge = 0;
             v_string_laenge = l_uebergabe_text.Length;
-            if (v_string_laenge < l_max_zeichenlaenge)
+            if (v_string_laenge <= l_max_zeichenlaenge)
             {
                 v_return = "- " + l_uebergabe_text;
             }
@@ -624,8 +622,7 @@ namespace ns_er_viewer
                 v_rest = string.Empty;
                 v_rest = l_uebergabe_text;
 
-                // At exactly the limit length the loop is skipped and the list stays empty, giving
-                // an empty result.
+                // Only text longer than the limit reaches this loop, so the list gets filled.
                 while (v_rest.Length > l_max_zeichenlaenge)
                 {
                     v_teilstring = string.Empty;
@@ -692,7 +689,7 @@ namespace ns_er_viewer
             {
                 v_string_laenge = 0;
                 v_string_laenge = v_param.Length;
-                if (v_string_laenge < l_max_zeichenlaenge)
+                if (v_string_laenge <= l_max_zeichenlaenge)
                 {
                     if (string.IsNullOrEmpty(v_return))
                     {
