@@ -41,13 +41,17 @@ namespace ns_er_viewer
 
             int status_step = 0;
 
-            // The form is created once and kept on p_rechnung_02, so later starts reuse the same
-            // instance.
-            if (this.p_rechnung_02.p_frm_enthaltene_dateien == null)
+            // The form is kept on p_rechnung_02; while it is open a later start shows nothing,
+            // otherwise a new instance is created on this thread.
+            if (this.p_rechnung_02.p_frm_enthaltene_dateien == null || !this.p_rechnung_02.p_frm_enthaltene_dateien.Visible)
             {
                 this.p_rechnung_02.p_frm_enthaltene_dateien = null;
 
                 this.p_rechnung_02.p_frm_enthaltene_dateien = new frm_enthaltene_dateien();
+            }
+            else
+            {
+                return;
             }
 
             if (this.p_rechnung_02.p_frm_enthaltene_dateien.p_rechnung_02 == null)
