@@ -1871,7 +1871,7 @@ namespace ns_er_viewer
                 if (String.IsNullOrEmpty(xl_BG_ZAHLUNGSBEDINGUNG.payment_terms))
                 {
                     xml_node_date = null;
-                    xml_node_date = cls_xml_analyse.p_f_xml_node_aus_nodes_contains_v1(ref l_liste_xml_nodes, "", false);
+                    xml_node_date = cls_xml_analyse.p_f_xml_node_aus_nodes_contains_v1(ref l_liste_xml_nodes, "description", false);
 
                     if (xml_node_date != null)
                     {
@@ -1879,9 +1879,9 @@ namespace ns_er_viewer
 
                         if (String.IsNullOrEmpty(xl_BG_ZAHLUNGSBEDINGUNG.payment_terms))
                         {
-                            xl_BG_ZAHLUNGSBEDINGUNG.payment_terms = cls_xml_analyse.p_f_string_aus_nodes_contains_01(ref l_liste_xml_nodes, "", true);
+                            xl_BG_ZAHLUNGSBEDINGUNG.payment_terms = cls_xml_analyse.p_f_string_aus_nodes_contains_01(ref l_liste_xml_nodes, "description", true);
 
-                            cls_code_spez.p_v_listen_eintrag_v2(999, 1, "payment_terms", xl_BG_ZAHLUNGSBEDINGUNG.payment_terms, "", true);
+                            cls_code_spez.p_v_listen_eintrag_v2(999, 1, "payment_terms", xl_BG_ZAHLUNGSBEDINGUNG.payment_terms, "description", true);
 
                             cls_xml_code.p_v_xml_node_aus_liste_loeschen(xl_BG_ZAHLUNGSBEDINGUNG.payment_terms, l_liste_xml_nodes, xml_node_date);
                         }
