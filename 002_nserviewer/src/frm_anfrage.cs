@@ -66,7 +66,7 @@ namespace ns_er_viewer
                 if (tb_eingabe == null)
                 { return; }
 
-                if (pr_eingabe == value)
+                if (pr_eingabe == value && tb_eingabe.Text == value)
                 { return; }
 
                 pr_eingabe = value;
@@ -415,23 +415,23 @@ namespace ns_er_viewer
             // gives the same focus.
             if (p_aktives_element == pc_enum.button_modus.ok)
             {
-                btn_ja_ok.Focus ();
+                ActiveControl = btn_ja_ok;
             }
             else if (p_aktives_element == pc_enum.button_modus.ja)
             {
-                btn_ja_ok.Focus ();
+                ActiveControl = btn_ja_ok;
             }
             else if (p_aktives_element == pc_enum.button_modus.nein)
             {
-                btn_nein.Focus();
+                ActiveControl = btn_nein;
             }
             else if (p_aktives_element == pc_enum.button_modus.beenden)
             {
-                btn_beenden.Focus ();
+                ActiveControl = btn_beenden;
             }
             else if (p_aktives_element == pc_enum.button_modus.abbrechen)
             {
-                btn_beenden.Focus ();
+                ActiveControl = btn_beenden;
             }
             else if (p_aktives_element == pc_enum.button_modus.eingabe)
             {
@@ -440,7 +440,7 @@ namespace ns_er_viewer
                 tb_eingabe.SelectionLength = 0;
                 tb_eingabe.SelectionStart = 0;
                 tb_eingabe.SelectionLength = tb_eingabe.Text.Length;
-                tb_eingabe.Focus ();
+                ActiveControl = tb_eingabe;
             }
 
             // Keeps the question above other windows, including the program's own.
