@@ -308,8 +308,8 @@ namespace ns_er_viewer
 
                             // The span is the largest cell count plus 1 minus this line's cell
                             // count. With 3 columns, a one-cell line spans 3 and a three-cell line
-                            // spans 1. It is applied to every cell of the line.
-                            this.tlp_text.SetColumnSpan(lb, spalt_cnt + 2 - spalten.Length);
+                            // spans 1. It is applied to the last cell of the line; the others span 1.
+                            this.tlp_text.SetColumnSpan(lb, spalt_cnt_si == spalten.Length - 1 ? spalt_cnt + 2 - spalten.Length : 1);
 
                             //test_20200916_end                   
                         }
@@ -334,7 +334,7 @@ namespace ns_er_viewer
                             tlp_text.Controls.Add(tb, spalt_cnt_si, row_cnt);
                             tb.Dock = DockStyle.Fill;
 
-                            this.tlp_text.SetColumnSpan(tb, spalt_cnt + 2 - spalten.Length);
+                            this.tlp_text.SetColumnSpan(tb, spalt_cnt_si == spalten.Length - 1 ? spalt_cnt + 2 - spalten.Length : 1);
                             //test_20200916_end                   
                         }
                         else if (this.p_frm_msgbox_simple_tlp_element == pc_enum.frm_msgbox_simple_tlp_element.rtb)
@@ -358,7 +358,7 @@ namespace ns_er_viewer
                             tlp_text.Controls.Add(rtb, spalt_cnt_si, row_cnt);
                             rtb.Dock = DockStyle.Fill;
 
-                            this.tlp_text.SetColumnSpan(rtb, spalt_cnt + 2 - spalten.Length);
+                            this.tlp_text.SetColumnSpan(rtb, spalt_cnt_si == spalten.Length - 1 ? spalt_cnt + 2 - spalten.Length : 1);
                             //test_20200916_end                   
                         }
 
