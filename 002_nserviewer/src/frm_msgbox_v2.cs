@@ -381,7 +381,7 @@ namespace ns_er_viewer
             // Each message area is shown only if its text is non-empty, so the caller picks label,
             // text box or rich text just by which property it fills. Several can be visible
             // together.
-            this.pbo_symbol.Visible = false;
+            this.pbo_symbol.Visible = this.p_symbol_anzeigen;
             this.lbl_meldung.Visible = false;
             this.tb_meldung.Visible = false;
             this.rtb_meldung.Visible = false;
@@ -907,8 +907,8 @@ namespace ns_er_viewer
         } //Ende Methode.
 
         /// <summary>
-        /// The link text from the event is not used. The handler opens the first "http" found in
-        /// the whole text, or else the first "www", up to the end of that line.
+        /// The handler opens the link text from the event, starting at its first "http", or else
+        /// its first "www", up to the end of that line.
         /// </summary>
         private void pr_v_rtb_meldung_link_clicked(object sender, LinkClickedEventArgs e)
         {
@@ -919,7 +919,7 @@ namespace ns_er_viewer
             Int32 li_code = 0;
 
             ls_gefunden = string.Empty;
-            ls_gefunden = this.rtb_meldung.Text;
+            ls_gefunden = e.LinkText;
 
             if (string.IsNullOrEmpty(ls_gefunden))
             {
