@@ -1091,10 +1091,11 @@ namespace ns_er_viewer
 
                     err_chk_msg_visible = false;
 
-                    // Measures everything from the start of the text up to the next space, not
-                    // just the current line. So after a break is inserted, the earlier lines still
-                    // count toward the width.
-                    l_size = pr_pdf_x_graphics.MeasureString(l_text.Substring(0, l_pos1), pr_pdf_x_font_daten, PdfSharp.Drawing.XStringFormats.TopLeft);
+                    // Measures only the current line, from the last line break up to the next
+                    // space, so earlier lines do not count toward the width.
+                    l_pos_hilf2 = l_str_vorher.LastIndexOf(System.Environment.NewLine, StringComparison.Ordinal);
+
+                    l_size = pr_pdf_x_graphics.MeasureString(l_str_vorher.Substring(l_pos_hilf2 < 0 ? 0 : l_pos_hilf2 + System.Environment.NewLine.Length), pr_pdf_x_font_daten, PdfSharp.Drawing.XStringFormats.TopLeft);
 
                     err_chk_msg_visible = true;
                 }
@@ -1151,10 +1152,10 @@ namespace ns_er_viewer
                     //-------------------------------
 
                     //-----------------
-                    if (l_text.Contains("\r\r\n") == true)
+                    if (l_text.LastIndexOf("\r\r\n", l_pos1, StringComparison.Ordinal) >= 0)
                     {
                         //---------------
-                        l_pos_last = l_text.LastIndexOf("\r\r\n");
+                        l_pos_last = l_text.LastIndexOf("\r\r\n", l_pos1, StringComparison.Ordinal);
 
                         //---------------
                         l_string_vorher = null;
@@ -1168,10 +1169,10 @@ namespace ns_er_viewer
                         l_str_nachher_neu = l_text.Substring(l_pos_last + 3, l_pos1 - l_pos_last - 3);
                     }
                     //-------------------------------
-                    else if (l_text.Contains("\r\n\r\n") == true)
+                    else if (l_text.LastIndexOf("\r\n\r\n", l_pos1, StringComparison.Ordinal) >= 0)
                     {
                         //---------------
-                        l_pos_last = l_text.LastIndexOf("\r\n\r\n");
+                        l_pos_last = l_text.LastIndexOf("\r\n\r\n", l_pos1, StringComparison.Ordinal);
 
                         //---------------
                         l_string_nachher = l_text.Substring(l_pos_last + 4);
@@ -1248,6 +1249,16 @@ namespace ns_er_viewer
                             // result.
                             return String.Empty;
                         }
+                    }
+
+                    //-----------------
+                    if (l_pos < 1)
+                    {
+                        string x_text = null;
+
+                        x_text = alt_pr_f_pdf_text_einpassen(l_text, l_max_breite, l_pos1 + 1, l_pos1);
+
+                        return x_text;
                     }
 
                     //-----------------
@@ -1400,11 +1411,11 @@ namespace ns_er_viewer
             {
                 // For position tables, x is the raw column edge and the converted value above is
                 // discarded. Other tables move x 5 units right for every column after the first.
-                l_rechteck_x = pr_dic_spalten_links[l_zhl_zellen];
+                l_rechteck_x = l_zhl_zellen == -1 ? 0 : pr_dic_spalten_links[l_zhl_zellen];
             }
             else if (pr_tabelle.p_en_tabellen_typ == pc_enum.tabellen_typ.positionen_subpositionen)
             {
-                l_rechteck_x = pr_dic_spalten_links[l_zhl_zellen];
+                l_rechteck_x = l_zhl_zellen == -1 ? 0 : pr_dic_spalten_links[l_zhl_zellen];
             }
             else
             {
