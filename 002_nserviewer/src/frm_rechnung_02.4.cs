@@ -282,7 +282,7 @@ namespace ns_er_viewer
 		}
 
 		/// <summary>
-		/// Every resize writes the size into the shared properties and the ini parameter table,
+		/// Every resize that does not minimize the window writes the size into the shared properties and the ini parameter table,
 		/// which is how the window size is remembered for the next form.
 		/// </summary>
 		private void pr_v_frm_resize(object sender, EventArgs e)
@@ -294,11 +294,14 @@ namespace ns_er_viewer
 			try
 			{
 				cnt++;
-				p_eigenschaften.p_frm_rechnung_aktuelle_groesse = Size;
-				p_eigenschaften.p_ini_frm_rechnung_breite = Size.Width;
-				p_eigenschaften.p_ini_frm_rechnung_hoehe = Size.Height;
-				p_eigenschaften.p_dic_ini_parameter["FormRechnungBreite"] = Size.Width;
-				p_eigenschaften.p_dic_ini_parameter["FormRechnungHoehe"] = Size.Height;
+				if (WindowState != FormWindowState.Minimized)
+				{
+					p_eigenschaften.p_frm_rechnung_aktuelle_groesse = Size;
+					p_eigenschaften.p_ini_frm_rechnung_breite = Size.Width;
+					p_eigenschaften.p_ini_frm_rechnung_hoehe = Size.Height;
+					p_eigenschaften.p_dic_ini_parameter["FormRechnungBreite"] = Size.Width;
+					p_eigenschaften.p_dic_ini_parameter["FormRechnungHoehe"] = Size.Height;
+				}
 			}
 			catch (Exception err)
 			{
@@ -872,10 +875,10 @@ namespace ns_er_viewer
 			else
 			{
 				l_text_position = new PointF();
-				l_text_position = new PointF((float)(pr_dic_spalten_links[l_zhl_zellen + 1]), (float)(pr_von_oben_inch));
+				l_text_position = new PointF((float)(pr_dic_spalten_links[l_zhl_zellen]), (float)(pr_von_oben_inch));
 
 				l_layoutRectangle = new RectangleF();
-				l_layoutRectangle = new RectangleF(l_text_position, l_text_size_f);
+				l_layoutRectangle = new RectangleF(l_text_position, new SizeF((float)spaltenbreite, l_text_size_f.Height));
 				try
 				{
 					cnt++;
