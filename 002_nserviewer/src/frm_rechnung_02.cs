@@ -217,7 +217,7 @@ namespace ns_er_viewer
                     // keeps growing the word, so a single word wider than the cell stays on one
                     // line.
                     if (pr_auch_am_minus_zeichen_im_wort_trennen == false) { l_pdf_gemessener_text = l_wort.Substring(0, l_zhl_leer_zeichen); }
-                    else { if (l_zhl_leer_zeichen > l_zhl_minus_zeichen) { l_pdf_gemessener_text = l_wort.Substring(0, l_zhl_leer_zeichen); } else { l_pdf_gemessener_text = l_wort.Substring(0, l_zhl_minus_zeichen + 1); l_versatz = -1; } }
+                    else { if (l_zhl_leer_zeichen >= l_zhl_minus_zeichen) { l_pdf_gemessener_text = l_wort.Substring(0, l_zhl_leer_zeichen); } else { l_pdf_gemessener_text = l_wort.Substring(0, l_zhl_minus_zeichen + 1); l_versatz = -1; } }
 
                     if (string.IsNullOrEmpty(l_pdf_gemessener_text) == true) continue;
 
@@ -242,6 +242,7 @@ namespace ns_er_viewer
                 }
                 else
                 {
+                    if (l_wort.Length < 2) continue;
                     l_pdf_gemessener_text = string.Empty;
                     l_pdf_gemessener_text = l_wort.Substring(0, l_wort.Length - 1);
                     l_umbruch_text = l_umbruch_text + l_pdf_gemessener_text + Environment.NewLine;
@@ -391,7 +392,7 @@ namespace ns_er_viewer
                     // keeps growing the word, so a single word wider than the cell stays on one
                     // line.
                     if (pr_auch_am_minus_zeichen_im_wort_trennen == false) { l_gemesssener_text = l_wort.Substring(0, l_anz_lz); } 
-                    else { if (l_anz_lz > l_anz_minus) { l_gemesssener_text = l_wort.Substring(0, l_anz_lz); } else { l_gemesssener_text = l_wort.Substring(0, l_anz_minus + 1); l_versatz = -1; } }
+                    else { if (l_anz_lz >= l_anz_minus) { l_gemesssener_text = l_wort.Substring(0, l_anz_lz); } else { l_gemesssener_text = l_wort.Substring(0, l_anz_minus + 1); l_versatz = -1; } }
 
                     if (string.IsNullOrEmpty(l_gemesssener_text) == true) continue;
 
@@ -416,6 +417,7 @@ namespace ns_er_viewer
                 }
                 else
                 {
+                    if (l_wort.Length < 2) continue;
                     l_gemesssener_text = string.Empty;
                     l_gemesssener_text = l_wort.Substring(0, l_wort.Length - 1);
                     l_umbruch_text = l_umbruch_text + l_gemesssener_text + Environment.NewLine;
