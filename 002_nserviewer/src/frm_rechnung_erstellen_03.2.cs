@@ -61,13 +61,13 @@ namespace ns_er_viewer
 
                 l_wert_2 = string.Empty;
 
-                // Column 2 gets the allowance/charge basis only when both that value and the line
-                // total basis are non-empty. Otherwise it stays empty.
+                // Column 2 gets the line total basis only when both that value and the
+                // allowance/charge basis are non-empty. Otherwise it stays empty.
                 if (!string.IsNullOrEmpty(l_item.zgf_allowance_charge_basis_amount))
                 {
                     if (!string.IsNullOrEmpty(l_item.zgf_line_total_basis_amount))
                     {
-                        l_wert_2 = cls_texte.p_f_string_als_zahl_formatierung_waehrung(l_item.zgf_allowance_charge_basis_amount);
+                        l_wert_2 = cls_texte.p_f_string_als_zahl_formatierung_waehrung(l_item.zgf_line_total_basis_amount);
                     }
                 }
                 else
