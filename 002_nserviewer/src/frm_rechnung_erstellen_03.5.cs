@@ -1426,8 +1426,8 @@ namespace ns_er_viewer
 				if (p_zgf_neu != null)
 				{
 					// The referenced-document objects are created when missing because the binding
-					// needs a non-null target object. If p_zgf_neu itself is null, the property
-					// access in the initializer below throws.
+					// needs a non-null target object. If p_zgf_neu itself is null, the initializer
+					// below binds no ZUGFeRD target object.
 					if (p_zgf_neu.ContractReferencedDocument == null)
 					{
 						p_zgf_neu.ContractReferencedDocument = new s2industries.ZUGFeRD.ContractReferencedDocument();
@@ -1439,7 +1439,7 @@ namespace ns_er_viewer
 				{
 					p_tlp = l_tlp,
 					p_binding_objekt = p_BG_00_INVOICE,
-					p_zgf_binding_objekt = p_zgf_neu.ContractReferencedDocument,
+					p_zgf_binding_objekt = p_zgf_neu != null ? p_zgf_neu.ContractReferencedDocument : null,
 					p_binding_variablenname = "contract_reference",
 					p_lbl_text = "Vertragsnummer",
 					p_zgf_binding_variablenname = "ID",
@@ -1497,7 +1497,7 @@ namespace ns_er_viewer
 				{
 					p_tlp = l_tlp,
 					p_binding_objekt = p_BG_00_INVOICE,
-					p_zgf_binding_objekt = p_zgf_neu.SellerOrderReferencedDocument,
+					p_zgf_binding_objekt = p_zgf_neu != null ? p_zgf_neu.SellerOrderReferencedDocument : null,
 					p_binding_variablenname = "sales_order_reference",
 					p_lbl_text = "Verkaufsvertragsref.",
 					p_zgf_binding_variablenname = "ID",
@@ -1522,7 +1522,7 @@ namespace ns_er_viewer
 				{
 					p_tlp = l_tlp,
 					p_binding_objekt = p_BG_00_INVOICE,
-					p_zgf_binding_objekt = p_zgf_neu.SpecifiedProcuringProject,
+					p_zgf_binding_objekt = p_zgf_neu != null ? p_zgf_neu.SpecifiedProcuringProject : null,
 					p_binding_variablenname = "project_reference",
 					p_lbl_text = "Projektreferenz",
 					p_zgf_binding_variablenname = "ID",
@@ -1547,7 +1547,7 @@ namespace ns_er_viewer
 				{
 					p_tlp = l_tlp,
 					p_binding_objekt = p_BG_00_INVOICE.BG_13_DELIVERY_INFORMATION,
-					p_zgf_binding_objekt = p_zgf_neu.DeliveryNoteReferencedDocument,
+					p_zgf_binding_objekt = p_zgf_neu != null ? p_zgf_neu.DeliveryNoteReferencedDocument : null,
 					p_binding_variablenname = "zgf_delivery_note_referenced_document",
 					p_lbl_text = "Lieferschein",
 					p_zgf_binding_variablenname = "ID",
