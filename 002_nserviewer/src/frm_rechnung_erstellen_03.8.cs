@@ -237,7 +237,7 @@ namespace ns_er_viewer
           l_uebergabe_elemente = new cls_uebergabe_elemente();
           l_uebergabe_elemente.p_tlp = l_tlp_haupt;
           l_uebergabe_elemente.p_binding_objekt = l_BG_COMPANY.BG_05_POSTAL_ADDRESS;
-          l_uebergabe_elemente.p_zgf_binding_objekt = l_BG_COMPANY.BG_05_POSTAL_ADDRESS;
+          l_uebergabe_elemente.p_zgf_binding_objekt = l_zgf_party;
           l_uebergabe_elemente.p_binding_variablenname = "address_line_2";
           l_uebergabe_elemente.p_lbl_text = "Strasse 2";
           l_uebergabe_elemente.p_zgf_binding_variablenname = "ContactName";
