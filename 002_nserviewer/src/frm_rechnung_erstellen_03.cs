@@ -475,10 +475,10 @@ namespace ns_er_viewer {
                     _ausgabe = null;
                     // Each row has twelve cells, in the order of the grid's columns. The second
                     // cell is the name of the means type code in pc_enum.payment_means_type_codes.
-                    // Convert.ToInt32 throws on a code that is not numeric. Enum.GetName gives
+                    // A code that is not numeric leaves that cell empty. Enum.GetName gives
                     // null for a number the enum does not define, and that cell then stays empty.
                     _ausgabe = new string[] {_konto_daten.p_means_type_code,
-                    Enum.GetName(typeof(pc_enum.payment_means_type_codes),Convert.ToInt32(_konto_daten.p_means_type_code)),
+                    int.TryParse(_konto_daten.p_means_type_code ?? "0", out int _code) ? Enum.GetName(typeof(pc_enum.payment_means_type_codes), _code) : null,
                     _konto_daten.p_means_text,
                     _konto_daten.p_remittance_information,
                     _konto_daten.p_account_name,
@@ -655,7 +655,7 @@ namespace ns_er_viewer {
             string? _amount = null;
             int _row = 0;
 
-            ((TreeNode)trv.Nodes["cls_BG_20_DOCUMENT_LEVEL_ALLOWANCE"]).Checked = true;
+            ((TreeNode)trv.Nodes["cls_BG_21_DOCUMENT_LEVEL_CHARGE"]).Checked = true;
 
             // The charge grid uses the same six-column layout as the allowance grid.
             _tp = null;
