@@ -2,6 +2,7 @@ using s2industries.ZUGFeRD;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -654,7 +655,7 @@ namespace ns_er_viewer
 
                                 for (j = spalte_start; j < anzahl_spalten; j++)
                                 {
-                                    liste_suchergebnis.Add(string.Empty);
+                                    liste_suchergebnis.Add(DBNull.Value);
                                 }
 
                                 j = 0;
@@ -1713,9 +1714,8 @@ namespace ns_er_viewer
                         dt_value = default(DateTime);
 
                         parse_1 = false;
-                        // TryParse only decides whether this date column is searched at all. The
-                        // SQL below compares against the original text, not dt_value. So the
-                        // database itself must accept the text as written as a date literal.
+                        // TryParse decides whether this date column is searched at all. The
+                        // SQL below compares against dt_value, written as yyyy-MM-dd.
                         parse_1 = DateTime.TryParse(l_gesuchter_text, out dt_value);
                         if (parse_1 == false)
                         {
@@ -1730,7 +1730,7 @@ namespace ns_er_viewer
                             "invoice_id",
                             for_tabelle,
                             for_spalte,
-                            gesuchter_text_sql);
+                            dt_value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 
                         #endregion // 
                     }
