@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 using ns_bits_controls;
 
@@ -170,18 +171,18 @@ namespace ns_er_viewer
 
 								// The order of the tries matters. A date is tried first and
 								// compared as a quoted literal, and numbers are inserted unquoted.
-								// The text is passed as typed, not in the parsed form.
+								// A date is passed as typed, a number in its parsed form.
 								if (DateTime.TryParse(tb1.Text, out o_datum))
 								{
 									sql = cls_texte.p_f_format_3_parameter("SELECT \"invoice_id\" FROM \"{0}\" WHERE \"{1}\" = '{2}';", tag_Benutzereingaben, suchkriterium_feld, tb1.Text.Replace("'", "''"));
 								}
 								else if (double.TryParse(tb1.Text, out TmpDouble))
 								{
-									sql = cls_texte.p_f_format_3_parameter("SELECT \"invoice_id\" FROM \"{0}\" WHERE \"{1}\" = {2};", tag_Benutzereingaben, suchkriterium_feld, tb1.Text);
+									sql = cls_texte.p_f_format_3_parameter("SELECT \"invoice_id\" FROM \"{0}\" WHERE \"{1}\" = {2};", tag_Benutzereingaben, suchkriterium_feld, TmpDouble.ToString(CultureInfo.InvariantCulture));
 								}
 								else if (decimal.TryParse(tb1.Text, out TmpDecimal))
 								{
-									sql = cls_texte.p_f_format_3_parameter("SELECT \"invoice_id\" FROM \"{0}\" WHERE \"{1}\" = {2};", tag_Benutzereingaben, suchkriterium_feld, tb1.Text);
+									sql = cls_texte.p_f_format_3_parameter("SELECT \"invoice_id\" FROM \"{0}\" WHERE \"{1}\" = {2};", tag_Benutzereingaben, suchkriterium_feld, TmpDecimal.ToString(CultureInfo.InvariantCulture));
 								}
 								else
 								{
@@ -321,6 +322,11 @@ namespace ns_er_viewer
 				}
 
 
+				if (string.IsNullOrEmpty(code))
+				{
+					code = "(1 = 0)";
+				}
+
 				code = " WHERE " + code + ";";
 
 
@@ -335,18 +341,18 @@ namespace ns_er_viewer
 
 
 
-				// An empty result leaves the grid bound to whatever it showed before.
+				// An empty result is cleared from the grid in the branch below.
 				if (pr_dt_anzeige_einfach == null)
 				{
-					break;
+					pr_dt_anzeige_einfach = new DataTable();
 				}
 				if (pr_dt_anzeige_einfach.Columns.Count == 0)
 				{
-					break;
+					sql = string.Empty;
 				}
 				if (pr_dt_anzeige_einfach.Rows.Count == 0)
 				{
-					break;
+					sql = string.Empty;
 				}
 
 
