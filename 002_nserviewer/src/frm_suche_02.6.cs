@@ -426,9 +426,8 @@ namespace ns_er_viewer
                             l_anzeige_name = l_table_name + "\r\n" + pr_f_spaltennamen_uebersetzung(l_column_name);
 
                             // Columns ending in "_date" are typed as DateTime so the grid sorts
-                            // them as dates; an empty string placed into such a column by the
-                            // padding below can make Rows.Add fail, which then ends the loop
-                            // through the stop flag.
+                            // them as dates; the padding below places DBNull into such a column
+                            // instead of an empty string.
                             if (l_column_name.EndsWith("_date"))
                             {
                                 this.pr_dt_anzeige_erweitert.Columns.Add(l_anzeige_name).DataType = typeof(DateTime);
@@ -497,7 +496,7 @@ namespace ns_er_viewer
                                     break;
                                 }
                             }
-                            // When a table has no row for this invoice, empty strings fill its
+                            // When a table has no row for this invoice, empty values fill its
                             // columns so the later values still line up with their headers; the
                             // count starts at 1 for non-invoice tables because their id column was
                             // never added.
@@ -519,7 +518,7 @@ namespace ns_er_viewer
                                 // the number of grid columns.
                                 for (l_schleife = l_for_start; l_schleife < l_it_row_count; l_schleife++)
                                 {
-                                    liste_anzuzeigende_werte.Add(string.Empty);
+                                    liste_anzuzeigende_werte.Add(dt.Columns[l_schleife].ColumnName.EndsWith("_date") ? (object)DBNull.Value : string.Empty);
                                 }
                                 l_schleife = 0;
                             }
