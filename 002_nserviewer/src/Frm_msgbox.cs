@@ -1141,7 +1141,7 @@ namespace ns_er_viewer
             int v_pos = 0;
 
             v_hyperlink = string.Empty;
-            v_hyperlink = rtb_meldung.Text;
+            v_hyperlink = e.LinkText;
 
             if (string.IsNullOrEmpty(v_hyperlink))
                 {
@@ -1149,9 +1149,8 @@ namespace ns_er_viewer
                 }
 
             v_pos = 0;
-            // The link is taken from the whole text, not from the clicked position: first the
-            // first "http", otherwise the first "www". If the text contains neither, nothing is
-            // opened.
+            // The link is taken from the clicked link text: from its first "http", otherwise its
+            // first "www". If the text contains neither, nothing is opened.
             v_pos = v_hyperlink.IndexOf("http");
 
             if (v_pos < 0)
