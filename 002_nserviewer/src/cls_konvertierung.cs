@@ -784,9 +784,10 @@ namespace ns_er_viewer
             return l_tag;
         }
         /// <summary>
-        /// Normalises number text so that a single dot becomes a comma. More than one dot or more
-        /// than one comma shows an error, sets p_stop and returns an empty string. For example 12.5
-        /// becomes 12,5 and 1.234,5 is returned unchanged.
+        /// Normalises number text so that a single dot becomes the current culture's decimal
+        /// separator. More than one dot or more than one comma shows an error, sets p_stop and
+        /// returns an empty string. For example 12.5 becomes 12,5 in German and 1.234,5 is returned
+        /// unchanged.
         /// </summary>
         static string pr_f_zahlentext_korrigieren(object l_objekt)
         {
@@ -852,7 +853,7 @@ namespace ns_er_viewer
 
             if (l_pruefen.Contains(".") && (l_pruefen.Contains(",") == false))
             {
-                l_pruefen = l_pruefen.Replace(".", ",");
+                l_pruefen = l_pruefen.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             }
 
             return l_pruefen;

@@ -198,9 +198,9 @@ namespace ns_er_viewer
                 }
             }
 
-            // Otherwise a lone "." is treated as the decimal point by turning it into ",", which
-            // relies on a culture with "," as decimal separator.
-            l_text = l_text.Replace(".", ",");
+            // Otherwise a lone "." is treated as the decimal point by turning it into the current
+            // culture's decimal separator.
+            l_text = l_text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             v_zahl = 0;
             v_wurde_konvertiert = false;
             v_wurde_konvertiert =
@@ -310,7 +310,7 @@ namespace ns_er_viewer
             {
                 return v_rueckgab;
             }
-            v_text = l_text.Replace(".", ",");
+            v_text = l_text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             v_zahl = 0;
             v_wurde_konvertiert = false;
             v_wurde_konvertiert =
@@ -1257,9 +1257,9 @@ namespace ns_er_viewer
             v_index = 0;
             v_index = v_text.IndexOf("#");
             v_text = v_text.Substring(0, v_index);
-            // A "." becomes "," before parsing, so "2.5" reads as 2.5 only when the current
-            // culture uses "," as the decimal separator.
-            v_text = v_text.Replace(".", ",");
+            // A "." becomes the current culture's decimal separator before parsing, so "2.5"
+            // reads as 2.5.
+            v_text = v_text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             v_skonto_einzelwert = 0;
             v_h = false;
@@ -1282,7 +1282,7 @@ namespace ns_er_viewer
                 v_index = 0;
                 v_index = v_text.IndexOf("#");
                 v_text = v_text.Substring(0, v_index);
-                v_text = v_text.Replace(".", ",");
+                v_text = v_text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
                 v_skonto_basiswert = 0;
                 v_h = false;
