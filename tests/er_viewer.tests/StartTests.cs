@@ -99,6 +99,23 @@ namespace er_viewer.tests
         }
 
         [Fact]
+        public void Hilfe_Option_zeigt_die_Hilfe_und_endet_mit_geschriebener_ini_ohne_Sicherung()
+        {
+            string l_ini = Path.Combine(p_programm_ordner, "er_viewer.ini");
+            string l_ini_text = File.ReadAllText(l_ini);
+            bool l_erg = false;
+
+            List<string> l_meldungen = p_f_mit_antwort(() => l_erg = cls_ablauf.p_f_app_start(new[] { "/?" }));
+
+            Assert.True(l_erg, string.Join("\n---\n", l_meldungen));
+            Assert.Contains(l_meldungen, l_t => l_t.Contains("Befehlszeilenargumente"));
+            Assert.Null(cls_statics.p_eigenschaften.p_frm_bedienung);
+            // the exit phase writes the settings file anew and deletes its dated backup copy
+            Assert.Equal(l_ini_text, File.ReadAllText(l_ini));
+            Assert.Empty(Directory.GetFiles(p_programm_ordner, "er_viewer_*.ini"));
+        }
+
+        [Fact]
         public void Start_bricht_bei_einer_fehlenden_Datei_mit_der_Liste_ab()
         {
             string l_datei = Path.Combine(p_programm_ordner, "common", "UBL-XAdESv141-2.1.xsd");
