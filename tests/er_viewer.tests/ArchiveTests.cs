@@ -216,6 +216,45 @@ namespace er_viewer.tests
         }
 
         [Fact]
+        public void Rechnungsnummer_mit_semikolon_wird_als_bereits_archiviert_erkannt()
+        {
+            // The duplicate check adds its conditions before the ';' that ends its SQL; the
+            // number's own ';' lies inside the quoted literal.
+            cls_rechnung_02 l_r = pr_f_oeffnen(pr_archiv.pr_f_datei("semikolon.xml", pr_f_ubl("R;5", "Westwind Bau GmbH", "Kunde AG")));
+            bool l_ok = false;
+            bool l_gespeichert = false;
+            List<string> l_meldungen = pr_f_fenster_schliessen(() =>
+            {
+                l_ok = cls_fb_archivieren.p_f_archivieren(l_r, false);
+                l_gespeichert = cls_fb_code.p_f_rechnung_bereits_gespeichert(l_r, false);
+                Thread.Sleep(1500);
+            });
+
+            Assert.True(l_ok, "invoice not archived" + pr_f_fehler());
+            Assert.True(l_gespeichert, pr_f_fehler());
+            Assert.False(cls_statics.p_eigenschaften.p_stop, pr_f_fehler());
+            Assert.Contains(l_meldungen, l_m => l_m.Contains("bereits archiviert"));
+        }
+
+        [Fact]
+        public void Fehlgeschlagenes_archivieren_hinterlaesst_keine_rechnung_in_der_datenbank()
+        {
+            // A file named like the invoice's year keeps the yearly archive folder from being
+            // created, after the INVOICE row is written; archiving then deletes that row again.
+            string l_sperre = Path.Combine(cls_statics.p_eigenschaften.p_ini_archiv_ordner, "2019");
+            File.WriteAllText(l_sperre, string.Empty);
+            cls_rechnung_02 l_r = pr_f_oeffnen(pr_archiv.pr_f_datei("d.xml", pr_f_ubl("R-D-4", "Ostwind Logistik GmbH", "Kunde AG").Replace("2025-03-05", "2019-03-05")));
+            long l_anzahl = pr_f_anzahl_rechnungen();
+            bool l_ok = true;
+            pr_f_fenster_schliessen(() => l_ok = cls_fb_archivieren.p_f_archivieren(l_r, false));
+            File.Delete(l_sperre);
+            cls_statics.p_eigenschaften.p_stop = false;
+
+            Assert.False(l_ok);
+            Assert.Equal(l_anzahl, pr_f_anzahl_rechnungen());
+        }
+
+        [Fact]
         public void Datenbank_backup_legt_eine_kopie_an()
         {
             List<string> l_meldungen = pr_f_fenster_schliessen(() => cls_menue_funktionen.p_v_datenbank_backup_erstellen());
