@@ -35,47 +35,7 @@ namespace er_viewer.tests
             bool l_ok = false;
             pr_v_im_fenster(l_ordner, null, l_frm =>
             {
-                cls_BG_00_INVOICE l_inv = l_frm.p_BG_00_INVOICE;
-                cls_rechnung_02 l_r = l_frm.p_rechnung_02;
-                l_inv.invoice_number = "R-2025-17";
-                l_inv.invoice_issue_date = "2025-03-05";
-                l_inv.invoice_currency_code = "EUR";
-                l_inv.invoice_type_code = "380";
-                l_inv.buyer_reference = "04011000-12345-34";
-                l_inv.BG_13_DELIVERY_INFORMATION.actual_delivery_date = "2025-03-01";
-                l_inv.BG_04_SELLER.name = "Muster Verkauf GmbH";
-                l_inv.BG_04_SELLER.vat_identifier = "DE123456789";
-                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.address_line_1 = "Hauptstr. 1";
-                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.post_code = "10115";
-                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.city = "Berlin";
-                l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.country_code = "DE";
-                l_inv.BG_07_BUYER.name = "Kunde AG";
-                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.address_line_1 = "Ring 5";
-                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.post_code = "80331";
-                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.city = "München";
-                l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.country_code = "DE";
-
-                cls_BG_25_INVOICE_LINE l_pos = new cls_BG_25_INVOICE_LINE(l_r);
-                l_pos.line_identifier = "1";
-                l_pos.quantity = "2";
-                l_pos.quantity_unit_of_measure_code = "H87";
-                l_pos.line_net_amount = "100.00";
-                l_pos.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price = "50.00";
-                l_pos.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code = "S";
-                l_pos.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_rate = "19";
-                cls_BG_31_INVOICE_LINE_ITEM_INFORMATION l_info = new cls_BG_31_INVOICE_LINE_ITEM_INFORMATION(l_r, l_pos);
-                l_info.name = "Schraube M8";
-                l_pos.p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS.Add(l_info);
-                l_inv.p_liste_BG_25_INVOICE_LINES.Add(l_pos);
-
-                cls_BG_23_VAT_BREAKDOWN l_ust = new cls_BG_23_VAT_BREAKDOWN(l_r);
-                l_ust.category_code = "S";
-                l_ust.category_rate = "19";
-                l_ust.category_rate_dbl = 19;
-                l_ust.category_taxable_amount = "100.00";
-                l_ust.category_tax_amount = "19.00";
-                l_inv.p_liste_BG_23_VAT_BREAKDOWNS.Add(l_ust);
-
+                pr_v_muster_fuellen(l_frm);
                 l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
             });
             Assert.True(l_ok);
@@ -89,6 +49,29 @@ namespace er_viewer.tests
             Assert.Equal(100.0, cls_konvertierung.p_f_text_zu_double(l_zeile.line_net_amount));
             Assert.Equal(119.0, cls_konvertierung.p_f_text_zu_double(l_gelesen.BG_22_DOCUMENT_TOTALS.amount_due_for_payment));
             Assert.Equal(19.0, cls_konvertierung.p_f_text_zu_double(l_gelesen.BG_22_DOCUMENT_TOTALS.total_vat_amount));
+        }
+
+        [Fact]
+        public void Steueraufschluesselung_mit_Befreiungsgrund_und_null_Prozent_wird_gespeichert()
+        {
+            string l_ordner = pr_f_ordner();
+            bool l_ok = false;
+            pr_v_im_fenster(l_ordner, null, l_frm =>
+            {
+                pr_v_muster_fuellen(l_frm);
+                // the 19 % breakdown has no category code, only an exemption reason text
+                cls_BG_23_VAT_BREAKDOWN l_ust = l_frm.p_BG_00_INVOICE.p_liste_BG_23_VAT_BREAKDOWNS[0];
+                l_ust.category_code = string.Empty;
+                l_ust.exemption_reason_text = "Steuerbefreit";
+                // and a zero-rated one with an amount beside it
+                l_frm.p_BG_00_INVOICE.p_liste_BG_23_VAT_BREAKDOWNS.Add(pr_f_ust(l_frm.p_rechnung_02, "Z", 0, "50.00", "0.00"));
+                l_ok = cls_rechnung_erstellen.p_f_rechnung_erstellen(l_frm);
+            });
+            Assert.True(l_ok);
+
+            string l_xml = File.ReadAllText(pr_f_datei(l_ordner, "muster_xrech_"));
+            Assert.Contains("<ram:ExemptionReason>Steuerbefreit</ram:ExemptionReason>", l_xml);
+            Assert.Contains("<ram:CategoryCode>Z</ram:CategoryCode>", l_xml);
         }
 
         [Fact]
@@ -206,6 +189,57 @@ namespace er_viewer.tests
         }
 
         // ----------------------------------------------------------------------------------------
+
+        /// <summary>Fills the window's model: header, seller, buyer, one line and its 19 % VAT breakdown.</summary>
+        private static void pr_v_muster_fuellen(frm_rechnung_erstellen_03 l_frm)
+        {
+            cls_BG_00_INVOICE l_inv = l_frm.p_BG_00_INVOICE;
+            cls_rechnung_02 l_r = l_frm.p_rechnung_02;
+            l_inv.invoice_number = "R-2025-17";
+            l_inv.invoice_issue_date = "2025-03-05";
+            l_inv.invoice_currency_code = "EUR";
+            l_inv.invoice_type_code = "380";
+            l_inv.buyer_reference = "04011000-12345-34";
+            l_inv.BG_13_DELIVERY_INFORMATION.actual_delivery_date = "2025-03-01";
+            l_inv.BG_04_SELLER.name = "Muster Verkauf GmbH";
+            l_inv.BG_04_SELLER.vat_identifier = "DE123456789";
+            l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.address_line_1 = "Hauptstr. 1";
+            l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.post_code = "10115";
+            l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.city = "Berlin";
+            l_inv.BG_04_SELLER.BG_05_POSTAL_ADDRESS.country_code = "DE";
+            l_inv.BG_07_BUYER.name = "Kunde AG";
+            l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.address_line_1 = "Ring 5";
+            l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.post_code = "80331";
+            l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.city = "München";
+            l_inv.BG_07_BUYER.BG_08_POSTAL_ADDRESS.country_code = "DE";
+
+            cls_BG_25_INVOICE_LINE l_pos = new cls_BG_25_INVOICE_LINE(l_r);
+            l_pos.line_identifier = "1";
+            l_pos.quantity = "2";
+            l_pos.quantity_unit_of_measure_code = "H87";
+            l_pos.line_net_amount = "100.00";
+            l_pos.BG_29_INVOICE_LINE_PRICE_DETAILS.net_price = "50.00";
+            l_pos.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_category_code = "S";
+            l_pos.BG_30_INVOICE_LINE_VAT_INFORMATION.item_vat_rate = "19";
+            cls_BG_31_INVOICE_LINE_ITEM_INFORMATION l_info = new cls_BG_31_INVOICE_LINE_ITEM_INFORMATION(l_r, l_pos);
+            l_info.name = "Schraube M8";
+            l_pos.p_liste_BG_31_INVOICE_LINE_ITEM_INFORMATIONS.Add(l_info);
+            l_inv.p_liste_BG_25_INVOICE_LINES.Add(l_pos);
+
+            l_inv.p_liste_BG_23_VAT_BREAKDOWNS.Add(pr_f_ust(l_r, "S", 19, "100.00", "19.00"));
+        }
+
+        /// <summary>A VAT breakdown (BG-23) with category code, rate, taxable amount and tax.</summary>
+        private static cls_BG_23_VAT_BREAKDOWN pr_f_ust(cls_rechnung_02 l_r, string l_code, double l_satz, string l_basis, string l_steuer)
+        {
+            cls_BG_23_VAT_BREAKDOWN l_ust = new cls_BG_23_VAT_BREAKDOWN(l_r);
+            l_ust.category_code = l_code;
+            l_ust.category_rate = l_satz.ToString(CultureInfo.InvariantCulture);
+            l_ust.category_rate_dbl = l_satz;
+            l_ust.category_taxable_amount = l_basis;
+            l_ust.category_tax_amount = l_steuer;
+            return l_ust;
+        }
 
         /// <summary>A fresh folder for the saved files and a cleared stop flag.</summary>
         private static string pr_f_ordner()
