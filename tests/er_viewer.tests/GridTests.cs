@@ -239,8 +239,9 @@ namespace er_viewer.tests
             Assert.Equal(l_datei, l_zeilen[0]);
             Assert.Contains(l_zeilen, z => z.StartsWith("BR-2 "));
 
-            // The second window is listed for the main window, which closes it through Invoke.
-            frm_dgv l_fenster = pr_f_warten(() => { lock (l_liste) { return l_liste.FirstOrDefault(f => f.p_xml_datei == l_datei && f.Visible); } });
+            // The second window is listed for the main window, which closes it through Invoke once its
+            // handle exists (under Mono it is Visible a moment before).
+            frm_dgv l_fenster = pr_f_warten(() => { lock (l_liste) { return l_liste.FirstOrDefault(f => f.p_xml_datei == l_datei && f.Visible && f.IsHandleCreated); } });
             Assert.NotNull(l_fenster);
             l_fenster.Invoke(new MethodInvoker(() => l_fenster.p_v_frm_close()));
             Assert.NotNull(pr_f_warten(() => { lock (l_liste) { return l_liste.Contains(l_fenster) ? null : "geschlossen"; } }));
