@@ -279,7 +279,7 @@ namespace ns_er_viewer
                 #region BT-150
                 // The unit code is filled from the unit attribute of the base quantity node.
                 // Keep this in mind when changing the matching.
-                if (string.IsNullOrEmpty(price_base_quantity_unit_of_measure_code)) { price_base_quantity_unit_of_measure_code = l_xml_node.SelectSingleNode(".//*[local-name()='BasisQuantity' or local-name()='BaseQuantity']/@unitCode")?.Value; cls_code_spez.p_v_listen_eintrag_v2(150, l_parent_index, "price_base_quantity_unit_of_measure_code", price_base_quantity_unit_of_measure_code, "unitcode", true); }
+                if (string.IsNullOrEmpty(price_base_quantity_unit_of_measure_code)) { price_base_quantity_unit_of_measure_code = cls_xml_code.p_f_quantity_unit_code_auslesen(l_xml_node.SelectSingleNode(".//*[local-name()='BasisQuantity' or local-name()='BaseQuantity']")); cls_code_spez.p_v_listen_eintrag_v2(150, l_parent_index, "price_base_quantity_unit_of_measure_code", price_base_quantity_unit_of_measure_code, "unitcode", true); }
                 #endregion BT-150
 
                 #region BT-132

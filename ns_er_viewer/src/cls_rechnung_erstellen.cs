@@ -1530,9 +1530,9 @@ namespace ns_er_viewer
                         {
                             if (t_liste.category_rate_dbl == 0)
                             {
-                                if (pr_f_betrag_ist_null(t_liste.category_taxable_amount))
+                                if (cls_konvertierung.p_f_text_zu_double(t_liste.category_taxable_amount) == 0)
                                 {
-                                    if (pr_f_betrag_ist_null(t_liste.category_tax_amount))
+                                    if (cls_konvertierung.p_f_text_zu_double(t_liste.category_tax_amount) == 0)
                                     {
                                         continue;
                                     }
@@ -2131,19 +2131,6 @@ namespace ns_er_viewer
             gt_x:
         gt_ende:
             return s_return;
-        }
-
-        /// <summary>
-        /// True when the amount text is empty or reads as zero.
-        /// </summary>
-        private static bool pr_f_betrag_ist_null(string l_betrag)
-        {
-            double t_wert = 0;
-            if (string.IsNullOrEmpty(l_betrag) == true)
-            {
-                return true;
-            }
-            return double.TryParse(l_betrag, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out t_wert) == true && t_wert == 0;
         }
     }
 }
