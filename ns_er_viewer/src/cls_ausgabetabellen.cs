@@ -123,14 +123,18 @@ namespace ns_er_viewer
 				if (l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_charges_on_document_level_dbl != 0)
 				{
 					// The comparison uses exact double equality with no rounding, unlike the
-					// allowance path. When the sum of the entries differs from the document total,
-					// the total is added on top rather than replacing the sum. Example: entries
-					// summing to 10 with a total of 12 give 22.
+					// allowance path. Without entries the document total is the sum; entries
+					// that sum to another value keep their sum, and p_f_zuschlaege lists the
+					// document total as an extra row. Example: entries summing to 10 with a
+					// total of 12 give 10.
 					if (pr_zuschlaege_summe != l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_charges_on_document_level_dbl)
 					{
 						cls_meldungen.p_v_hier_noch_mal_pruefen();
 
-						pr_zuschlaege_summe = (pr_zuschlaege_summe + l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_charges_on_document_level_dbl);
+						if (pr_zuschlaege_summe == 0)
+						{
+							pr_zuschlaege_summe = l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_charges_on_document_level_dbl;
+						}
 					}
 				}
 
@@ -239,8 +243,8 @@ namespace ns_er_viewer
 					if (l_dbl_dummy1 != l_dbl_dummy2)
 					{
 						// Both branches do the same thing. A zero sum takes the total, otherwise
-						// the total is added. Example: computed -8 plus total 10 gives 2, which
-						// the next step turns into -2.
+						// the entries keep their sum and p_f_abschlaege lists the document total
+						// as an extra row. Example: computed -8 with total 10 stays -8.
 						if (l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_allowances_on_document_level_dbl > 0)
 						{
 							if (pr_abschlaege_summe == 0)
@@ -249,7 +253,7 @@ namespace ns_er_viewer
 							}
 							else
 							{
-								pr_abschlaege_summe = (pr_abschlaege_summe + l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_allowances_on_document_level_dbl);
+								//nichts zu enthalten
 							}
 						}
 						else
@@ -260,7 +264,7 @@ namespace ns_er_viewer
 							}
 							else
 							{
-								pr_abschlaege_summe = (pr_abschlaege_summe + l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_allowances_on_document_level_dbl);
+								//nichts zu enthalten
 							}
 						}
 					}
@@ -800,9 +804,8 @@ namespace ns_er_viewer
 				//nichts zu enthalten
 			}
 
-			// pr_abschlaege_summe already includes the document total when it differed, so this
-			// comparison can still find a mismatch. In that case an extra row with the raw total
-			// is added.
+			// pr_abschlaege_summe holds the entries' sum when they differ from the document total.
+			// In that case an extra row with the raw total is added.
 			l_dbl_summe_positionen = Math.Abs(cls_konvertierung.p_f_math_round(pr_abschlaege_summe, 2));
 			l_dbl_summe_dokument = Math.Abs(cls_konvertierung.p_f_math_round(l_BG_00_INVOICE.BG_22_DOCUMENT_TOTALS.sum_of_allowances_on_document_level_dbl, 2));
 

@@ -566,9 +566,14 @@ namespace ns_er_viewer
                     v_teilstring = v_rest.Substring(0, l_max_zeichenlaenge);
 
                     v_rex_pos = 0;
-                    // A chunk without any space gives -1 here, and the Substring below throws;
-                    // every wrapped line must contain a space within the limit.
                     v_rex_pos = v_teilstring.LastIndexOf(" ");
+                    // A chunk without any space (a long word or link) is cut at the limit: a
+                    // space put there is taken as the break.
+                    if (v_rex_pos < 0)
+                    {
+                        v_rest = v_rest.Insert(l_max_zeichenlaenge, " ");
+                        v_rex_pos = l_max_zeichenlaenge;
+                    }
 
                     v_strings.Add(v_rest.Substring(0, v_rex_pos));
 
@@ -630,6 +635,11 @@ namespace ns_er_viewer
 
                     v_rex_pos = 0;
                     v_rex_pos = v_teilstring.LastIndexOf(" ");
+                    if (v_rex_pos < 0)
+                    {
+                        v_rest = v_rest.Insert(l_max_zeichenlaenge, " ");
+                        v_rex_pos = l_max_zeichenlaenge;
+                    }
 
                     v_strings.Add(v_rest.Substring(0, v_rex_pos));
                     v_rest = v_rest.Substring(v_rex_pos + 1);
@@ -729,6 +739,11 @@ namespace ns_er_viewer
 
                         v_rex_pos = 0;
                         v_rex_pos = v_teilstring.LastIndexOf(" ");
+                        if (v_rex_pos < 0)
+                        {
+                            v_rest = v_rest.Insert(l_max_zeichenlaenge, " ");
+                            v_rex_pos = l_max_zeichenlaenge;
+                        }
 
                         v_strings.Add(v_rest.Substring(0, v_rex_pos));
                         v_rest = v_rest.Substring(v_rex_pos + 1);

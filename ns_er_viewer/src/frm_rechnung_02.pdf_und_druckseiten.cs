@@ -276,13 +276,18 @@ namespace ns_er_viewer
                   }
                   //-------------------
                   // catch
+                  // A failed save is a stop: it is shown, and the success message below is not.
                   catch (System.Exception ans_catch)
                   {
                      cls_statics.p_eigenschaften.p_stop = cls_try.p_f_err(ans_catch,
-                        false,
+                        true,
                         true,
                         false,
                         string.Format("{0}", pds_ue_abfangen_try));
+                  }
+                  if (cls_statics.p_eigenschaften.p_stop)
+                  {
+                     break;
                   }
 
                   pds_err_f_ordner_existenz_pruefung = false;

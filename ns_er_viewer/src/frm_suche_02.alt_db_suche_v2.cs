@@ -465,11 +465,11 @@ namespace ns_er_viewer
 
 		/// <summary>
 		/// Merges one field's hits into the running result with AND. If l_liste is null, or the box
-		/// text is empty, the running result is returned unchanged. An empty running result is
-		/// filled from l_liste. Otherwise only ids found in both lists are kept, in the order of
-		/// l_liste: running {1,2,3} and l_liste {3,4,2} give {3,2}. Callers must use the return
-		/// value. The first case adds to the caller's list in place, but the intersection returns a
-		/// new list and leaves the passed one untouched.
+		/// text is empty, the running result is returned unchanged. A null running result (no
+		/// field merged yet) is filled from l_liste; an empty one stays empty. Otherwise only ids
+		/// found in both lists are kept, in the order of l_liste: running {1,2,3} and l_liste
+		/// {3,4,2} give {3,2}. Callers start with null and must use the return value; the
+		/// intersection returns a new list and leaves the passed one untouched.
 		/// </summary>
 		List<long> alt_pr_v_invoice_id_listen_verarbeiten(List<long> l_liste_invoice_id_gesamt, List<long> l_liste, TextBox l_textbox)
 		{
@@ -487,9 +487,10 @@ namespace ns_er_viewer
 			{
 
 				// diese liste soll eingearbeitet werden (verundet)
-				if (l_liste_invoice_id_gesamt.Count == 0)
+				if (l_liste_invoice_id_gesamt == null)
 				{
-					// die liste ist leer -> durch diese liste befüllen
+					// noch keine liste eingearbeitet -> durch diese liste befüllen
+					l_liste_invoice_id_gesamt = new List<long>();
 					foreach (long i in l_liste)
 					{
 						l_liste_invoice_id_gesamt.Add(i);

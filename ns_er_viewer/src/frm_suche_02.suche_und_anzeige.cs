@@ -639,7 +639,8 @@ namespace ns_er_viewer
 		/// <summary>
 		/// Merges the per-section ID lists into one list, in a fixed order: invoice, seller, buyer,
 		/// lines, note. It returns null if the stop flag was set on entry. The stop flag is checked
-		/// after every step.
+		/// after every step, and an empty list ends the merge: the merge step would take an empty
+		/// list as "nothing merged yet" and fill it from the next section.
 		/// </summary>
 		private List<long> pr_f_invoice_id_listen_auswerten()
 		{
@@ -676,7 +677,7 @@ namespace ns_er_viewer
 				// Invoice IDs aus Rechnungsdaten übernehmen
 				l_liste_invoice_id_gesamt = this.pr_v_invoice_id_listen_verarbeiten(l_liste_invoice_id_gesamt, this.pr_liste_invoice_ids_rechnung, "dummy");
 
-				if(cls_statics.p_eigenschaften.p_stop == true)
+				if(cls_statics.p_eigenschaften.p_stop == true || l_liste_invoice_id_gesamt.Count == 0)
 				{
 					break;
 				}
@@ -684,7 +685,7 @@ namespace ns_er_viewer
 
 				l_liste_invoice_id_gesamt = this.pr_v_invoice_id_listen_verarbeiten(l_liste_invoice_id_gesamt, this.pr_liste_invoice_ids_verkaeufer, this.pr_gesuchter_begriff_verkaeufer);
 
-				if(cls_statics.p_eigenschaften.p_stop == true)
+				if(cls_statics.p_eigenschaften.p_stop == true || l_liste_invoice_id_gesamt.Count == 0)
 				{
 					break;
 				}
@@ -692,14 +693,14 @@ namespace ns_er_viewer
 
 				l_liste_invoice_id_gesamt = this.pr_v_invoice_id_listen_verarbeiten(l_liste_invoice_id_gesamt, this.pr_liste_invoice_ids_kaeufer, this.pr_gesuchter_begriff_kaeufer);
 
-				if(cls_statics.p_eigenschaften.p_stop == true)
+				if(cls_statics.p_eigenschaften.p_stop == true || l_liste_invoice_id_gesamt.Count == 0)
 				{
 					break;
 				}
 
 
 				l_liste_invoice_id_gesamt = this.pr_v_invoice_id_listen_verarbeiten(l_liste_invoice_id_gesamt, this.pr_liste_invoice_ids_positionen, this.pr_gesuchter_begriff_positionen);
-				if(cls_statics.p_eigenschaften.p_stop == true)
+				if(cls_statics.p_eigenschaften.p_stop == true || l_liste_invoice_id_gesamt.Count == 0)
 				{
 					break;
 				}

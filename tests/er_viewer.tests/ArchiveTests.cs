@@ -187,6 +187,34 @@ namespace er_viewer.tests
         }
 
         [Fact]
+        public void Erweiterte_suche_ohne_gemeinsamen_treffer_findet_keine_rechnung()
+        {
+            List<string> l_zeilen = null;
+            cls_statics.p_eigenschaften.p_frm_suche_02 = null;
+            cls_menue_funktionen.p_v_suchen();
+            frm_suche_02 l_frm = pr_f_warten(() => cls_statics.p_eigenschaften.p_frm_suche_02 is frm_suche_02 l_f && l_f.IsHandleCreated && l_f.InvokeRequired ? l_f : null);
+            Assert.NotNull(l_frm);
+
+            pr_f_fenster_schliessen(() => l_frm.Invoke(new Action(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = pr_kultur_de;
+                // invoice B by its number and a seller city that no invoice has: nothing in
+                // common; then the buyers' city, which both invoices have
+                ((CheckBox)l_frm.Controls.Find("cb_erweiterte_suche", true)[0]).Checked = true;
+                pr_v_feld(l_frm, "tb_rechnungsnr_bt_1", "R-B-2");
+                pr_v_klick(l_frm, "btn_tab_verkaeufer");
+                pr_v_feld(l_frm, "tb_gesuchter_begriff", "Dresden");
+                pr_v_klick(l_frm, "btn_tab_kaeufer");
+                pr_v_feld(l_frm, "tb_gesuchter_begriff", "Hamburg");
+                pr_v_klick(l_frm, "btn_suchen");
+                l_zeilen = pr_f_zeilen(l_frm);
+            })));
+            l_frm.Invoke(new Action(() => l_frm.p_v_frm_schliessen()));
+
+            Assert.Empty(l_zeilen);
+        }
+
+        [Fact]
         public void Bereits_archivierte_rechnung_wird_erkannt_und_nicht_noch_einmal_gespeichert()
         {
             long l_anzahl = pr_f_anzahl_rechnungen();

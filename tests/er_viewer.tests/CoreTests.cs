@@ -117,6 +117,19 @@ namespace er_viewer.tests
         }
 
         [Fact]
+        public void Umbruch_schneidet_ein_Wort_ohne_Leerzeichen_an_der_Grenze()
+        {
+            pr_f_eigenschaften();
+            string l_link = "https://example.org/rechnungen/2025/R-0815";
+            string l_nl = Environment.NewLine;
+
+            // plain, as a bullet, and as bullets per line
+            Assert.Equal("Siehe" + l_nl + "https://example.org/" + l_nl + "rechnungen/2025/R-08" + l_nl + "15", cls_texte.p_f_text_umbrechen("Siehe " + l_link, 20));
+            Assert.Equal("- https://example.org/" + l_nl + "  rechnungen/2025/R-08" + l_nl + "  15", cls_texte.p_f_text_umbrechen_v2(l_link, 20));
+            Assert.Equal("- kurz" + l_nl + "- https://example.org/" + l_nl + "  rechnungen/2025/R-08" + l_nl + "  15", cls_texte.p_f_text_umbrechen_v3("kurz\r\n" + l_link, 20));
+        }
+
+        [Fact]
         public void Warnung_ok_cancel_wird_angezeigt_und_Abbrechen_liefert_Cancel()
         {
             pr_f_eigenschaften();

@@ -71,6 +71,26 @@ namespace er_viewer.tests
         }
 
         [Fact]
+        public void PDF_das_nicht_gespeichert_werden_kann_meldet_keinen_Erfolg()
+        {
+            string l_xml = pr_f_datei(1);
+            string l_pdf = Path.ChangeExtension(l_xml, ".pdf");
+            bool l_ok = true;
+
+            // another writer holds the file: saving it fails
+            using (new FileStream(l_pdf, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                pr_v_im_fenster(l_xml, l_frm =>
+                {
+                    l_frm.p_v_drucken_02(pc_enum.ausfuehrung_modus.pdf_erstellen);
+                    l_ok = l_frm.p_f_pdf_speichern(l_pdf);
+                });
+            }
+
+            Assert.False(l_ok);
+        }
+
+        [Fact]
         public void CSV_enthaelt_die_Zeilen_der_Rechnung()
         {
             string l_xml = pr_f_datei(2);
