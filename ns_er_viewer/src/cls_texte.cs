@@ -1134,7 +1134,7 @@ namespace ns_er_viewer
 
         /// <summary>
         /// Trims each line and drops blank ones. Each kept line is prefixed with a new line, so the
-        /// first two characters are cut off at the end.
+        /// first new line is cut off at the end.
         /// </summary>
         internal static string p_f_dgv_text_aufbereiten(string l_text)
         {
@@ -1162,9 +1162,9 @@ namespace ns_er_viewer
                 v_aufbereiteter_text += Environment.NewLine;
                 v_aufbereiteter_text += v_text.Trim();
             }
-            if (v_aufbereiteter_text.Length >= 2)
+            if (v_aufbereiteter_text.Length >= Environment.NewLine.Length)
             {
-                v_aufbereiteter_text = v_aufbereiteter_text.Substring(2);
+                v_aufbereiteter_text = v_aufbereiteter_text.Substring(Environment.NewLine.Length);
             }
 
             return v_aufbereiteter_text;
