@@ -345,10 +345,11 @@ namespace er_viewer.tests
                         l_frm = Application.OpenForms.OfType<frm_rechnung_erstellen_03>().FirstOrDefault(l_f => l_f.IsHandleCreated && l_f.Visible);
                     }
                     Assert.NotNull(l_frm);
-                    // loaded: its tabs are built and stay as they are
+                    // loaded: its tabs are built and stay as they are for a second (under Mono the
+                    // window's thread now and then takes calls while it still loads)
                     for (int l_i = 0, l_vorher = -1, l_jetzt = 0; l_i < 100 && (l_jetzt == 0 || l_jetzt != l_vorher); l_i++)
                     {
-                        Thread.Sleep(300);
+                        Thread.Sleep(1000);
                         l_vorher = l_jetzt;
                         l_jetzt = (int)l_frm.Invoke(new Func<int>(() => l_frm.p_tabs.TabPages.Count));
                     }
@@ -357,8 +358,11 @@ namespace er_viewer.tests
                         // the files are saved in the program folder: here a fresh one
                         cls_statics.p_eigenschaften.p_programm_ordner = l_ordner;
                         try { l_schritt(l_frm); }
-                        finally { cls_statics.p_eigenschaften.p_programm_ordner = AppDomain.CurrentDomain.BaseDirectory; }
-                        l_frm.p_v_frm_schliessen();
+                        finally
+                        {
+                            cls_statics.p_eigenschaften.p_programm_ordner = AppDomain.CurrentDomain.BaseDirectory;
+                            l_frm.p_v_frm_schliessen();
+                        }
                     }));
                     for (int l_i = 0; l_i < 100 && Application.OpenForms.OfType<frm_rechnung_erstellen_03>().Any(); l_i++) { Thread.Sleep(100); }
                 }
